@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class sc_deadbodyparts : MonoBehaviour {
+	
+	public Transform owner;
+}

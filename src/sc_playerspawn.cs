@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class sc_playerspawn : MonoBehaviour {
+
+	// Use this for initialization
+	public void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	public void Update () {
+	
+	}
+	
+	private void OnDrawGizmos()
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class sc_punchme : MonoBehaviour {
+	
+	// Use this for initialization
+	public void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	public void Update () {
+	
+	}
+}

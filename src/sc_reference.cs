@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class sc_reference : MonoBehaviour {
+
+	public GameObject refer;
+}
