@@ -1,0 +1,100 @@
+using System;
+namespace UnityEngine {
+public partial class MonoBehaviour {}
+public partial class Component {}
+public partial class Behaviour {}
+public partial class Object {}
+public partial class GameObject {}
+public partial class Transform {}
+public partial class GUISkin {}
+public partial class GUIStyle {}
+public partial class Texture {}
+public partial class Texture2D {}
+public partial class Material {}
+public partial class Collider {}
+public partial class Collision {}
+public partial class AudioSource {}
+public partial class AudioClip {}
+public partial class Light {}
+public partial class Rigidbody {}
+public partial class Renderer {}
+public partial class ParticleSystem {}
+public partial class Camera {}
+public partial class Animation {}
+public partial class AnimationState {}
+public partial class Terrain {}
+public partial class SkinnedMeshRenderer {}
+public partial class MeshRenderer {}
+public partial class ScriptableObject {}
+public partial class HostData {}
+public partial class ContactPoint {}
+public partial class NetworkView {}
+public partial class GUI {}
+public partial class GUILayout {}
+public partial class Input {}
+public partial class Physics {}
+public partial class Time {}
+public partial class Application {}
+public partial class Network {}
+public partial class MasterServer {}
+public partial class PlayerPrefs {}
+public partial class Screen {}
+public partial class QualitySettings {}
+public partial class RenderSettings {}
+public partial class Mathf {}
+public partial class Random {}
+public partial class Debug {}
+public partial class Microphone {}
+public partial class AudioListener {}
+public partial class Cursor {}
+public partial class Resources {}
+public partial class Graphics {}
+public partial class Shader {}
+public partial class BoxCollider {}
+public partial class SphereCollider {}
+public partial class CapsuleCollider {}
+public partial class MeshCollider {}
+public partial class WaitForSeconds {}
+public partial class Coroutine {}
+public partial class RaycastHit {}
+public partial class Ray {}
+public partial class Bounds {}
+public partial class TerrainData {}
+public partial class GUIContent {}
+public partial class Resolution {}
+public partial class LineRenderer {}
+public partial class TrailRenderer {}
+public partial class Mesh {}
+public partial class MeshFilter {}
+public partial class CharacterController {}
+public partial struct Vector3 {}
+public partial struct Vector2 {}
+public partial struct Quaternion {}
+public partial struct Color {}
+public partial struct Rect {}
+public partial struct LayerMask {}
+public partial struct NetworkPlayer {}
+public partial struct NetworkViewID {}
+public class RPCAttribute : Attribute { public RPCAttribute(params object[] a){} }
+public class HideInInspectorAttribute : Attribute { public HideInInspectorAttribute(params object[] a){} }
+public class SerializeFieldAttribute : Attribute { public SerializeFieldAttribute(params object[] a){} }
+public class RequireComponentAttribute : Attribute { public RequireComponentAttribute(params object[] a){} }
+public class AddComponentMenuAttribute : Attribute { public AddComponentMenuAttribute(params object[] a){} }
+public class PropertyAttribute : Attribute {}
+public enum ShadowProjection { }
+public enum NetworkDisconnection { }
+public enum NetworkConnectionError { }
+public enum ConnectionTesterStatus { }
+public enum KeyCode { }
+public enum RPCMode { }
+public enum SendMessageOptions { }
+public enum ForceMode { }
+public enum NetworkPeerType { }
+public enum WrapMode { }
+public enum PlayMode { }
+public enum QueueMode { }
+public enum CursorLockMode { }
+public enum ScaleMode { }
+public enum FontStyle { }
+public enum TextAnchor { }
+}
