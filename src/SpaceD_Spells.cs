@@ -29,6 +29,18 @@ public class SpellInfo
     public SpellInfo_Flags Flags;
 }
 
+/// <summary>
+/// Bit flags of a spell; combine them with Add and test them with Has.
+/// </summary>
+[Flags]
+public enum SpellInfo_Flags
+{
+    None = 0,
+    Passive = 1 << 0,
+    InstantCast = 1 << 1,
+    RequiresTarget = 1 << 2
+}
+
 public static class SpellInfo_FlagsExtensions
 {
     /// <summary>

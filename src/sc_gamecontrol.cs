@@ -60,9 +60,9 @@ public class sc_gamecontrol : MonoBehaviour {
 	public Transform[] loadingobjects;
 	public bool iamserver;
 	public HostData[] hostData;
-	int lastscore;
-	int timesurvivedsecs;
-	int timesurvivedmins;
+	public int lastscore;
+	public int timesurvivedsecs;
+	public int timesurvivedmins;
 	public sc_linguajar[] language;
 	public sc_item[] itemlist;
 	public int screenlastx;
@@ -101,7 +101,7 @@ public class sc_gamecontrol : MonoBehaviour {
 	int juststarted;
 	private int ipstotry=1;
 	public Transform instedspawner;
-	int lastaccmoney;
+	public int lastaccmoney;
 	public Material skymaterial;
 	public int[] botaosizereload;
 	public int[] botaosizeaim;
@@ -332,7 +332,7 @@ public class sc_gamecontrol : MonoBehaviour {
 	/// Writes nick, look, toggles, money, volume, sensitivity and every inventory slot to
 	/// PlayerPrefs. Bools are stored as 1/0.
 	/// </summary>
-	void save(){
+	public void save(){
 		PlayerPrefs.SetString("ZB_"+saveversion+"_prefname",playernick); 
 		PlayerPrefs.SetInt("ZB_"+saveversion+"_my_beard",my_beard); 
 		PlayerPrefs.SetInt("ZB_"+saveversion+"_my_beardcolor",my_beardcolor); 

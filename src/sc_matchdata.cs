@@ -214,7 +214,7 @@ public class sc_matchdata : MonoBehaviour {
 	}
 
 	[RPC]
-	void addzombiedeath()
+	public void addzombiedeath()
 	{	
 		zombieskilled++;
 	}

@@ -1,0 +1,227 @@
+// Stand-in for the Unity engine's legacy networking (UnityEngine.Network, NetworkView, [RPC],
+// MasterServer), one process and no other peers: InitializeServer makes this process the server,
+// Connect to an address of this machine succeeds on the next frame and any other address fails,
+// RPCs reach this peer's own copies by mode, and the master server is a file on this machine
+// that lists the hosts registered by running processes.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Reflection;
+
+// The scripts name the peer type from the global namespace.
+public enum NetworkPeerType { Disconnected, Server, Client, Connecting }
+
+namespace UnityEngine {
+	public enum RPCMode { Server = 0, Others = 1, OthersBuffered = 5, All = 2, AllBuffered = 6 }
+	public enum NetworkDisconnection { LostConnection = 20, Disconnected = 19 }
+	public enum NetworkStateSynchronization { Off, ReliableDeltaCompressed, Unreliable }
+	public enum ConnectionTesterStatus { Error = -2, Undetermined = -1, PublicIPIsConnectable = 2, PublicIPPortBlocked = 3, PublicIPNoServerStarted = 4, LimitedNATPunchthroughPortRestricted = 5, LimitedNATPunchthroughSymmetric = 6, NATpunchthroughFullCone = 7, NATpunchthroughAddressRestrictedCone = 8 }
+	public enum NetworkConnectionError {
+		NoError = 0, RSAPublicKeyMismatch = 21, InvalidPassword = 23, ConnectionFailed = 15, TooManyConnectedPlayers = 18, ConnectionBanned = 22,
+		AlreadyConnectedToServer = 16, AlreadyConnectedToAnotherServer = -1, CreateSocketOrThreadFailure = -2, IncorrectParameters = -3,
+		EmptyConnectTarget = -4, InternalDirectConnectFailed = -5, NATTargetNotConnected = 69, NATTargetConnectionLost = 71, NATPunchthroughFailed = 73
+	}
+
+	[Serializable]
+	public struct NetworkPlayer {
+		public int index;
+		public NetworkPlayer (int index) { this.index = index; }
+		public string ipAddress { get { return "127.0.0.1"; } }
+		public int port { get { return Network.port; } }
+		public static bool operator == (NetworkPlayer a, NetworkPlayer b) { return a.index == b.index; }
+		public static bool operator != (NetworkPlayer a, NetworkPlayer b) { return a.index != b.index; }
+		public override bool Equals (object o) { return o is NetworkPlayer && ((NetworkPlayer)o).index == index; }
+		public override int GetHashCode () { return index; }
+		public override string ToString () { return index.ToString(); }
+	}
+
+	[Serializable]
+	public struct NetworkViewID {
+		public int id;
+		public NetworkPlayer owner;
+		public static NetworkViewID unassigned { get { return new NetworkViewID(); } }
+		public bool isMine { get { return owner == Network.player; } }
+		public static bool operator == (NetworkViewID a, NetworkViewID b) { return a.id == b.id; }
+		public static bool operator != (NetworkViewID a, NetworkViewID b) { return a.id != b.id; }
+		public override bool Equals (object o) { return o is NetworkViewID && ((NetworkViewID)o).id == id; }
+		public override int GetHashCode () { return id; }
+		public override string ToString () { return "NetworkViewID " + id + " owner " + owner; }
+	}
+
+	public struct NetworkMessageInfo {
+		public NetworkPlayer sender;
+		public double timestamp;
+		public NetworkView networkView;
+	}
+
+	public class NetworkView : Behaviour {
+		public Component observed;
+		public NetworkStateSynchronization stateSynchronization = NetworkStateSynchronization.ReliableDeltaCompressed;
+		public int group;
+		NetworkViewID id;
+		public NetworkViewID viewID {
+			get { if (id.id == 0) id = Network.AllocateViewID(); return id; }
+			set { id = value; }
+		}
+		/// <summary>The peer that owns this view; a test may give another owner to stand for a remote copy.</summary>
+		public NetworkPlayer owner { get { return viewID.owner; } set { NetworkViewID v = viewID; v.owner = value; id = v; } }
+		public bool isMine { get { return owner == Network.player; } }
+
+		public void RPC (string name, RPCMode mode, params object[] args) {
+			if (mode == RPCMode.All || mode == RPCMode.AllBuffered || mode == RPCMode.Server && Network.isServer) Deliver(name, args);
+		}
+		public void RPC (string name, NetworkPlayer target, params object[] args) {
+			if (target == Network.player) Deliver(name, args);
+		}
+
+		/// <summary>Calls the [RPC] method of that name and argument types on every script of the object.</summary>
+		void Deliver (string name, object[] args) {
+			if (gameObject == null || destroyed) return;
+			bool found = false;
+			foreach (Component c in gameObject.components.ToList()) {
+				if (!(c is MonoBehaviour) || c.destroyed) continue;
+				for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+					foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+						if (m.Name != name || m.GetCustomAttribute<RPC>() == null) continue;
+						ParameterInfo[] ps = m.GetParameters();
+						object[] call = args;
+						if (ps.Length == args.Length + 1 && ps[ps.Length - 1].ParameterType == typeof(NetworkMessageInfo))
+							call = args.Concat(new object[] { new NetworkMessageInfo { sender = Network.player, timestamp = Time.time, networkView = this } }).ToArray();
+						if (ps.Length != call.Length) continue;
+						bool fits = true;
+						for (int i = 0; i < ps.Length; i++) if (call[i] != null && !ps[i].ParameterType.IsInstanceOfType(call[i])) fits = false;
+						if (!fits) continue;
+						found = true;
+						Engine.Call(c, name, call);
+					}
+			}
+			if (!found) Debug.LogError("RPC call failed because the function '" + name + "' does not exist in any script attached to '" + gameObject.name + "'");
+		}
+	}
+
+	public static class Network {
+		public static NetworkPeerType peerType;
+		public static string incomingPassword = "";
+		public static int port;
+		public static int maxConnections;
+		public static bool useNat;
+		static int nextView = 1;
+		static int me;
+		public static NetworkPlayer player { get { return new NetworkPlayer(me); } }
+		public static bool isServer { get { return peerType == NetworkPeerType.Server; } }
+		public static bool isClient { get { return peerType == NetworkPeerType.Client; } }
+		public static NetworkPlayer[] connections { get { return new NetworkPlayer[0]; } }
+		public static readonly List<NetworkPlayer> closed = new List<NetworkPlayer>();
+
+		internal static void Reset () { peerType = NetworkPeerType.Disconnected; incomingPassword = ""; me = 0; nextView = 1; closed.Clear(); MasterServer.Unregister(); }
+		internal static NetworkViewID AllocateViewID () { return new NetworkViewID { id = nextView++, owner = new NetworkPlayer(0) }; }
+
+		public static void InitializeSecurity () { }
+		public static NetworkConnectionError InitializeServer (int connections, int listenPort, bool nat) {
+			if (peerType != NetworkPeerType.Disconnected) return NetworkConnectionError.AlreadyConnectedToServer;
+			peerType = NetworkPeerType.Server; port = listenPort; maxConnections = connections; useNat = nat; me = 0;
+			Engine.nextFrame.Add(() => Engine.SendAll("OnServerInitialized"));
+			return NetworkConnectionError.NoError;
+		}
+		public static NetworkConnectionError Connect (string ip, int remotePort) { return Connect(ip, remotePort, ""); }
+		public static NetworkConnectionError Connect (string[] ips, int remotePort, string password) { return Connect(ips.Length > 0 ? ips[0] : "", remotePort, password); }
+		public static NetworkConnectionError Connect (string ip, int remotePort, string password) {
+			if (peerType == NetworkPeerType.Server || peerType == NetworkPeerType.Client) return NetworkConnectionError.AlreadyConnectedToServer;
+			if (string.IsNullOrEmpty(ip)) return NetworkConnectionError.EmptyConnectTarget;
+			peerType = NetworkPeerType.Connecting;
+			bool local = ThisMachine(ip.Trim());
+			Engine.nextFrame.Add(() => {
+				if (peerType != NetworkPeerType.Connecting) return;
+				if (local) { peerType = NetworkPeerType.Client; port = remotePort; me = 1; Engine.SendAll("OnConnectedToServer"); }
+				else { peerType = NetworkPeerType.Disconnected; Engine.SendAll("OnFailedToConnect", NetworkConnectionError.ConnectionFailed); }
+			});
+			return NetworkConnectionError.NoError;
+		}
+		static bool ThisMachine (string ip) {
+			if (ip == "localhost" || ip == "::1" || ip.StartsWith("127.")) return true;
+			try {
+				return NetworkInterface.GetAllNetworkInterfaces().SelectMany(n => n.GetIPProperties().UnicastAddresses).Any(a => a.Address.ToString() == ip);
+			} catch (NetworkInformationException) {
+				return false;
+			}
+		}
+		public static void Disconnect () { Disconnect(200); }
+		public static void Disconnect (int timeout) {
+			bool was = peerType != NetworkPeerType.Disconnected;
+			peerType = NetworkPeerType.Disconnected;
+			me = 0;
+			MasterServer.Unregister();
+			if (was) Engine.SendAll("OnDisconnectedFromServer", NetworkDisconnection.Disconnected);
+		}
+		public static void CloseConnection (NetworkPlayer target, bool notify) { closed.Add(target); }
+		public static int GetAveragePing (NetworkPlayer p) { return 0; }
+		public static void RemoveRPCs (NetworkPlayer p) { }
+		public static void RemoveRPCs (NetworkViewID v) { }
+		public static void DestroyPlayerObjects (NetworkPlayer p) {
+			foreach (GameObject g in Engine.Live().Where(g => g.components.OfType<NetworkView>().Any(v => v.owner == p && p != player)))
+				Object.Destroy(g);
+		}
+		public static Object Instantiate (Object prefab, Vector3 pos, Quaternion rot, int group) {
+			Object o = Object.Instantiate(prefab, pos, rot);
+			GameObject g = o as GameObject ?? ((Component)o).gameObject;
+			foreach (NetworkView v in g.GetComponentsInChildren<NetworkView>(true)) v.viewID = new NetworkViewID { id = nextView++, owner = player };
+			return o;
+		}
+		public static void Destroy (GameObject g) { Object.Destroy(g); }
+		public static void Destroy (NetworkViewID id) {
+			NetworkView v = Engine.Live().SelectMany(g => g.components).OfType<NetworkView>().FirstOrDefault(n => n.viewID == id && !n.destroyed);
+			if (v != null) Object.Destroy(v.gameObject);
+		}
+		public static ConnectionTesterStatus TestConnection () { return ConnectionTesterStatus.PublicIPIsConnectable; }
+	}
+
+	public class HostData {
+		public string gameType = "", gameName = "", comment = "", guid = "";
+		public string[] ip = new string[0];
+		public int port, connectedPlayers, playerLimit;
+		public bool passwordProtected, useNat;
+	}
+
+	/// <summary>The master server: a file on this machine (MASTERSERVER_FILE, else in the temp folder).</summary>
+	public static class MasterServer {
+		public static string ipAddress = "127.0.0.1";
+		public static int port = 23466;
+		static HostData[] list = new HostData[0];
+		public static string path {
+			get { return Environment.GetEnvironmentVariable("MASTERSERVER_FILE") ?? Path.Combine(Path.GetTempPath(), "masterserver-hosts.txt"); }
+		}
+		static int Pid { get { return Environment.ProcessId; } }
+		static List<string[]> Entries () {
+			if (!File.Exists(path)) return new List<string[]>();
+			return File.ReadAllLines(path).Select(l => l.Split('\t')).Where(p => p.Length >= 8 && Alive(int.Parse(p[0]))).ToList();
+		}
+		static bool Alive (int pid) {
+			if (pid == Pid) return true;
+			try { return !Process.GetProcessById(pid).HasExited; } catch (ArgumentException) { return false; }
+		}
+		static void Write (IEnumerable<string[]> entries) { File.WriteAllLines(path, entries.Select(e => string.Join("\t", e))); }
+		static string Clean (string s) { return (s ?? "").Replace("\t", " ").Replace("\n", " "); }
+
+		public static void RegisterHost (string gameType, string gameName) { RegisterHost(gameType, gameName, ""); }
+		public static void RegisterHost (string gameType, string gameName, string comment) {
+			if (!Network.isServer) { Debug.LogError("It's not possible to register a host until it is running."); return; }
+			List<string[]> e = Entries().Where(p => p[0] != Pid.ToString()).ToList();
+			e.Add(new[] { Pid.ToString(), Clean(gameType), Clean(gameName), Clean(comment), Network.port.ToString(),
+				Network.incomingPassword != "" ? "1" : "0", "1", Network.maxConnections.ToString() });
+			Write(e);
+		}
+		internal static void Unregister () { if (File.Exists(path)) Write(Entries().Where(p => p[0] != Pid.ToString())); }
+		public static void UnregisterHost () { Unregister(); }
+		public static void RequestHostList (string gameType) {
+			list = Entries().Where(p => p[1] == gameType).Select(p => new HostData {
+				gameType = p[1], gameName = p[2], comment = p[3], port = int.Parse(p[4]), passwordProtected = p[5] == "1",
+				connectedPlayers = int.Parse(p[6]), playerLimit = int.Parse(p[7]), ip = new[] { "127.0.0.1" }, guid = p[0] }).ToArray();
+		}
+		public static HostData[] PollHostList () { return list; }
+		public static void ClearHostList () { list = new HostData[0]; }
+	}
+}
