@@ -42,6 +42,10 @@ namespace UnityEngine {
 		}
 
 		public static void AddScene (string name, Action build) { scenes.Add(new KeyValuePair<string, Action>(name, build)); }
+		public static int SceneIndex (string name) { return scenes.FindIndex(s => s.Key == name); }
+		public static IEnumerable<string> SceneNames () { return scenes.Select(s => s.Key); }
+		/// <summary>The scene's root objects, in the order they were made.</summary>
+		public static List<GameObject> Roots () { return Live().Where(g => g.transform.parent == null).ToList(); }
 
 		/// <summary>Marks an object tree as a prefab: kept out of the scene, copied by Instantiate.</summary>
 		public static GameObject MakePrefab (GameObject g) {
