@@ -4,6 +4,7 @@ public class sc_ammocrate : MonoBehaviour {
 	public GUISkin guiskin;
 	public Transform gamecontrol;
 	
+	[RPC]
 	public void grabammocrate(int playerid)
 	{
 		if(GetComponent<NetworkView>().isMine)

@@ -518,7 +518,22 @@ public class sc_gamecontrol : MonoBehaviour {
 		}
 	}
 	
+	/// <summary>
+	/// Rebuilds the preview mannequin of the menu frame, placed like the item pivot in
+	/// update_gunshow, and dresses it with the chosen look from the player prefab's lists, the
+	/// way a dead body takes the look of its player.
+	/// </summary>
 	void update_manequim(){
+		if(elmanequim != null){
+			Destroy(elmanequim.gameObject);
+		}
+		elmanequim=(Transform)Instantiate(manequimfab, transform.position, transform.rotation);
+		Ray ino =  cam.GetComponent<Camera>().ScreenPointToRay(new Vector3(120,Screen.height-230,1));
+		float distanceCalc = Vector2.Distance(new Vector2(0,0),new Vector2(Screen.height,Screen.width));
+		distanceCalc/=1000;
+		elmanequim.position+=(ino.direction*(distanceCalc*6));
+		elmanequim.GetComponent<sc_deadplayer>().playerfab=playerprefab;
+		elmanequim.GetComponent<sc_deadplayer>().dead_sync_aparence(my_beard,my_skincolor,my_beardcolor,my_shirtcolor);
 	}
 	
 	/// <summary>
@@ -768,7 +783,8 @@ public class sc_gamecontrol : MonoBehaviour {
 		float kdm=0;
 		Vector3 mouse=Vector3.zero;
 		UnityEngine.AudioListener.volume=audiovol;
-		if(gamestate!=3 || gamestate!=6){
+		// Outside a match (3 host, 6 client) the sky is reset; || made this always true.
+		if(gamestate!=3 && gamestate!=6){
 			skymaterial.SetFloat("_Blend",0);
 		}
 		sharedhud=0;

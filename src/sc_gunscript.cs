@@ -1,10 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// Settings of a gun prefab, read by the player who holds it and by the shop. Times (rate and
-/// the reload moments) count 100 per second, like the player's animationcont: rate 10 allows a
-/// shot every 0.1 s. The player clears RFS and conter on each shot; RFS turns true again once
-/// conter reaches rate.
+/// Settings of a gun prefab, read by the player who holds it and by the shop. rate is the fire
+/// rate (the shop's RAT bar grows with it): ten times the shots per second, so rate 10 fires once
+/// a second and rate 110 eleven times. The reload moments count 100 per second, like the player's
+/// animationcont. The player clears RFS and conter on each shot; RFS turns true again once conter,
+/// gaining rate per second, reaches 10.
 /// </summary>
 public class sc_gunscript : MonoBehaviour {
 	//stats
@@ -81,8 +82,8 @@ public class sc_gunscript : MonoBehaviour {
 	public float conter;
 
 	public void Update () {
-		conter += 100*Time.deltaTime;
-		if (conter >= rate) {
+		conter += rate*Time.deltaTime;
+		if (conter >= 10) {
 			RFS = true;
 		}
 	}

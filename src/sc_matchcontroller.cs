@@ -419,7 +419,7 @@ public class sc_matchcontroller : MonoBehaviour {
 							obj.GetComponent<sc_zumbi>().carryitem=true;
 						}
 						
-						obj.GetComponent<sc_zumbi>().nasceterra();
+						// RPCMode.All also runs it here, so it is not called directly as well (the host got two).
 						obj.GetComponent<NetworkView>().RPC("nasceterra",RPCMode.All);
 						
 						zspawncont=0;

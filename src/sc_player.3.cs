@@ -1670,10 +1670,10 @@ public partial class sc_player : MonoBehaviour
 				uau = (Transform)Network.Instantiate(handitem.GetComponent<sc_throwable>().throw_prefab,handitem.position,handitem.rotation,3);
 				if(handitem.GetComponent<sc_throwable>().throw_prefab.GetComponent<sc_granada>() != null)
 				{
-					// These fields are written onto the prefab asset, not onto the spawned
-					// instance, so they reach uau only on later throws.
-					handitem.GetComponent<sc_throwable>().throw_prefab.GetComponent<sc_granada>().shooter = myid;//atualiza valores da granada
-					handitem.GetComponent<sc_throwable>().throw_prefab.GetComponent<sc_granada>().shooterobj = transform;
+					// These fields are written onto the spawned instance, so the grenade credits
+					// this thrower.
+					uau.GetComponent<sc_granada>().shooter = myid;//atualiza valores da granada
+					uau.GetComponent<sc_granada>().shooterobj = transform;
 				}
 				//granada
 				uau.GetComponent<sc_sendpositionupdate>().enabled = true;

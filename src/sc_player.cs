@@ -316,7 +316,7 @@ public partial class sc_player : MonoBehaviour {
 		{
 			return;
 		}
-		GetComponent<AudioSource>().clip = sounds[num];
+		soundsources[source].clip = sounds[num];
 		soundsources[source].Play();
 	}
 

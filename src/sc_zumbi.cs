@@ -169,6 +169,9 @@ public class sc_zumbi : MonoBehaviour
 		this.lastRepath = Time.time;
 		Vector3 position = this.target.position;
 		this.canSearchAgain = false;
+		// No pathfinder here: a target reachable along an unobstructed line counts as the path.
+		this.havepath = this.can_go_there(this.tr.position, position);
+		this.canSearchAgain = true;
 	}
 
 	public bool TargetReached
@@ -735,6 +738,12 @@ public class sc_zumbi : MonoBehaviour
 				this.movimento.z = this.movimento.z * 0.707f;
 				this.movimento.x = this.movimento.x * 0.707f;
 			}
+			// Turns toward the target along its path and moves by movimento in its own frame.
+			if (this.target != null && this.havepath && (this.state == 2 || this.state == 3))
+			{
+				this.RotateTowards(this.CalculateTargetPoint(this.tr.position, this.tr.position, this.target.position) - this.tr.position);
+			}
+			this.rigid.velocity = this.tr.TransformDirection(this.movimento);
             FrontObstacleChecker();
 			if (this.headlife <= 0f)
 			{
@@ -836,7 +845,8 @@ public class sc_zumbi : MonoBehaviour
 				}
 				this.needtopush = false;
 			}
-			this.lastforce *= 1.5f;
+			// The knock-back decays each frame (it was multiplied by 1.5 and grew without bound).
+			this.lastforce /= 1.5f;
 		}
 		if (this.isalive && this.senddata)
 		{

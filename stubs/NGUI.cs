@@ -11,7 +11,7 @@ public class UILabel : MonoBehaviour {
 	public float alpha = 1f;
 
 	void OnGUI () {
-		GUI.Label(new Rect(0, 0, 400, 20), "UILabel " + name + ": " + text + " (alpha " + alpha.ToString("0.##") + ")");
+		GUI.Label(new Rect(0, 0, 400, 20), "UILabel " + name + ": " + text + " (alpha " + alpha.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) + ")");
 	}
 }
 
@@ -22,7 +22,7 @@ public class UIPanel : MonoBehaviour {
 	public float alpha = 1f;
 
 	void OnGUI () {
-		GUI.Label(new Rect(0, 0, 400, 20), "UIPanel " + name + " (alpha " + alpha.ToString("0.##") + ")");
+		GUI.Label(new Rect(0, 0, 400, 20), "UIPanel " + name + " (alpha " + alpha.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) + ")");
 	}
 }
 

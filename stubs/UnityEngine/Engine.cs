@@ -38,7 +38,8 @@ namespace UnityEngine {
 			objects.Clear(); coroutines.Clear(); invokes.Clear(); toDestroy.Clear(); toAwake.Clear(); nextFrame.Clear();
 			scenes.Clear(); errors.Clear();
 			loadedLevel = -1; pendingLevel = -1; loading = false; quit = false; fixedAccum = 0;
-			Time.Reset(); Input.Reset(); GUI.Reset(); Network.Reset(); Physics.Reset();
+			Time.Reset(); Input.Reset(); GUI.Reset(); Network.Reset(); Physics.Reset(); Microphone.Reset();
+			Cursor.visible = true; Cursor.lockState = CursorLockMode.None;
 		}
 
 		public static void AddScene (string name, Action build) { scenes.Add(new KeyValuePair<string, Action>(name, build)); }
@@ -165,6 +166,8 @@ namespace UnityEngine {
 		/// <summary>One frame of the player loop.</summary>
 		public static void Step () {
 			foreach (Action a in nextFrame.ToList()) { nextFrame.Remove(a); a(); }
+			// The player window has focus from the start: sent once, before the first Start.
+			if (Time.frameCount == 0) SendAll("OnApplicationFocus", true);
 			foreach (MonoBehaviour b in Running())
 				if (!b.destroyed && b.enabled && !b.started && b.awoken && b.go.activeInHierarchy) { b.started = true; Call(b, "Start"); }
 			fixedAccum += Time.deltaTime;
@@ -190,7 +193,7 @@ namespace UnityEngine {
 
 		static void EndOfFrame () {
 			foreach (var d in toDestroy.ToList())
-				if (d.Value <= Time.time) { toDestroy.Remove(d); DestroyNow(d.Key); }
+				if (d.Value <= Time.time + 1e-5f) { toDestroy.Remove(d); DestroyNow(d.Key); }
 			if (pendingLevel >= 0) { int l = pendingLevel; pendingLevel = -1; LoadNow(l, true); }
 		}
 

@@ -307,8 +307,10 @@ namespace UnityEngine {
 				return values;
 			}
 		}
-		static string Escape (string s) { return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n"); }
-		static string Unescape (string s) { return s.Replace("\\n", "\n").Replace("\\t", "\t").Replace("\\\\", "\\"); }
+		static string Escape (string s) { return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r"); }
+		static string Unescape (string s) {
+			return System.Text.RegularExpressions.Regex.Replace(s, @"\\(.)", m => m.Groups[1].Value == "n" ? "\n" : m.Groups[1].Value == "t" ? "\t" : m.Groups[1].Value == "r" ? "\r" : m.Groups[1].Value);
+		}
 		public static void Save () {
 			string dir = Path.GetDirectoryName(Path.GetFullPath(path));
 			if (!Directory.Exists(dir)) Directory.CreateDirectory(dir);
@@ -334,6 +336,7 @@ namespace UnityEngine {
 	public static class Microphone {
 		public const string device = "Stand-in Microphone";
 		static readonly Dictionary<string, float> recording = new Dictionary<string, float>();
+		internal static void Reset () { recording.Clear(); }
 		public static string[] devices { get { return new[] { device }; } }
 		public static AudioClip Start (string name, bool loop, int seconds, int frequency) {
 			recording[name ?? device] = Time.time;

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's legacy networking (UnityEngine.Network, NetworkView, [RPC],
 // MasterServer), one process and no other peers: InitializeServer makes this process the server,
-// Connect to an address of this machine succeeds on the next frame and any other address fails,
+// Connect to an address of this machine succeeds on the next frame and any other address fails
+// after a 2 s timeout,
 // RPCs reach this peer's own copies by mode, and the master server is a file on this machine
 // that lists the hosts registered by running processes.
 using System;
@@ -110,7 +111,7 @@ namespace UnityEngine {
 		public static int maxConnections;
 		public static bool useNat;
 		static int nextView = 1;
-		static int me;
+		static int me, attempts;
 		public static NetworkPlayer player { get { return new NetworkPlayer(me); } }
 		public static bool isServer { get { return peerType == NetworkPeerType.Server; } }
 		public static bool isClient { get { return peerType == NetworkPeerType.Client; } }
@@ -134,11 +135,17 @@ namespace UnityEngine {
 			if (string.IsNullOrEmpty(ip)) return NetworkConnectionError.EmptyConnectTarget;
 			peerType = NetworkPeerType.Connecting;
 			bool local = ThisMachine(ip.Trim());
-			Engine.nextFrame.Add(() => {
-				if (peerType != NetworkPeerType.Connecting) return;
+			// Another address fails only after a connect timeout (2 s), so the attempt can be cancelled.
+			int attempt = ++attempts;
+			float due = Time.time + (local ? 0 : 2);
+			Action result = null;
+			result = () => {
+				if (peerType != NetworkPeerType.Connecting || attempt != attempts) return;
+				if (Time.time < due) { Engine.nextFrame.Add(result); return; }
 				if (local) { peerType = NetworkPeerType.Client; port = remotePort; me = 1; Engine.SendAll("OnConnectedToServer"); }
 				else { peerType = NetworkPeerType.Disconnected; Engine.SendAll("OnFailedToConnect", NetworkConnectionError.ConnectionFailed); }
-			});
+			};
+			Engine.nextFrame.Add(result);
 			return NetworkConnectionError.NoError;
 		}
 		static bool ThisMachine (string ip) {

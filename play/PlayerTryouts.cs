@@ -1,0 +1,31 @@
+// What the map holds for trying the player's jobs, north of the player spawn: a wall to grab and
+// climb, a low wall to vault, a ladder (layer 27) up to a platform, ground items (layer 15), an ammo
+// crate (layer 22) and a loot bag (layer 23), made from the world's prefabs.
+using UnityEngine;
+
+namespace Play {
+	public static partial class Scenes {
+		/// <summary>Called by BuildMap.</summary>
+		public static void BuildPlayerTryouts () {
+			// A standing player's pivot is 1.16 up: a jump reaches a 1.8 top (good grab), a sprint clears a 1 m wall.
+			Block("climbwall", new Vector3(0, 0.9f, 14), new Vector3(4, 1.8f, 3));
+			Block("vaultwall", new Vector3(6, 0.5f, 13), new Vector3(3, 1, 0.4f));
+			// The ladder faces +z (its front, -z, is where it is taken); the platform behind it is its top.
+			Block("ladderplatform", new Vector3(-6, 2, 14.6f), new Vector3(3, 4, 3));
+			GameObject ladder = Obj("ladder", null, new Vector3(-6, 2, 13));
+			ladder.layer = 27;
+			ladder.AddComponent<BoxCollider>().size = new Vector3(1, 4, 0.2f);
+
+			Object.Instantiate(WorldPrefab("grounditem17"), new Vector3(-2, 0.2f, 9), Quaternion.identity);
+			Object.Instantiate(WorldPrefab("grounditem14"), new Vector3(-1, 0.2f, 9), Quaternion.identity);
+			Object.Instantiate(WorldPrefab("ammobox"), new Vector3(2, 0.3f, 9), Quaternion.identity);
+			Object.Instantiate(WorldPrefab("supply").GetComponent<sc_suplly>().bagprefab, new Vector3(3, 0.3f, 9), Quaternion.identity);
+		}
+
+		static void Block (string name, Vector3 pos, Vector3 size) {
+			GameObject b = Obj(name, null, pos);
+			b.layer = 8;
+			b.AddComponent<BoxCollider>().size = size;
+		}
+	}
+}
