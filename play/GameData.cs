@@ -2,7 +2,7 @@
 // line N+1 is frase[N]) and the item list (tab-separated; the header names the columns). Each item
 // gets a blank prefab with the component its `component` column names, its fields set from the
 // `fields` column: name=value;... where `@name` is a world prefab, `a,b` fills an array and
-// `ref.field` sets a field on the prefab that the item's `ref` field points at.
+// `ref.field` sets a field on the prefab (or a part of it) that the item's `ref` field points at.
 using System;
 using System.Globalization;
 using System.IO;
@@ -49,7 +49,7 @@ namespace Play {
 				object target = c;
 				if (path.Length == 2) {
 					var refd = (Component)Field(c, path[0]).GetValue(c);
-					target = refd.GetComponents<Component>().FirstOrDefault(x => x.GetType().GetField(path[1]) != null);
+					target = refd.GetComponentsInChildren<Component>(true).FirstOrDefault(x => x.GetType().GetField(path[1]) != null);
 					if (target == null) { Debug.LogWarning("items.txt: " + g.name + ": " + refd.name + " has no " + path[1]); continue; }
 				}
 				FieldInfo f = Field(target, path[path.Length - 1]);

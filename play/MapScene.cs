@@ -43,6 +43,7 @@ namespace Play {
 				its.transform.localScale = new Vector3(10, 1, 10);
 			}
 			BuildWorldExtras();
+			BuildPlayerTryouts();
 		}
 
 		static Light Sun (string name, Transform parent, Vector3 angles) {

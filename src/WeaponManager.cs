@@ -50,6 +50,7 @@ public class WeaponManager : MonoBehaviour {
 		else if (PlayerPrefs.GetInt ("vybranyPovolani") == 3) {
 			index = 5;
 		}
+		TakeFirstWeapon(allWeapons[index].gameObject);
 
 		if(novyZumbi != null)
 			novyZumbi.SetActive(true);
@@ -115,7 +116,6 @@ public class WeaponManager : MonoBehaviour {
 
 		}
 	public void zmenaNaTrue(int abcd){
-		index=abcd;
 		novyIndex=abcd;
 		zmena=true;
 	}

@@ -155,7 +155,7 @@ public class nguiskript : MonoBehaviour {
                 pauuza[4].SetActive(false);
                 pauuza[7].SetActive(false);
                 print("pauza");
-                // Time stops half a second after the menu opens, not at once.
+                // Time stops half a second after the menu opens, not at once; a resume cancels it.
                 Invoke("timeScalee", .5f);
                 herniTyp.ukazReklamu();
             }
@@ -171,6 +171,7 @@ public class nguiskript : MonoBehaviour {
                 pauuza[5].SetActive(true);
                 pauuza[6].SetActive(false);
                 pauuza[7].SetActive(true);
+                CancelInvoke("timeScalee");
                 Time.timeScale = 1;
             }
         }
@@ -194,6 +195,7 @@ public class nguiskript : MonoBehaviour {
         {
             Destroy(pomocne[i]);
         }
+        Time.timeScale = 1;
         Application.LoadLevel("menu");
     }
 

@@ -217,6 +217,8 @@ public class sc_matchcontroller : MonoBehaviour {
 			everybodyspawners[Fspawner].GetComponent<NetworkView>().RPC("setpermission",RPCMode.All,true,Fspawner);
 		}
 		spawners--;
+		// The moved spawner's old slot is cleared, or sort_spawners counted it a second time.
+		everybodyspawners[spawners]=null;
 		i=0;
 		for(i=0;i<spawners;i++){
 		(matchdata).GetComponent<sc_matchdata>().playernames[i]=everybodyspawners[i].GetComponent<sc_spawner>().playername;

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Diagnostics;
 using Play;
 using UnityEngine;
 using Xunit;
@@ -8,26 +9,38 @@ public class ScratchWorld : Harness {
 	readonly ITestOutputHelper o;
 	public ScratchWorld (ITestOutputHelper o) { this.o = o; }
 	[Fact]
-	public void Chase () {
-		Start("map");
-		Network.InitializeServer(4, 25000, false);
-		GameObject p = Scenes.Obj("fakeplayer", null, new Vector3(10, 1, 0));
-		p.tag = "Player"; p.layer = 9;
-		p.AddComponent<CapsuleCollider>();
-		p.AddComponent<NetworkView>();
-		p.AddComponent<sc_life>(); var sp = p.AddComponent<sc_player>(); sp.enabled = false; sp.exposi = 1; sp.exposiback = 1; p.AddComponent<sc_dmgtaker>().owner = p.transform;
-		GameObject zfab = Scenes.WorldPrefab("zombie");
-		Transform z = (Transform)Network.Instantiate(zfab.transform, new Vector3(0, 1.28f, 0), Quaternion.identity, 5);
-		z.GetComponent<Rigidbody>().isKinematic = false;
-		z.GetComponent<sc_zumbionlinecontroller>().enabled = false;
-		z.GetComponent<sc_zumbi>().enabled = true;
-		z.GetComponent<NetworkView>().RPC("nasceterra", RPCMode.All);
-		for (int i = 0; i < 60; i++) {
-			Frames(10);
-			
-			var zz = z.GetComponent<sc_zumbi>();
-			o.WriteLine(i + " " + z.position + " state " + zz.state + " path " + zz.havepath + " anim " + zz.cur_anim);
+	public void Timing () {
+		var sw = Stopwatch.StartNew();
+		Start("start");
+		Do("frames 5", "click Multiplayer", "click Quick game", "frames 20");
+		o.WriteLine("host " + sw.ElapsedMilliseconds);
+		Frames(100);
+		o.WriteLine("100 frames no zombies " + sw.ElapsedMilliseconds + " objects " + Engine.Roots().Count);
+		Do("press Return");
+		Frames(100);
+		o.WriteLine("500 frames " + sw.ElapsedMilliseconds + " zombies " + GameObject.FindGameObjectsWithTag("zumbi").Length);
+		var t = Stopwatch.StartNew();
+		for (int i = 0; i < 1000; i++) Physics.Raycast(Vector3.zero, Vector3.forward, 1, 256);
+		o.WriteLine("1000 rays " + t.ElapsedMilliseconds);
+		t.Restart();
+		for (int i = 0; i < 1000; i++) GameObject.FindGameObjectsWithTag("Player");
+		o.WriteLine("1000 tags " + t.ElapsedMilliseconds);
+		t.Restart();
+		for (int i = 0; i < 1000; i++) GameObject.Find("gamecontroler");
+		o.WriteLine("1000 find " + t.ElapsedMilliseconds);
+		t.Restart();
+		for (int i = 0; i < 100; i++) Engine.Step();
+		o.WriteLine("100 steps " + t.ElapsedMilliseconds);
+		var each = typeof(Engine).GetMethod("Each", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+		foreach (string m in new[] { "FixedUpdate", "Update", "LateUpdate", "OnGUI" }) {
+			t.Restart();
+			for (int i = 0; i < 100; i++) each.Invoke(null, new object[] { m });
+			o.WriteLine("100 " + m + " " + t.ElapsedMilliseconds);
 		}
-		o.WriteLine(log.ToString());
+		var sim = typeof(Physics).GetMethod("Simulate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+		t.Restart();
+		for (int i = 0; i < 100; i++) sim.Invoke(null, new object[] { 0.02f });
+		o.WriteLine("100 sim " + t.ElapsedMilliseconds);
+		o.WriteLine(string.Join("\n", log.ToString().Split('\n').Distinct().Take(40)));
 	}
 }

@@ -39,7 +39,13 @@ namespace UnityEngine {
 			if (go != null) go.transform.root.gameObject.keep = true;
 		}
 		public static T[] FindObjectsOfType<T> () where T : Object { return Engine.FindAll(typeof(T)).Cast<T>().ToArray(); }
-		public static Object[] FindObjectsOfType (Type t) { return Engine.FindAll(t).ToArray(); }
+		/// <summary>The array is of the asked type, so callers may cast it (as sc_explosao does).</summary>
+		public static Object[] FindObjectsOfType (Type t) {
+			Object[] all = Engine.FindAll(t).ToArray();
+			var a = (Object[])Array.CreateInstance(t, all.Length);
+			Array.Copy(all, a, all.Length);
+			return a;
+		}
 		public static T FindObjectOfType<T> () where T : Object { return Engine.FindAll(typeof(T)).Cast<T>().FirstOrDefault(); }
 	}
 

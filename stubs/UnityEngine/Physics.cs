@@ -235,13 +235,16 @@ namespace UnityEngine {
 			foreach (Rigidbody r in Engine.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Rigidbody>().ToList())
 				if (!r.destroyed) r.Simulate(dt);
 			List<Collider> all = Colliders(AllLayers).ToList();
+			// Each collider's body and bounds once a step, not once a pair.
+			Rigidbody[] body = all.Select(c => c.attachedRigidbody).ToArray();
+			Bounds[] box = all.Select(c => c.bounds).ToArray();
 			var now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++) {
 					Collider a = all[i], b = all[j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+					Rigidbody ra = body[i], rb = body[j];
 					if (ra == null && rb == null || ra != null && ra == rb) continue;
-					if (a.bounds.Intersects(b.bounds)) now.Add(Tuple.Create(a, b));
+					if (box[i].Intersects(box[j])) now.Add(Tuple.Create(a, b));
 				}
 			foreach (var p in now) Contact(p, touching.Contains(p) ? "Stay" : "Enter");
 			foreach (var p in touching.ToList()) if (!now.Contains(p)) Contact(p, "Exit");
