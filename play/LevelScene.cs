@@ -148,6 +148,8 @@ namespace Play {
 			WeaponScript.Zasobnik z = w.machineGun;
 			if (name == "aa-12") { w.GunType = WeaponScript.gunType.SHOTGUN; z = w.ShotGun; z.pellets = 6; z.spread = 0.05f; z.damage = 12; }
 			if (name == "Usp45" || name == "GLOCKGUN" || name == "aa-12") { z.bulletsPerClip = z.bulletsLeft = 12; z.clips = 36; z.fireRate = 0.2f; z.reloadTime = 1.5f; }
+			// Two clips in reserve, so the ak47 ammo on the ground can be picked up.
+			if (name == "ak47") z.clips = 60;
 			if (name == "rpg7") {
 				w.GunType = WeaponScript.gunType.GRENADE_LAUNCHER;
 				w.grenadeLauncher.spawnPoint = Obj("muzzle", g.transform, new Vector3(0, 0, 1)).transform;

@@ -7,8 +7,9 @@
 //   ghost_explosivething, bullet, missile, granada, flare, and the particles blood, spark, dust
 //   (a bullet's std_particle), explosion, headblow.
 // Layers as the scripts' masks read them: 8 scenery, 9 players (a zombie sees and reaches a
-// player's colliders there; its reach hurts the sc_dmgtaker owner), 10 zombie hit parts, 15 loot,
-// 21 fortifications, 22 ammo boxes, 23 loot bags, 2 the placement ghosts.
+// player's colliders there; its reach hurts the sc_dmgtaker owner), 10 zombie hit parts, 11 zombie
+// bodies (a push reaches them; zombies step around each other), 15 loot, 21 fortifications, 22 ammo
+// boxes, 23 loot bags, 2 the placement ghosts.
 // No contact solving in the stand-in: bodies that would rest on the ground (zombies, ragdolls,
 // thrown things, the vehicle) have no gravity; zombies fall by their own vy.
 using System;
@@ -163,7 +164,7 @@ namespace Play {
 			r.useGravity = false;
 			r.drag = 2;
 			sc_ragdoll d = g.AddComponent<sc_ragdoll>();
-			Transform body = Mesh("body", g.transform, new Vector3(0, 0.1f, 0)), head = Mesh("head", g.transform, new Vector3(0, 0.9f, 0));
+			Transform body = Mesh("body", g.transform, new Vector3(0, -0.2f, 0)), head = Mesh("head", g.transform, new Vector3(0, 0.55f, 0));
 			d.parts = new[] { body, head };
 			d.peles = new[] { head };
 			d.camisas = new[] { body };
@@ -179,13 +180,16 @@ namespace Play {
 
 		static void Zombie (GameObject g) {
 			g.tag = "zumbi";
+			g.layer = 11;
 			g.AddComponent<NetworkView>();
 			Rigidbody r = g.AddComponent<Rigidbody>();
 			r.useGravity = false;
 			r.isKinematic = true;
 			CapsuleCollider cap = g.AddComponent<CapsuleCollider>();
-			cap.height = 2.4f;
-			cap.radius = 0.4f;
+			// The pivot stands 1.28 above the ground (where the match puts it); the capsule reaches down to it.
+			cap.height = 2;
+			cap.radius = 0.35f;
+			cap.center = new Vector3(0, -0.25f, 0);
 			g.AddComponent<sc_life>().quantia = 100;
 			sc_zumbi z = g.AddComponent<sc_zumbi>();
 			z.enabled = false;
@@ -193,15 +197,16 @@ namespace Play {
 			Transform model = Obj("model", g.transform).transform;
 			Animation anim = model.gameObject.AddComponent<Animation>();
 			foreach (string c in zombieclips) anim.AddClip(new AnimationClip { name = c }, c);
-			Transform body = HitPart("body", model, new Vector3(0, 0.1f, 0), new Vector3(0.5f, 1.4f, 0.4f), 0, g.transform);
-			Transform head = HitPart("head", model, new Vector3(0, 0.9f, 0), new Vector3(0.3f, 0.3f, 0.3f), 1, g.transform);
+			// Eyes and reach at a player's height: sight runs parallel to the line between the two pivots.
+			Transform body = HitPart("body", model, new Vector3(0, -0.2f, 0), new Vector3(0.5f, 1.2f, 0.4f), 0, g.transform);
+			Transform head = HitPart("head", model, new Vector3(0, 0.55f, 0), new Vector3(0.3f, 0.3f, 0.3f), 1, g.transform);
 			sc_ragdoll rag = WorldPrefab("ragdoll").GetComponent<sc_ragdoll>();
 			z.animador = model;
 			z.FontCheckGameObject = model.gameObject;
 			z.head = head;
 			z.headmesh = head;
 			z.eyepos = Obj("eyes", head, new Vector3(0, 0, 0.15f)).transform;
-			z.armpos = Obj("arm", model, new Vector3(0, 0.5f, 0.3f)).transform;
+			z.armpos = Obj("arm", model, new Vector3(0, 0.3f, 0.3f)).transform;
 			z.backpackobject = Obj("backpack", body, new Vector3(0, 0.2f, -0.3f)).transform;
 			z.parts = new[] { body, head };
 			z.peles = new[] { head };

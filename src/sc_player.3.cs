@@ -3473,9 +3473,10 @@ public partial class sc_player : MonoBehaviour
 				uau.GetComponent<sc_deadplayer>().mouse_sense = mouse_sense;
 				uau.GetComponent<sc_deadplayer>().myid = myid;
 				uau.GetComponent<sc_deadplayer>().autoreload = autoreload;
-				// The body's head mesh is removed because the camera moves inside that head.
+				// The body's head mesh is removed because the camera moves inside that head. Out of
+				// lives the body is removed after dietime, so the camera goes to the observer instead.
 				Destroy(uau.GetComponent<sc_deadplayer>().headmesh.gameObject);
-				cam.parent = uau.GetComponent<sc_deadplayer>().head;
+				cam.parent = lifes <= 0 ? gamecontrol.GetComponent<sc_gamecontrol>().scenecontroller.GetComponent<sc_scenecontroller>().observator : uau.GetComponent<sc_deadplayer>().head;
 				cam.localPosition = Vector3.zero;
 				cam.localEulerAngles = Vector3.zero;
 				myspawner.GetComponent<sc_spawner>().canspawn = false;

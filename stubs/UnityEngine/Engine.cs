@@ -17,7 +17,6 @@ namespace UnityEngine {
 		static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
 		static readonly List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
 		static readonly List<Component> toAwake = new List<Component>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
 		internal static int loadedLevel = -1;
 		static int pendingLevel = -1;
@@ -50,6 +49,7 @@ namespace UnityEngine {
 
 		/// <summary>Marks an object tree as a prefab: kept out of the scene, copied by Instantiate.</summary>
 		public static GameObject MakePrefab (GameObject g) {
+			version++;
 			foreach (Transform t in Tree(g.transform)) { t.gameObject.prefab = true; toAwake.RemoveAll(c => c.go == t.gameObject); }
 			return g;
 		}
@@ -59,8 +59,15 @@ namespace UnityEngine {
 			foreach (Transform c in t.children.ToList()) foreach (Transform d in Tree(c)) yield return d;
 		}
 
-		internal static void Register (GameObject g) { objects.Add(g); }
-		internal static IEnumerable<GameObject> Live () { return objects.Where(g => !g.destroyed && !g.prefab).ToList(); }
+		/// <summary>Counts the changes to the set of live objects, components and their active state.</summary>
+		internal static int version;
+		internal static void Register (GameObject g) { objects.Add(g); version++; }
+		static List<GameObject> live = new List<GameObject>();
+		static int liveVersion = -1;
+		internal static IEnumerable<GameObject> Live () {
+			if (liveVersion != version) { live = objects.Where(g => !g.destroyed && !g.prefab).ToList(); liveVersion = version; }
+			return live;
+		}
 		internal static IEnumerable<Object> FindAll (Type t) {
 			if (t == typeof(GameObject)) return Live().Where(g => g.activeInHierarchy).Cast<Object>().ToList();
 			return Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(c => t.IsInstanceOfType(c) && !c.destroyed
@@ -71,6 +78,7 @@ namespace UnityEngine {
 			var c = (Component)Activator.CreateInstance(t, true);
 			c.go = g;
 			g.components.Add(c);
+			version++;
 			if (g.prefab) return c;
 			if (loading) toAwake.Add(c);
 			else if (g.activeInHierarchy) Wake(c);
@@ -85,6 +93,7 @@ namespace UnityEngine {
 		}
 
 		internal static void ActiveChanged (GameObject g, bool active) {
+			version++;
 			if (g.prefab || loading) return;
 			foreach (Transform t in Tree(g.transform)) {
 				if (t.gameObject != g && !t.gameObject.activeSelf) continue;
@@ -96,8 +105,9 @@ namespace UnityEngine {
 			if (!active) coroutines.RemoveAll(r => r.owner.go != null && !r.owner.go.activeInHierarchy);
 		}
 
+		static readonly Dictionary<Tuple<Type, string, int>, MethodInfo> methods = new Dictionary<Tuple<Type, string, int>, MethodInfo>();
 		static MethodInfo Find (Type t, string name, int args) {
-			string key = t.FullName + ":" + name + ":" + args;
+			var key = Tuple.Create(t, name, args);
 			MethodInfo m;
 			if (methods.TryGetValue(key, out m)) return m;
 			for (Type b = t; b != null && m == null; b = b.BaseType)
@@ -219,6 +229,7 @@ namespace UnityEngine {
 
 		internal static void DestroyNow (Object o) {
 			if (o == null) return;
+			version++;
 			var g = o as GameObject;
 			if (g != null) {
 				foreach (Transform t in Tree(g.transform).Reverse().ToList()) {

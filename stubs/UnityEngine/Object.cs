@@ -222,9 +222,27 @@ namespace UnityEngine {
 	public class Transform : Component, IEnumerable {
 		internal readonly List<Transform> children = new List<Transform>();
 		Transform parentT;
-		public Vector3 localPosition = Vector3.zero;
-		public Quaternion localRotation = Quaternion.identity;
-		public Vector3 localScale = Vector3.one;
+		Vector3 lp = Vector3.zero, ls = Vector3.one;
+		Quaternion lr = Quaternion.identity;
+		// World values are cached until any transform changes (version counts the changes).
+		static int version;
+		int cached = -1;
+		Vector3 wp, ws;
+		Quaternion wr;
+		public Vector3 localPosition { get { return lp; } set { lp = value; version++; } }
+		public Quaternion localRotation { get { return lr; } set { lr = value; version++; } }
+		public Vector3 localScale { get { return ls; } set { ls = value; version++; } }
+		void World () {
+			if (cached == version) return;
+			if (parentT == null) { wp = lp; wr = lr; ws = ls; }
+			else {
+				parentT.World();
+				wr = parentT.wr * lr;
+				ws = Vector3.Scale(parentT.ws, ls);
+				wp = parentT.wp + parentT.wr * Vector3.Scale(parentT.ws, lp);
+			}
+			cached = version;
+		}
 
 		public Transform parent {
 			get { return parentT; }
@@ -235,6 +253,7 @@ namespace UnityEngine {
 			Vector3 pos = position; Quaternion rot = rotation;
 			if (parentT != null) parentT.children.Remove(this);
 			parentT = p;
+			version++;
 			if (p != null) p.children.Add(this);
 			if (worldPositionStays) { position = pos; rotation = rot; }
 		}
@@ -254,13 +273,13 @@ namespace UnityEngine {
 		public Transform FindChild (string n) { return Find(n); }
 		public bool IsChildOf (Transform p) { for (Transform t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
 
-		public Vector3 lossyScale { get { return parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale); } }
+		public Vector3 lossyScale { get { World(); return ws; } }
 		public Vector3 position {
-			get { return parentT == null ? localPosition : parentT.TransformPoint(localPosition); }
+			get { World(); return wp; }
 			set { localPosition = parentT == null ? value : parentT.InverseTransformPoint(value); }
 		}
 		public Quaternion rotation {
-			get { return parentT == null ? localRotation : parentT.rotation * localRotation; }
+			get { World(); return wr; }
 			set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }

@@ -157,9 +157,14 @@ namespace UnityEngine {
 		static readonly HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
 		internal static void Reset () { touching.Clear(); gravity = new Vector3(0, -9.81f, 0); }
 
-		static IEnumerable<Collider> Colliders (int mask) {
-			return Engine.Live().Where(g => g.activeInHierarchy && (mask & (1 << g.layer)) != 0)
-				.SelectMany(g => g.components).OfType<Collider>().Where(c => c.enabled && !c.destroyed).ToList();
+		static List<Collider> all = new List<Collider>();
+		static int allVersion = -1;
+		static List<Collider> Colliders (int mask) {
+			if (allVersion != Engine.version) {
+				all = Engine.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>().ToList();
+				allVersion = Engine.version;
+			}
+			return all.Where(c => c.enabled && !c.destroyed && (mask & (1 << c.gameObject.layer)) != 0).ToList();
 		}
 
 		internal static bool RayBox (Ray r, Bounds b, out float dist, out Vector3 normal) {
@@ -189,6 +194,10 @@ namespace UnityEngine {
 			var hits = new List<RaycastHit>();
 			foreach (Collider c in Colliders(mask)) {
 				float d; Vector3 n;
+				// As in the engine, a collider that the cast starts inside is not hit.
+				Bounds b = c.bounds;
+				Vector3 lo = b.min, hi = b.max, o = ray.origin;
+				if (o.x > lo.x && o.x < hi.x && o.y > lo.y && o.y < hi.y && o.z > lo.z && o.z < hi.z) continue;
 				if (c.Cast(ray, radius, out d, out n) && d <= max)
 					hits.Add(new RaycastHit { collider = c, distance = d, normal = n, point = ray.GetPoint(d) - n * radius });
 			}

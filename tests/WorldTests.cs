@@ -1,0 +1,278 @@
+// The world in a match (jobs 24-30): waves, zombie AI, loot, traps and explosions, day and night,
+// remote copies and vehicles, through the map as a hosted quick game joins them.
+using System.Linq;
+using Play;
+using UnityEngine;
+using Xunit;
+
+public class WorldTests : Harness {
+	/// <summary>Every whole-number roll gives its lowest value (the 5% bleed of a bite always comes).</summary>
+	class LowRolls : System.Random { public override int Next (int min, int max) { return min; } }
+
+	/// <summary>Hosts a quick game from the menu and starts the match (Return), with a first wave of that many zombies.</summary>
+	sc_matchcontroller Host (int firstwave) {
+		Random.rng = new System.Random(5);
+		Start("start");
+		Do("frames 5", "click Multiplayer", "click Quick game", "frames 20");
+		sc_matchcontroller m = Find("matchcontroller(Clone)").GetComponent<sc_matchcontroller>();
+		m.zminforwave = firstwave;
+		Do("press Return", "frames 1");
+		return m;
+	}
+
+	static GameObject[] Zombies () { return GameObject.FindGameObjectsWithTag("zumbi"); }
+	static GameObject Player () { return GameObject.FindGameObjectWithTag("Player"); }
+	static sc_spawner Spawner () { return Find("spawner(Clone)").GetComponent<sc_spawner>(); }
+	static GameObject[] Named (string name) { return Engine.Roots().Where(g => g.name == name).ToArray(); }
+
+	/// <summary>Puts a zombie on the ground at a point (its pivot 1.28 up, where the match puts it), facing a direction.</summary>
+	static sc_zumbi Place (GameObject z, Vector3 at, Vector3 facing) {
+		z.transform.position = new Vector3(at.x, 1.28f, at.z);
+		z.transform.rotation = Quaternion.LookRotation(new Vector3(facing.x, 0, facing.z));
+		return z.GetComponent<sc_zumbi>();
+	}
+
+	/// <summary>A bullet as a gun fires it (sc_shot), flying from a point at a target.</summary>
+	static void Shoot (Vector3 from, Vector3 at, float dano, int shooter) {
+		var b = (GameObject)Network.Instantiate(Scenes.WorldPrefab("bullet"), from, Quaternion.FromToRotation(Vector3.right, at - from), 1);
+		sc_shot s = b.GetComponent<sc_shot>();
+		s.canmove = true; s.dano = dano; s.shooter = shooter; s.speed = 300;
+	}
+
+	[Fact]
+	public void WavesRiseAtTheSpawnPointsAndComeStrongerWhenThreeAreLeft () {
+		sc_matchcontroller m = Host(15);
+		GameObject[] first = Zombies();
+		GameObject[] points = GameObject.FindGameObjectsWithTag("zombiespawn");
+		Assert.Equal(15, first.Length);
+		Assert.Equal(1, Find("matchdata(Clone)").GetComponent<sc_matchdata>().wave);
+		Assert.True(Shown("Wave 1"));
+		Assert.All(first, z => Assert.Contains(points, p => Mathf.Abs(z.transform.position.x - p.transform.position.x) <= p.transform.localScale.x / 2
+			&& Mathf.Abs(z.transform.position.z - p.transform.position.z) <= p.transform.localScale.z / 2));
+		// One ground effect a zombie (the host used to make two), gone once it has risen.
+		Assert.Equal(15, Named("terra(Clone)").Length);
+		Frames(2);
+		Assert.All(first, z => Assert.Equal(-1, z.GetComponent<sc_zumbi>().state));
+		Frames(240);
+		Assert.All(first, z => Assert.Equal(1, z.GetComponent<sc_zumbi>().state));
+		Assert.Empty(Named("terra(Clone)"));
+
+		foreach (GameObject z in first.Skip(3)) z.GetComponent<sc_life>().quantia = 0;
+		Frames(2);
+		GameObject[] second = Zombies().Except(first).ToArray();
+		Assert.Equal(15 + 4, second.Length);
+		Assert.Equal(2, m.wave);
+		Assert.True(Shown("Wave 2"));
+		sc_zumbi s = second[0].GetComponent<sc_zumbi>();
+		Assert.Equal(110, second[0].GetComponent<sc_life>().quantia);
+		Assert.Equal(64, s.headlife);
+		Assert.Equal(3.06f, s.speed, 3);
+		Assert.Equal(5.6f, s.dmgmin, 3);
+	}
+
+	[Fact]
+	public void WaveScalingCapsTheSpeedAtSixAndTheCrowdAtItsMaximum () {
+		sc_matchcontroller m = Host(4);
+		m.wave = 60;
+		foreach (GameObject z in Zombies()) z.GetComponent<sc_life>().quantia = 0;
+		Frames(3);
+		GameObject[] zs = Zombies();
+		Assert.Equal(61, m.wave);
+		Assert.Equal(m.zsmax, zs.Length);
+		Assert.All(zs, z => Assert.Equal(6, z.GetComponent<sc_zumbi>().speed));
+		Assert.Equal(100 + 10 * 60, zs[0].GetComponent<sc_life>().quantia);
+		Assert.Equal(10 + 0.6f * 60, zs[0].GetComponent<sc_zumbi>().dmgmax, 3);
+	}
+
+	[Fact]
+	public void AZombieSeesThePlayerChasesBitesAndIsStunnedByAPush () {
+		Host(4);
+		Frames(240);
+		GameObject player = Player();
+		Vector3 ahead = player.transform.forward;
+		sc_zumbi ai = Place(Zombies()[0], player.transform.position + ahead * 8, -ahead);
+		Assert.Null(ai.target);
+		Frames(10);
+		Assert.Same(player.transform, ai.target);
+		Assert.True(ai.havepath);
+		Assert.Equal(2, ai.state);
+		float before = Vector3.Distance(ai.transform.position, player.transform.position);
+		Frames(25);
+		Assert.True(Vector3.Distance(ai.transform.position, player.transform.position) < before - 1);
+
+		Random.rng = new LowRolls();
+		for (int i = 0; i < 100 && player.GetComponent<sc_player>().bleeding == 0; i++) Frames(5);
+		Assert.Equal(3, ai.state);
+		Assert.True(player.GetComponent<sc_life>().quantia < 100);
+		Assert.Equal(1, player.GetComponent<sc_player>().bleeding);
+		Frames(20);
+		Assert.DoesNotContain(GUI.lastFrame, c => c.text == "100%");
+
+		// The push reaches the zombie's body (layer 11) along the player's look.
+		Transform cam = player.GetComponent<sc_player>().cam;
+		RaycastHit hit;
+		Assert.True(Physics.Raycast(cam.position, ai.transform.position - cam.position, out hit, 3, 2048));
+		hit.collider.GetComponent<NetworkView>().RPC("pushme", RPCMode.All, 0);
+		Frames(1);
+		Assert.Equal(4, ai.state);
+		Assert.Equal("stepback", ai.cur_anim);
+		Frames(60);
+		Assert.NotEqual(4, ai.state);
+	}
+
+	[Fact]
+	public void AZombieShotDeadCreditsTheShooterAndLeavesARagdoll () {
+		Host(4);
+		Frames(240);
+		GameObject player = Player();
+		Vector3 ahead = player.transform.forward;
+		GameObject[] zs = Zombies();
+		sc_zumbi ai = Place(zs[0], player.transform.position + ahead * 6, -ahead);
+		for (int i = 0; i < 8 && ai != null; i++) Do("press Shoot", "frames 15");
+		Assert.True(ai == null);
+		Assert.Equal(1, Spawner().kills);
+		Assert.Equal((int)(15 * Mathf.Pow(1.11f, 1)), Spawner().money);
+		Assert.Equal(1, Find("matchdata(Clone)").GetComponent<sc_matchdata>().zombieskilled);
+		GameObject body = GameObject.FindGameObjectWithTag("bode");
+		Assert.True(Vector3.Distance(body.transform.position, player.transform.position + ahead * 6) < 3);
+
+		// A headshot (part 1) blows the head off, and a zombie that carried a backpack drops an item.
+		sc_zumbi other = Place(zs[1], player.transform.position - ahead * 6, ahead);
+		other.carryitem = true;
+		Transform head = other.transform.Find("model/head");
+		Shoot(head.position + ahead * 3, head.position, 150, 0);
+		Frames(3);
+		Assert.True(other == null);
+		Assert.Equal(2, Spawner().kills);
+		Assert.Single(Named("headblow(Clone)"));
+		sc_ragdoll rag = GameObject.FindGameObjectsWithTag("bode").Select(b => b.GetComponent<sc_ragdoll>()).Single(r => r != body.GetComponent<sc_ragdoll>());
+		Assert.False(rag.headmesh[0].GetComponent<Renderer>().enabled);
+		Assert.Equal(500, rag.bloodfont.emissionRate);
+		sc_canbetaken drop = Object.FindObjectsOfType<sc_canbetaken>().Single(c => c.decay && Vector3.Distance(c.transform.position, rag.transform.position) < 1);
+		Assert.True(drop.decaytime > 29000);
+
+		// The knock-back a hit leaves fades instead of growing.
+		sc_zumbi third = zs[2].GetComponent<sc_zumbi>();
+		third.forcar(Vector3.forward * 100);
+		Frames(12);
+		Assert.True(third.lastforce.magnitude < 1);
+	}
+
+	[Fact]
+	public void LootAppearsUpToItsCapAndASupplyDropFallsIntoABagThatSpills () {
+		sc_matchcontroller m = Host(4);
+		m.itemspawnrate = 50;
+		Frames(40);
+		GameObject[] loot = GameObject.FindGameObjectsWithTag("grounditem");
+		Assert.Equal(m.ismax, loot.Length);
+		Assert.Contains(loot, g => g.GetComponent<sc_ammocrate>() != null);
+		Assert.Contains(loot, g => g.GetComponent<sc_canbetaken>() != null);
+		Assert.All(loot.Where(g => g.GetComponent<sc_sendpositionupdate>().enabled), g => Assert.Equal(1.28f, g.transform.position.y, 3));
+
+		m.spawnsuplly();
+		GameObject drop = Named("supply(Clone)").Single();
+		Vector3 at = drop.transform.position;
+		Frames(100);
+		Assert.True(drop.transform.position.y < at.y - 1.5f);
+		Frames(120);
+		Assert.True(drop == null);
+		sc_thebag bag = Object.FindObjectsOfType<sc_thebag>().OrderBy(b => Vector3.Distance(b.transform.position, at)).First();
+		Assert.Equal(at.y - 4, bag.transform.position.y, 1);
+		int items = Object.FindObjectsOfType<sc_canbetaken>().Length;
+		bag.GetComponent<NetworkView>().RPC("openbag", RPCMode.All);
+		Frames(1);
+		Assert.True(bag == null);
+		Assert.Equal(items + 7, Object.FindObjectsOfType<sc_canbetaken>().Length);
+	}
+
+	[Fact]
+	public void ABearTrapKillsAZombieForItsBuilderAndBarbedWireBreaksAfterItsHits () {
+		sc_matchcontroller m = Host(4);
+		Frames(240);
+		GameObject player = Player();
+		Vector3 ahead = player.transform.forward, p = player.transform.position;
+		GameObject[] zs = Zombies();
+		sc_zumbi ai = Place(zs[0], p + ahead * 9, -ahead);
+		m.generate_bulding(0, 0, new Vector3(p.x, 0.1f, p.z) + ahead * 5, player.transform.rotation);
+		sc_beartrap trap = Object.FindObjectOfType<sc_beartrap>();
+		for (int i = 0; i < 40 && ai != null; i++) Frames(5);
+		Assert.True(ai == null);
+		Assert.True(trap.activated);
+		Assert.True(trap.GetComponent<Animation>().IsPlaying("chop"));
+		Assert.Equal(1, Spawner().kills);
+
+		// Barbed wire (built behind the player) hurts and pushes back whoever walks in, one hit a 0.25 s.
+		m.generate_bulding(1, 0, new Vector3(p.x, 0.5f, p.z) - ahead * 4, player.transform.rotation);
+		sc_barbwire wire = Object.FindObjectOfType<sc_barbwire>();
+		Assert.Equal(25, wire.lifetime);
+		sc_zumbi tough = Place(zs[1], p - ahead * 9, ahead);
+		tough.GetComponent<sc_life>().quantia = 1000;
+		for (int i = 0; i < 60 && wire.lifetime == 25; i++) Frames(5);
+		Assert.Equal(24, wire.lifetime);
+		Assert.Equal(975, tough.GetComponent<sc_life>().quantia);
+		Frames(1);
+		Assert.Equal(4, tough.state);
+		wire.lifetime = 1;
+		for (int i = 0; i < 60 && wire != null; i++) Frames(5);
+		Assert.True(wire == null);
+		Assert.Empty(Named("barbwire(Clone)"));
+		Assert.Equal(950, tough.GetComponent<sc_life>().quantia);
+	}
+
+	[Fact]
+	public void AnExplosiveThingsBlastFallsOffWithDistanceAndStopsAtCover () {
+		sc_matchcontroller m = Host(4);
+		Frames(240);
+		m.generate_bulding(2, 0, new Vector3(0, 0.6f, 40), Quaternion.identity);
+		GameObject[] zs = Zombies();
+		Vector3[] at = { new Vector3(2, 0, 40), new Vector3(-4, 0, 40), new Vector3(0, 0, 34), new Vector3(0, 0, 50) };
+		for (int i = 0; i < 4; i++) { Place(zs[i], at[i], Vector3.forward); zs[i].GetComponent<sc_life>().quantia = 1000; }
+		GameObject wall = Scenes.Obj("wall", null, new Vector3(0, 1, 37));
+		wall.layer = 8;
+		wall.AddComponent<BoxCollider>().size = new Vector3(4, 4, 0.5f);
+		Frames(1);
+		// A shot makes it blow: full damage 500 at the centre, none at its range of 8.
+		GameObject barrel = Named("explosivething(Clone)").Single();
+		Shoot(barrel.transform.position + Vector3.right * 3, barrel.transform.position, 30, 0);
+		Frames(3);
+		Assert.True(barrel == null);
+		Assert.Single(Named("explosion(Clone)"));
+		Assert.Equal(1000 - 500 * 6 / 8f, zs[0].GetComponent<sc_life>().quantia, 1);
+		Assert.Equal(1000 - 500 * 4 / 8f, zs[1].GetComponent<sc_life>().quantia, 1);
+		Assert.Equal(1000, zs[2].GetComponent<sc_life>().quantia);
+		Assert.Equal(1000, zs[3].GetComponent<sc_life>().quantia);
+		Assert.Equal(0, zs[0].GetComponent<sc_zumbi>().killerid);
+	}
+
+	[Fact]
+	public void DayAndNightCycleTheLightsAmbientAndSky () {
+		Host(4);
+		sc_gamecontrol gc = Find("gamecontroler").GetComponent<sc_gamecontrol>();
+		sc_timecontrol tc = Find("timecontrol").GetComponent<sc_timecontrol>();
+		Terrain terrain = Find("scenecontrol").GetComponent<sc_scenecontroller>().terrain_obj;
+		Assert.Equal(gc.pretend_terrain_text, terrain.basemapDistance);
+		Assert.Equal(gc.pretend_terrain_quality, terrain.heightmapPixelError);
+		Frames(1);
+		Assert.Equal(0.02f, tc.sol45.intensity, 3);
+		Assert.Equal(tc.ALnight, RenderSettings.ambientLight);
+		// The server sends its clock: 65 is morning, light at 0.35.
+		tc.GetComponent<NetworkView>().RPC("set_realtime", RPCMode.All, 65f);
+		Frames(1);
+		Assert.Equal(0.35f, tc.timecoef, 2);
+		Assert.Equal(0.02f + 0.45f * 0.35f, tc.sol45.intensity, 2);
+		Assert.Equal(0.15f * 0.35f, tc.solalt.intensity, 2);
+		Assert.Equal(Color.Lerp(tc.ALnight, tc.ALday, tc.timecoef), RenderSettings.ambientLight);
+		Assert.Equal(tc.timecoef, tc.skymaterial.GetFloat("_Blend"), 3);
+		// The menu's sky reset leaves the sky alone in a match.
+		gc.skymaterial.SetFloat("_Blend", 0.35f);
+		Frames(1);
+		Assert.Equal(0.35f, gc.skymaterial.GetFloat("_Blend"));
+		// Noon after 80 s of clock at 0.2 a second, then evening.
+		Frames(50 * 80);
+		Assert.Equal(81, tc.timeconter, 0);
+		Assert.True(tc.timecoef > 0.7f);
+		tc.GetComponent<NetworkView>().RPC("set_realtime", RPCMode.All, 195f);
+		Frames(1);
+		Assert.Equal(0.5f, tc.timecoef, 2);
+	}
+}
