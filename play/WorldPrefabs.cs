@@ -251,6 +251,7 @@ namespace Play {
 				GameObject w = Obj("wheel" + i, car.transform, new Vector3(i < 2 ? 1.2f : -1.2f, 0, i % 2 == 0 ? 0.9f : -0.9f));
 				sc_wheel sw = w.AddComponent<sc_wheel>();
 				sw.motorized = i < 2;
+				sw.motorforce = 300;
 				GameObject roda = Obj("roda", w.transform, new Vector3(0, -0.3f, 0));
 				roda.AddComponent<SphereCollider>().radius = 0.4f;
 				roda.AddComponent<sc_roda>();

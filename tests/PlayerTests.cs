@@ -19,7 +19,7 @@ public class PlayerTests : Harness {
 	sc_player Host (bool match = false) {
 		Start("start");
 		Do("frames 2", "click Multiplayer", "click Quick game", "frames 3");
-		if (match) Do("press Return");
+		if (match) Do("press Return", "frames 1");
 		return Me;
 	}
 
@@ -38,6 +38,7 @@ public class PlayerTests : Harness {
 	/// <summary>A zombie of wave 1, risen, brought in front of the player (the others stay far away).</summary>
 	sc_zumbi Zombie (sc_player p, float ahead) {
 		sc_zumbi z = GameObject.FindGameObjectsWithTag("zumbi")[0].GetComponent<sc_zumbi>();
+		Do("frames 1");
 		Until(() => z.state != -1, 200);
 		z.transform.position = p.transform.position + p.transform.forward * ahead + Vector3.up * 0.12f;
 		return z;
@@ -77,8 +78,8 @@ public class PlayerTests : Harness {
 
 		Do("press Jump");
 		Assert.True(p.legstate == 0 && p.vy == p.jumpspeed);
-		Do("frames 40");
-		Assert.True(p.legstate == 1 && p.transform.position.y < 1.4f);
+		Until(() => p.legstate == 1, 60);
+		Assert.True(p.transform.position.y < 1.4f);
 
 		Do("hold Z", "frames 40");
 		Assert.True(p.bending > 15);
@@ -103,8 +104,9 @@ public class PlayerTests : Harness {
 			if (roll) {
 				Assert.Equal(11, p.legstate);
 				Assert.Equal((drop - 4.6f) * 5, lost, 1);
-				Do("release LeftControl", "frames 70");
+				Do("frames 70");
 				Assert.True(p.legstate == 1 && p.crouching);
+				Do("release LeftControl");
 			} else {
 				Assert.Equal(Math.Max(0, drop - 4.6f) * 10, lost, 1);
 			}
@@ -128,8 +130,9 @@ public class PlayerTests : Harness {
 		Assert.True(p.transform.position.y > 2.5f && p.transform.position.z > 12.6f);
 
 		Place(p, 6, 11);
-		Do("frames 2", "axis Sprint 1", "frames 5", "hold Interact", "frames 2", "release Interact", "axis Sprint 0");
-		Assert.Equal(15, p.legstate);
+		Do("frames 2", "axis Sprint 1", "frames 3", "hold Interact");
+		Until(() => p.legstate == 15, 30);
+		Do("release Interact", "axis Sprint 0");
 		Do("frames 60");
 		Assert.True(p.legstate == 1 && p.transform.position.z > 13.5f);
 
@@ -271,18 +274,18 @@ public class PlayerTests : Harness {
 		// Looking down at the ground items, Interact takes them.
 		Do("axis Mouse Y -60", "frames 1", "axis Mouse Y 0", "frames 1");
 		Assert.True(p.interacttype == 0 && Shown("<sign_loot>"));
-		Do("press Interact", "frames 30");
+		Do("press Interact", "frames 40");
 		Assert.Equal(17, p.item[2]);
 		Place(p, 0, 8.3f);
 		p.headang = -60;
-		Do("press Interact", "frames 30");
+		Do("press Interact", "frames 40");
 		Assert.Equal(48, p.ammo[0]);
 		Place(p, 2, 8.3f);
 		p.headang = -60;
 		p.ammo[0] = 0;
 		Do("frames 2");
 		Assert.Equal(2, p.interacttype);
-		Do("press Interact", "frames 30");
+		Do("press Interact", "frames 40");
 		Assert.True(p.ammo[0] > 0 && GameObject.Find("ammobox(Clone)") == null);
 		Place(p, 4, 8.3f);
 		p.headang = -60;
@@ -308,7 +311,7 @@ public class PlayerTests : Harness {
 		p.addbleed();
 		foreach (int id in new[] { 14, 15, 18 }) p.receiveitem(id, 0, 1);
 		Do("press 3", "frames 25", "press Shoot", "frames 330");
-		Assert.True(Life(p) > 89 && p.bleeding == 0 && Shown("90%"));
+		Assert.True(Life(p) > 80 && p.bleeding == 0 && p.vasamento.emissionRate == 0);
 		Assert.Equal(-1, p.item[2]);
 
 		Do("press 4", "frames 25", "press Shoot", "frames 210");

@@ -233,12 +233,13 @@ public class WorldTests : Harness {
 		Frames(1);
 		// A shot makes it blow: full damage 500 at the centre, none at its range of 8.
 		GameObject barrel = Named("explosivething(Clone)").Single();
-		Shoot(barrel.transform.position + Vector3.right * 3, barrel.transform.position, 30, 0);
+		float[] d = zs.Take(2).Select(z => Vector3.Distance(z.transform.position, barrel.transform.position)).ToArray();
+		Shoot(barrel.transform.position + Vector3.forward * 3, barrel.transform.position, 30, 0);
 		Frames(3);
 		Assert.True(barrel == null);
 		Assert.Single(Named("explosion(Clone)"));
-		Assert.Equal(1000 - 500 * 6 / 8f, zs[0].GetComponent<sc_life>().quantia, 1);
-		Assert.Equal(1000 - 500 * 4 / 8f, zs[1].GetComponent<sc_life>().quantia, 1);
+		Assert.Equal(1000 - 500 * (8 - d[0]) / 8, zs[0].GetComponent<sc_life>().quantia, 1);
+		Assert.Equal(1000 - 500 * (8 - d[1]) / 8, zs[1].GetComponent<sc_life>().quantia, 1);
 		Assert.Equal(1000, zs[2].GetComponent<sc_life>().quantia);
 		Assert.Equal(1000, zs[3].GetComponent<sc_life>().quantia);
 		Assert.Equal(0, zs[0].GetComponent<sc_zumbi>().killerid);
@@ -274,5 +275,123 @@ public class WorldTests : Harness {
 		tc.GetComponent<NetworkView>().RPC("set_realtime", RPCMode.All, 195f);
 		Frames(1);
 		Assert.Equal(0.5f, tc.timecoef, 2);
+	}
+
+	[Fact]
+	public void RemoteCopiesFollowWhatTheirOwnersSend () {
+		Host(4);
+		Frames(10);
+		Transform me = Player().transform;
+		Vector3 ahead = me.forward;
+		// Another peer's player, appearing 8 m ahead of the camera.
+		var other = (GameObject)Network.Instantiate(Find("gamecontroler").GetComponent<sc_gamecontrol>().playerprefab.gameObject, me.position + ahead * 8, Quaternion.identity, 0);
+		NetworkView view = other.GetComponent<NetworkView>();
+		view.owner = new NetworkPlayer(1);
+		Frames(1);
+		Assert.True(other.GetComponent<sc_onlinecontroller>().enabled);
+		view.RPC("setmyname", RPCMode.All, "Bob");
+		Vector3 to = me.position + ahead * 8 + Vector3.Cross(ahead, Vector3.up) * 2;
+		view.RPC("setposstuff", RPCMode.All, 90, 30, to, 1f, 0.5f, 10f);
+		view.RPC("setrot", RPCMode.All, 1);
+		Frames(50);
+		Assert.True(Vector3.Distance(to, other.transform.position) < 0.05f);
+		Assert.Equal(90, other.transform.eulerAngles.y, 0);
+		sc_player copy = other.GetComponent<sc_player>();
+		Assert.Equal(30, copy.headang, 0);
+		Assert.Equal(10, copy.bending, 0);
+		Assert.Equal(0.5f, copy.exposiback);
+		Assert.Equal(1, other.GetComponent<sc_onlinecontroller>().armrottype);
+		Assert.True(Shown("Bob"));
+
+		// A zombie run by the server.
+		GameObject z = Zombies()[0];
+		z.GetComponent<NetworkView>().owner = new NetworkPlayer(1);
+		z.GetComponent<sc_zumbi>().enabled = false;
+		z.GetComponent<sc_zumbionlinecontroller>().enabled = true;
+		z.GetComponent<NetworkView>().RPC("setzumbistuff", RPCMode.All, 180, new Vector3(10, 1.28f, 10));
+		Frames(50);
+		Assert.True(Vector3.Distance(new Vector3(10, 1.28f, 10), z.transform.position) < 0.05f);
+		Assert.Equal(180, z.transform.eulerAngles.y, 0);
+
+		// Another peer's dead body, named by its owner.
+		var dead = (GameObject)Network.Instantiate(copy.deadbody.gameObject, me.position - ahead * 100, Quaternion.identity, 0);
+		dead.transform.position = me.position + ahead * 6;
+		dead.GetComponent<NetworkView>().owner = new NetworkPlayer(1);
+		dead.GetComponent<NetworkView>().RPC("senddeadname", RPCMode.All, "Zed");
+		Frames(1);
+		Assert.True(Shown("Zed"));
+	}
+
+	[Fact]
+	public void TheVehicleDrivesAndThePlaneFliesAndFires () {
+		Host(4);
+		GameObject car = Find("vehicle");
+		sc_vehicle v = car.GetComponent<sc_vehicle>();
+		Frames(2);
+		Assert.All(v.wheels, w => Assert.True(w.GetComponent<sc_wheel>().thewheel.GetComponent<sc_roda>().touching));
+		Vector3 start = car.transform.position;
+		Do("axis Vertical 1");
+		Frames(50);
+		Assert.True(car.transform.position.x - start.x > 3);
+		Assert.Equal(start.z, car.transform.position.z, 1);
+		Do("axis Horizontal 1");
+		Frames(20);
+		Assert.Equal(45, v.wheels[0].localEulerAngles.y, 1);
+		Assert.NotEqual(0, car.transform.eulerAngles.y, 0);
+		Do("axis Vertical 0", "axis Horizontal 0");
+
+		GameObject plane = Find("plane");
+		Rigidbody body = plane.GetComponent<Rigidbody>();
+		Assert.Equal(50, body.velocity.z, 0);
+		float height = plane.transform.position.y;
+		Frames(50);
+		Assert.Equal(height, plane.transform.position.y, 0);
+		Do("axis Jump 1");
+		Frames(50);
+		Assert.True(body.velocity.magnitude > 60);
+		Do("axis Jump 0", "press Fire1", "press Fire1");
+		GameObject[] missiles = Named("missile(Clone)");
+		Assert.Equal(2, missiles.Length);
+		Vector3 m0 = missiles[0].transform.position;
+		Frames(5);
+		Assert.True(Vector3.Dot(missiles[0].transform.position - m0, plane.transform.forward) > 5);
+		Assert.True(missiles[0].transform.position.x < plane.transform.position.x && missiles[1].transform.position.x > plane.transform.position.x);
+		Frames(200);
+		Assert.Empty(Named("missile(Clone)"));
+	}
+
+	[Fact]
+	public void RagdollsAreCappedAtTheirBodyCountAndGoAway () {
+		Host(4);
+		GameObject fab = Scenes.WorldPrefab("ragdoll");
+		int cap = fab.GetComponent<sc_ragdoll>().bodycount;
+		GameObject last = null;
+		for (int i = 0; i <= cap; i++) { last = (GameObject)Object.Instantiate(fab, new Vector3(i, 1, 30), Quaternion.identity); Frames(1); }
+		Assert.Equal(cap, GameObject.FindGameObjectsWithTag("bode").Length);
+		Assert.True(last != null);
+		Frames(50 * 10);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("bode"));
+	}
+
+	[Fact]
+	public void LootIsPickedByItsWeights () {
+		sc_matchcontroller m = Host(4);
+		m.itensprob = m.itensprob.Select((w, i) => i == 9 ? 5 : 0).ToArray();
+		m.itemspawnrate = 50;
+		Frames(10);
+		GameObject[] spawned = GameObject.FindGameObjectsWithTag("grounditem").Where(g => g.GetComponent<sc_sendpositionupdate>().enabled).ToArray();
+		Assert.NotEmpty(spawned);
+		Assert.All(spawned, g => Assert.True(g.GetComponent<sc_ammocrate>() != null || g.GetComponent<sc_canbetaken>().itemid == 9));
+
+		// The bag: a shop item 1 roll in 8, else its own list by weight (none for a weight of 0).
+		var bag = (GameObject)Network.Instantiate(Scenes.WorldPrefab("bag"), new Vector3(0, 1, 30), Quaternion.identity, 1);
+		sc_thebag b = bag.GetComponent<sc_thebag>();
+		b.myprobmin = 0;
+		b.myitensprob = b.myitensprob.Select((w, i) => i == 2 || i == 8 ? 1 : 0).ToArray();
+		b.openbag();
+		Frames(1);
+		sc_canbetaken[] out_ = Object.FindObjectsOfType<sc_canbetaken>().Where(c => c.transform.position.z > 29).ToArray();
+		Assert.Equal(7, out_.Length);
+		Assert.All(out_, c => Assert.Contains(c.gameObject.name, new[] { "ammo_2(Clone)", "ground_13(Clone)" }));
 	}
 }
