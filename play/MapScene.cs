@@ -16,7 +16,8 @@ namespace Play {
 			sc_timecontrol tc = time.AddComponent<sc_timecontrol>();
 			tc.sol45 = Sun("sol45", time.transform, new Vector3(45, 30, 0));
 			tc.solalt = Sun("solalt", time.transform, new Vector3(80, 0, 0));
-			tc.skymaterial = new Material { name = "sky" };
+			// One skybox asset in the engine: the boot scene's, shared with sc_gamecontrol.
+			tc.skymaterial = RenderSettings.skybox ?? new Material { name = "sky" };
 			tc.ALday = new Color(0.6f, 0.6f, 0.6f);
 			tc.ALnight = new Color(0.08f, 0.08f, 0.12f);
 

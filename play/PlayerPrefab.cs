@@ -55,7 +55,7 @@ namespace Play {
 			pl.head = Obj("head", spine, new Vector3(0, 0.35f, 0)).transform;
 			pl.head.localEulerAngles = new Vector3(0, -90, 0);
 			Transform headbob = Obj("headbob", pl.head).transform;
-			pl.eye = Obj("eye", headbob, new Vector3(0, 0, 0)).transform;
+			pl.eye = Obj("eye", headbob).transform;
 			pl.eye.localEulerAngles = new Vector3(0, 90, 0);
 			pl.headmesh = Obj("headmesh", pl.head).transform;
 			pl.headmesh.gameObject.AddComponent<MeshRenderer>();

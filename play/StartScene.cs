@@ -26,7 +26,7 @@ namespace Play {
 			gc.searchsign = Tex("searchsign", 64, 32);
 			gc.ref_sign = Tex("ref_sign", 32, 32);
 			gc.lockicon = Tex("lockicon", 13, 16);
-			gc.skymaterial = new Material { name = "sky" };
+			gc.skymaterial = RenderSettings.skybox = new Material { name = "sky" };
 
 			gc.playerprefab = PlayerPrefab().transform;
 			gc.spawnerprefab = SpawnerPrefab().transform;

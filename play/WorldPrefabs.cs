@@ -37,13 +37,14 @@ namespace Play {
 			switch (name) {
 			case "zombie": return Zombie;
 			case "ragdoll": return Ragdoll;
-			case "terra": return g => { Net(g, true); g.AddComponent<Animation>().AddClip(new AnimationClip { name = "rise2" }, "rise2"); g.AddComponent<sc_terraanim>(); };
+			case "terra": return g => { Net(g); g.AddComponent<Animation>().AddClip(new AnimationClip { name = "rise2" }, "rise2"); g.AddComponent<sc_terraanim>(); };
 			case "blood": case "spark": case "dust": case "explosion": case "headblow":
-				return g => { Net(g, true); g.AddComponent<ParticleSystem>(); g.AddComponent<sc_timedkillme>().lifetime = 2; };
+				return g => { Net(g); g.AddComponent<ParticleSystem>(); g.AddComponent<sc_timedkillme>().lifetime = 2; };
 			case "ammobox": return g => { Loot(g, 22); g.AddComponent<sc_ammocrate>(); };
-			case "supply": return g => { Loot(g, 0); g.tag = "Untagged"; sc_suplly s = g.AddComponent<sc_suplly>(); s.bagprefab = WorldFab("bag"); s.height = 4; };
+			case "supply": return g => { Moved(g); sc_suplly s = g.AddComponent<sc_suplly>(); s.bagprefab = WorldFab("bag"); s.height = 4; };
 			case "bag": return g => {
-				Loot(g, 23); g.tag = "Untagged";
+				Moved(g);
+				Solid(g, 23, new Vector3(0.5f, 0.4f, 0.5f), 0, false);
 				sc_thebag b = g.AddComponent<sc_thebag>();
 				b.myitemsrand = Array.ConvertAll(bagitems, WorldFab);
 				b.myitensprob = (int[])bagprob.Clone();
@@ -75,10 +76,10 @@ namespace Play {
 				e.range = 8; e.dano = 500; e.push = 15;
 			};
 			case "ghost_beartrap": return g => Ghost(g, new Vector3(0.8f, 0.3f, 0.8f));
-			case "ghost_barbwire": return g => Ghost(g, new Vector3(2, 0.5f, 0.4f));
-			case "ghost_explosivething": return g => Ghost(g, new Vector3(0.6f, 0.5f, 0.6f));
-			case "bullet": return g => { Net(g, true); g.AddComponent<sc_shot>().std_particle = WorldFab("dust"); };
-			case "missile": return g => { Net(g, true); g.AddComponent<SC_MISSILE>(); g.AddComponent<sc_explosao>().blood_particle = WorldFab("blood"); };
+			case "ghost_barbwire": return g => Ghost(g, new Vector3(2, 1, 0.4f));
+			case "ghost_explosivething": return g => Ghost(g, new Vector3(0.6f, 1, 0.6f));
+			case "bullet": return g => { Net(g); g.AddComponent<sc_shot>().std_particle = WorldFab("dust"); };
+			case "missile": return g => { Net(g); g.AddComponent<SC_MISSILE>(); g.AddComponent<sc_explosao>().blood_particle = WorldFab("blood"); };
 			case "granada": return g => {
 				Thrown(g);
 				sc_granada n = g.AddComponent<sc_granada>();
@@ -93,9 +94,17 @@ namespace Play {
 			return null;
 		}
 
-		static NetworkView Net (GameObject g, bool killable) {
-			if (killable) g.AddComponent<sc_killmebuffered>();
-			return g.AddComponent<NetworkView>();
+		/// <summary>Networked, and removed on every peer by killmebuffered.</summary>
+		static void Net (GameObject g) {
+			g.AddComponent<NetworkView>();
+			g.AddComponent<sc_killmebuffered>();
+		}
+
+		/// <summary>A networked object that its spawner moves (the spawner turns the sender on) and the other peers follow.</summary>
+		static void Moved (GameObject g) {
+			Net(g);
+			g.AddComponent<sc_updateposition>();
+			g.AddComponent<sc_sendpositionupdate>().enabled = false;
 		}
 
 		static BoxCollider Solid (GameObject g, int layer, Vector3 size, float up, bool trigger) {
@@ -107,13 +116,11 @@ namespace Play {
 			return b;
 		}
 
-		/// <summary>A networked object that its spawner moves and the other peers follow.</summary>
+		/// <summary>What the match counts against its cap of ground items and a player takes by looking at it.</summary>
 		static void Loot (GameObject g, int layer) {
-			Net(g, true);
+			Moved(g);
 			g.tag = "grounditem";
-			if (layer > 0) Solid(g, layer, new Vector3(0.5f, 0.4f, 0.5f), 0, false);
-			g.AddComponent<sc_updateposition>();
-			g.AddComponent<sc_sendpositionupdate>().enabled = false;
+			Solid(g, layer, new Vector3(0.5f, 0.4f, 0.5f), 0, false);
 		}
 
 		static void GroundItem (GameObject g, int id, bool ammo) {
@@ -126,7 +133,7 @@ namespace Play {
 		}
 
 		static void Fort (GameObject g) {
-			Net(g, true);
+			Net(g);
 			g.AddComponent<sc_haveowner>();
 		}
 
@@ -137,13 +144,12 @@ namespace Play {
 			g.AddComponent<sc_canplace>();
 		}
 
+		/// <summary>Thrown along the look; it slides to a stop (no ground to bounce on) where it lands.</summary>
 		static void Thrown (GameObject g) {
-			Net(g, true);
+			Moved(g);
 			Rigidbody r = g.AddComponent<Rigidbody>();
 			r.useGravity = false;
 			r.drag = 3;
-			g.AddComponent<sc_updateposition>();
-			g.AddComponent<sc_sendpositionupdate>().enabled = false;
 		}
 
 		static Material[] Paints (string name, int n) {
@@ -218,8 +224,10 @@ namespace Play {
 			z.stun_anim = new[] { "stepback", "stun_fall" };
 			z.stun_move = new[] { -1.5f, 0 };
 			z.stun_end = new[] { 80f, 200 };
-			z.frontsight = 40;
-			z.backsight = 10;
+			// Sight reaches frontsight (behind it backsight) times the player's exposure, halved at night:
+			// a standing player is seen across the map from the spawn points, a crouching one much nearer.
+			z.frontsight = 240;
+			z.backsight = 60;
 			z.cur_anim = "born";
 			z.terrafab = WorldFab("terra");
 			z.ragdoll = rag.transform;
@@ -267,7 +275,7 @@ namespace Play {
 			p.lemepos = Obj("leme", plane.transform, new Vector3(0, 0.5f, -3)).transform;
 			p.flap = new[] { Obj("flapL", plane.transform, new Vector3(-4, 0, 0)).transform, Obj("flapR", plane.transform, new Vector3(4, 0, 0)).transform, Obj("elevator", plane.transform, new Vector3(0, 0, -3)).transform };
 			p.flapstr = new[] { 1f, -1f, 1f };
-			p.flapcontrol = new[] { "PlaneRot", "PlaneRot", "Vertical" };
+			p.flapcontrol = new[] { "PlaneRot", "PlaneRot", "PlanePitch" };
 			p.startimpulse = new Vector3(0, 0, 50);
 			p.controlled = true;
 			p.jetstr = 20;

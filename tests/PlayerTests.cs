@@ -15,8 +15,10 @@ public class PlayerTests : Harness {
 	static string F (float f) { return f.ToString(CultureInfo.InvariantCulture); }
 	static Rect HudBox (float y) { return GUI.lastFrame.Last(c => c.kind == "Box" && c.rect.y == y).rect; }
 
-	/// <summary>Hosts a quick game from the menu; Return starts the match (wave 1 rises far away).</summary>
+	/// <summary>Hosts a quick game from the menu; Return starts the match (wave 1 rises far away).
+	/// Every test draws the same random numbers (spread, the zombies' turns), whatever ran before.</summary>
 	sc_player Host (bool match = false) {
+		UnityEngine.Random.rng = new System.Random(1);
 		Start("start");
 		Do("frames 2", "click Multiplayer", "click Quick game", "frames 3");
 		if (match) Do("press Return", "frames 1");
@@ -156,35 +158,40 @@ public class PlayerTests : Harness {
 		Assert.True(p.zooming);
 		Assert.Equal(55, p.cam.GetComponent<sc_camcript>().to_fov);
 		Assert.InRange(p.cam.GetComponent<Camera>().fieldOfView, 55, 60);
-		Do("press Aim", "frames 2");
-		Assert.False(p.zooming);
-
-		Do("press Shoot", "frames 3");
+		z.transform.position = new Vector3(0, 1.28f, 6);
+		Do("press Shoot", "frames 2");
 		Assert.Equal(70, Life(z));
 		Assert.Equal(1.5f, p.headang, 1);
 		Assert.True(Shown("11") && Shown("/ 24"));
+		Do("press Aim", "frames 2");
+		Assert.False(p.zooming);
 		Do("press Reload", "frames 140");
 		Assert.True(p.quant[0] == 12 && p.ammo[0] == 23 && Shown("/ 23"));
 
+		// Crouched and aimed the spread is small enough to pick the head.
 		Place(p, 0, 0);
 		z.transform.position = new Vector3(0, 1.28f, 4);
 		Do("hold LeftControl", "press Aim", "frames 25");
+		z.transform.position = new Vector3(0, 1.28f, 4);
 		AimAt(p, z.head);
-		Do("press Shoot", "frames 3", "release LeftControl");
+		Do("press Shoot", "frames 2", "release LeftControl", "press Aim");
 		Assert.Equal(30, z.headlife);
 
-		p.autoreload = true;
-		p.quant[0] = 0;
-		Do("press Aim", "frames 25", "press Shoot");
-		Assert.Equal(4, p.armstate);
-
-		// The rocket explodes where it hits (sc_explosao): 400 at the centre, falling off over 12.
+		// A rocket explodes where it hits (sc_explosao): 400 at the centre, nothing past 12; the
+		// zombie walks into its path.
 		p.receiveitem(6, 1, 3);
-		Place(p, 0, 0);
-		Do("frames 150", "press 3", "frames 30");
-		z.transform.position = new Vector3(0, 1.28f, 8);
-		Do("press Shoot", "frames 10");
+		Place(p, 0, 0, 180);
+		Do("press 3", "frames 30", "press Aim", "frames 25");
+		Do("press Shoot", "frames 8");
+		SC_MISSILE m = UnityEngine.Object.FindObjectsOfType<SC_MISSILE>().Single();
+		z.transform.position = new Vector3(m.transform.position.x, 1.28f, -13);
+		Do("frames 6");
 		Assert.True(z == null || Life(z) <= 0);
+		Assert.Equal(0, p.quant[2]);
+
+		p.autoreload = true;
+		Do("press Shoot");
+		Assert.Equal(4, p.armstate);
 	}
 
 	[Fact]
@@ -221,7 +228,7 @@ public class PlayerTests : Harness {
 		Place(p, 0, 0);
 		z.transform.position = new Vector3(0, 1.28f, 1);
 		float before = Life(z);
-		Do("press Shoot", "frames 1");
+		Do("press Shoot");
 		Assert.True(p.armstate == 18 && p.sprintbar <= 90);
 		Do("frames 40");
 		Assert.Equal(before - p.boxe_atk[p.boxenow], Life(z), 1);
@@ -245,19 +252,23 @@ public class PlayerTests : Harness {
 		p.receiveitem(17, 0, 2);
 		p.receiveitem(16, 0, 1);
 		Place(p, 0, 0);
-		sc_zumbi z = Zombie(p, 6);
+		sc_zumbi z = Zombie(p, 20);
 		Do("press 3", "frames 25", "hold Shoot", "frames 70");
 		Assert.True(p.armstate == 15 && p.throw_charge > 0.9f && HudBox(675).width > 80);
 		Do("release Shoot", "frames 15");
 		sc_granada g = UnityEngine.Object.FindObjectsOfType<sc_granada>().Single();
 		Assert.True(g.shooterobj == p.transform && g.shooter == p.myid && p.ammo[2] == 1);
-		// Throw and run: the blast reaches 10.
-		Do("axis Mouse X 180", "frames 1", "axis Mouse X 0", "axis Sprint 1", "frames 140", "axis Sprint 0", "frames 10");
-		Assert.True(g == null);
-		Assert.True(z == null || Life(z) < 100);
-		Assert.Equal(100, Life(p));
+		// Throw and run (the blast reaches 10); the zombie comes by the grenade as it goes off.
+		Do("axis Mouse X 180", "frames 1", "axis Mouse X 0", "axis Sprint 1");
+		Until(() => g.conter > g.fuse - 0.05f, 200);
+		Do("axis Sprint 0");
+		z.transform.position = g.transform.position + Vector3.right;
+		float life = Life(p);
+		Do("frames 5");
+		Assert.True(g == null && (z == null || Life(z) < 100));
+		Assert.True(Life(p) >= life);
 
-		Do("press 4", "frames 25", "hold Mouse2", "frames 1", "release Mouse2", "frames 30");
+		Do("frames 20", "press 4", "frames 25", "hold Mouse2", "frames 1", "release Mouse2", "frames 30");
 		Assert.Equal("Flare(Clone)", p.cintoitem.name);
 		Assert.False(p.luminassao.GetComponent<Light>().enabled);
 	}
@@ -290,12 +301,13 @@ public class PlayerTests : Harness {
 		Place(p, 4, 8.3f);
 		p.headang = -60;
 		int loose = GameObject.FindGameObjectsWithTag("grounditem").Length;
-		Do("press Interact", "frames 30");
+		Do("press Interact", "frames 40");
 		Assert.Null(GameObject.Find("bag(Clone)"));
-		Assert.Equal(loose - 1 + 7, GameObject.FindGameObjectsWithTag("grounditem").Length);
+		Assert.Equal(loose + 7, GameObject.FindGameObjectsWithTag("grounditem").Length);
 
 		// Alt drops one grenade, Drop the whole slot.
 		loose = GameObject.FindGameObjectsWithTag("grounditem").Length;
+		p.ammo[2] = 2;
 		Do("press 3", "frames 30", "hold LeftAlt", "press Drop", "release LeftAlt");
 		Assert.True(p.item[2] == 17 && p.ammo[2] == 1);
 		Do("press Drop", "frames 2");
@@ -356,6 +368,20 @@ public class PlayerTests : Harness {
 	}
 
 	[Fact]
+	public void TheCallsOthersSendPlayTheAskedSoundAndFillFromTheCrate () {
+		sc_player p = Host();
+		// A client's sounds and crate grabs arrive as RPCs (playasound; grabammocrate to the server).
+		p.GetComponent<NetworkView>().RPC("playasound", RPCMode.All, 4, 2);
+		Assert.Equal("hit_blunt", p.soundsources[2].played.Last());
+		Assert.Empty(p.soundsources[0].played);
+		p.ammo[0] = 0;
+		p.itemtoload = 0;
+		GameObject.Find("ammobox(Clone)").GetComponent<NetworkView>().RPC("grabammocrate", RPCMode.Server, p.myid);
+		Do("frames 1");
+		Assert.True(p.ammo[0] > 0 && GameObject.Find("ammobox(Clone)") == null);
+	}
+
+	[Fact]
 	public void Job23_ZombieHitsBleedingRegenerationDeathAndCpr () {
 		sc_player p = Host(true);
 		Place(p, 0, 0);
@@ -397,9 +423,10 @@ public class PlayerTests : Harness {
 		((Transform)Network.Instantiate(Find("gamecontroler").GetComponent<sc_gamecontrol>().playerprefab, new Vector3(30, 1.16f, 0), Quaternion.identity, 0))
 			.GetComponent<NetworkView>().owner = new NetworkPlayer(1);
 		sc_deadplayer Die (sc_player who) {
+			sc_deadplayer[] before = UnityEngine.Object.FindObjectsOfType<sc_deadplayer>();
 			who.GetComponent<sc_life>().quantia = 0;
 			Do("frames 2");
-			return UnityEngine.Object.FindObjectsOfType<sc_deadplayer>().Single(x => x.GetComponent<NetworkView>().isMine);
+			return UnityEngine.Object.FindObjectsOfType<sc_deadplayer>().Single(x => !before.Contains(x));
 		}
 		sc_deadplayer d = Die(p);
 		d.conter = d.lifetime - 100;

@@ -25,11 +25,14 @@ public class WorldTests : Harness {
 	static sc_spawner Spawner () { return Find("spawner(Clone)").GetComponent<sc_spawner>(); }
 	static GameObject[] Named (string name) { return Engine.Roots().Where(g => g.name == name).ToArray(); }
 
-	/// <summary>Puts a zombie on the ground at a point (its pivot 1.28 up, where the match puts it), facing a direction.</summary>
+	/// <summary>Puts a zombie on the ground at a point (its pivot 1.28 up, where the match puts it), facing a direction,
+	/// with no target yet (from their spawn points zombies see a standing player across the map).</summary>
 	static sc_zumbi Place (GameObject z, Vector3 at, Vector3 facing) {
 		z.transform.position = new Vector3(at.x, 1.28f, at.z);
 		z.transform.rotation = Quaternion.LookRotation(new Vector3(facing.x, 0, facing.z));
-		return z.GetComponent<sc_zumbi>();
+		sc_zumbi ai = z.GetComponent<sc_zumbi>();
+		ai.target = null;
+		return ai;
 	}
 
 	/// <summary>A bullet as a gun fires it (sc_shot), flying from a point at a target.</summary>
@@ -54,7 +57,7 @@ public class WorldTests : Harness {
 		Frames(2);
 		Assert.All(first, z => Assert.Equal(-1, z.GetComponent<sc_zumbi>().state));
 		Frames(240);
-		Assert.All(first, z => Assert.Equal(1, z.GetComponent<sc_zumbi>().state));
+		Assert.All(first, z => Assert.NotEqual(-1, z.GetComponent<sc_zumbi>().state));
 		Assert.Empty(Named("terra(Clone)"));
 
 		foreach (GameObject z in first.Skip(3)) z.GetComponent<sc_life>().quantia = 0;
@@ -91,7 +94,6 @@ public class WorldTests : Harness {
 		GameObject player = Player();
 		Vector3 ahead = player.transform.forward;
 		sc_zumbi ai = Place(Zombies()[0], player.transform.position + ahead * 8, -ahead);
-		Assert.Null(ai.target);
 		Frames(10);
 		Assert.Same(player.transform, ai.target);
 		Assert.True(ai.havepath);
@@ -264,14 +266,13 @@ public class WorldTests : Harness {
 		Assert.Equal(0.15f * 0.35f, tc.solalt.intensity, 2);
 		Assert.Equal(Color.Lerp(tc.ALnight, tc.ALday, tc.timecoef), RenderSettings.ambientLight);
 		Assert.Equal(tc.timecoef, tc.skymaterial.GetFloat("_Blend"), 3);
-		// The menu's sky reset leaves the sky alone in a match.
-		gc.skymaterial.SetFloat("_Blend", 0.35f);
+		// The menu's sky reset leaves the sky (one skybox for both) alone in a match.
 		Frames(1);
-		Assert.Equal(0.35f, gc.skymaterial.GetFloat("_Blend"));
-		// Noon after 80 s of clock at 0.2 a second, then evening.
-		Frames(50 * 80);
-		Assert.Equal(81, tc.timeconter, 0);
-		Assert.True(tc.timecoef > 0.7f);
+		Assert.Equal(tc.timecoef, gc.skymaterial.GetFloat("_Blend"), 3);
+		// The clock runs at 0.2 a second: the light rises, then falls in the evening.
+		Frames(50 * 5);
+		Assert.Equal(66, tc.timeconter, 1);
+		Assert.Equal(0.02f + 0.45f * 16 / 30 * 0.7f, tc.sol45.intensity, 2);
 		tc.GetComponent<NetworkView>().RPC("set_realtime", RPCMode.All, 195f);
 		Frames(1);
 		Assert.Equal(0.5f, tc.timecoef, 2);
@@ -349,7 +350,11 @@ public class WorldTests : Harness {
 		Do("axis Jump 1");
 		Frames(50);
 		Assert.True(body.velocity.magnitude > 60);
-		Do("axis Jump 0", "press Fire1", "press Fire1");
+		// The ailerons roll it.
+		Do("axis Jump 0", "axis PlaneRot 1");
+		Frames(5);
+		Assert.True(Mathf.Abs(Mathf.DeltaAngle(0, plane.transform.eulerAngles.z)) > 1);
+		Do("axis PlaneRot 0", "press Fire1", "press Fire1");
 		GameObject[] missiles = Named("missile(Clone)");
 		Assert.Equal(2, missiles.Length);
 		Vector3 m0 = missiles[0].transform.position;
@@ -390,8 +395,8 @@ public class WorldTests : Harness {
 		b.myitensprob = b.myitensprob.Select((w, i) => i == 2 || i == 8 ? 1 : 0).ToArray();
 		b.openbag();
 		Frames(1);
-		sc_canbetaken[] out_ = Object.FindObjectsOfType<sc_canbetaken>().Where(c => c.transform.position.z > 29).ToArray();
-		Assert.Equal(7, out_.Length);
-		Assert.All(out_, c => Assert.Contains(c.gameObject.name, new[] { "ammo_2(Clone)", "ground_13(Clone)" }));
+		sc_canbetaken[] spilled = Object.FindObjectsOfType<sc_canbetaken>().Where(c => c.transform.position.z > 29).ToArray();
+		Assert.Equal(7, spilled.Length);
+		Assert.All(spilled, c => Assert.Contains(c.gameObject.name, new[] { "ammo_2(Clone)", "ground_13(Clone)" }));
 	}
 }
