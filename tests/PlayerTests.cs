@@ -195,6 +195,16 @@ public class PlayerTests : Harness {
 	}
 
 	[Fact]
+	public void AHeldTriggerFiresAtTheGunsRate () {
+		// sc_gunscript makes the SMG (rate 110) ready again 10/110 s after each shot: 11 a second.
+		sc_player p = Host();
+		Place(p, 0, 0);
+		p.receiveitem(3, 30, 60);
+		Do("press 3", "frames 30", "hold Shoot", "frames 50", "release Shoot");
+		Assert.InRange(30 - p.quant[2], 10, 12);
+	}
+
+	[Fact]
 	public void ReloadMovesRoundsFromTheReserveAndReturnsWhatOverflows () {
 		sc_player p = Host();
 		Place(p, 0, 0);
