@@ -121,9 +121,13 @@ namespace UnityEngine {
 		public static object Call (Component c, string name, params object[] args) {
 			MethodInfo m = Find(c.GetType(), name, args.Length);
 			if (m == null && args.Length == 1) { m = Find(c.GetType(), name, 0); args = new object[0]; }
-			if (m == null) return null;
+			return m == null ? null : Call(c, m, args);
+		}
+
+		/// <summary>Calls a method already found (an RPC); one returning IEnumerator runs as a coroutine.</summary>
+		internal static object Call (Component c, MethodInfo m, object[] args) {
 			object r = Run(c, m, args);
-			if (r is IEnumerator && c is MonoBehaviour) StartCoroutine((MonoBehaviour)c, (IEnumerator)r, name);
+			if (r is IEnumerator && c is MonoBehaviour) StartCoroutine((MonoBehaviour)c, (IEnumerator)r, m.Name);
 			return r;
 		}
 
@@ -152,9 +156,9 @@ namespace UnityEngine {
 			output.WriteLine("[error] " + e.GetType().Name + ": " + e.Message + " " + (e.StackTrace ?? "").Split('\n').FirstOrDefault()?.Trim());
 		}
 
-		internal static void Send (GameObject g, string name, object value, bool toDisabled) {
+		internal static void Send (GameObject g, string name, object value, bool toInactive) {
 			foreach (Component c in g.components.ToList())
-				if (c is MonoBehaviour && !c.destroyed && (toDisabled || g.activeInHierarchy))
+				if (c is MonoBehaviour && !c.destroyed && (toInactive || g.activeInHierarchy))
 					Call(c, name, value == null ? new object[0] : new[] { value });
 		}
 

@@ -79,26 +79,37 @@ namespace UnityEngine {
 			if (target == Network.player) Deliver(name, args);
 		}
 
+		static readonly Dictionary<Tuple<Type, string>, MethodInfo[]> rpcs = new Dictionary<Tuple<Type, string>, MethodInfo[]>();
+		/// <summary>The [RPC] methods of that name on a script type, looked up once.</summary>
+		static MethodInfo[] Rpcs (Type type, string name) {
+			var key = Tuple.Create(type, name);
+			MethodInfo[] found;
+			if (rpcs.TryGetValue(key, out found)) return found;
+			var list = new List<MethodInfo>();
+			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+				list.AddRange(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+					.Where(m => m.Name == name && m.GetCustomAttribute<RPC>() != null));
+			return rpcs[key] = list.ToArray();
+		}
+
 		/// <summary>Calls the [RPC] method of that name and argument types on every script of the object.</summary>
 		void Deliver (string name, object[] args) {
 			if (gameObject == null || destroyed) return;
 			bool found = false;
 			foreach (Component c in gameObject.components.ToList()) {
 				if (!(c is MonoBehaviour) || c.destroyed) continue;
-				for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-					foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-						if (m.Name != name || m.GetCustomAttribute<RPC>() == null) continue;
-						ParameterInfo[] ps = m.GetParameters();
-						object[] call = args;
-						if (ps.Length == args.Length + 1 && ps[ps.Length - 1].ParameterType == typeof(NetworkMessageInfo))
-							call = args.Concat(new object[] { new NetworkMessageInfo { sender = Network.player, timestamp = Time.time, networkView = this } }).ToArray();
-						if (ps.Length != call.Length) continue;
-						bool fits = true;
-						for (int i = 0; i < ps.Length; i++) if (call[i] != null && !ps[i].ParameterType.IsInstanceOfType(call[i])) fits = false;
-						if (!fits) continue;
-						found = true;
-						Engine.Call(c, name, call);
-					}
+				foreach (MethodInfo m in Rpcs(c.GetType(), name)) {
+					ParameterInfo[] ps = m.GetParameters();
+					object[] call = args;
+					if (ps.Length == args.Length + 1 && ps[ps.Length - 1].ParameterType == typeof(NetworkMessageInfo))
+						call = args.Concat(new object[] { new NetworkMessageInfo { sender = Network.player, timestamp = Time.time, networkView = this } }).ToArray();
+					if (ps.Length != call.Length) continue;
+					bool fits = true;
+					for (int i = 0; i < ps.Length; i++) if (call[i] != null && !ps[i].ParameterType.IsInstanceOfType(call[i])) fits = false;
+					if (!fits) continue;
+					found = true;
+					Engine.Call(c, m, call);
+				}
 			}
 			if (!found) Debug.LogError("RPC call failed because the function '" + name + "' does not exist in any script attached to '" + gameObject.name + "'");
 		}

@@ -243,7 +243,7 @@ namespace UnityEngine {
 		internal static void Simulate (float dt) {
 			foreach (Rigidbody r in Engine.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Rigidbody>().ToList())
 				if (!r.destroyed) r.Simulate(dt);
-			List<Collider> all = Colliders(AllLayers).ToList();
+			List<Collider> all = Colliders(AllLayers);
 			// Each collider's body and bounds once a step, not once a pair.
 			Rigidbody[] body = all.Select(c => c.attachedRigidbody).ToArray();
 			Bounds[] box = all.Select(c => c.bounds).ToArray();
@@ -282,10 +282,9 @@ namespace UnityEngine {
 		}
 
 		static void Tell (Collider c, string message, object arg) {
-			var told = new HashSet<GameObject> { c.gameObject };
 			Engine.Send(c.gameObject, message, arg, true);
 			Rigidbody r = c.attachedRigidbody;
-			if (r != null && told.Add(r.gameObject)) Engine.Send(r.gameObject, message, arg, true);
+			if (r != null && r.gameObject != c.gameObject) Engine.Send(r.gameObject, message, arg, true);
 		}
 	}
 }
