@@ -19,12 +19,24 @@ namespace Play {
 			return new sc_linguajar { flag = Scenes.Tex("flag_" + code, 32, 32), frase = File.ReadAllLines(Scenes.DataFile("lang_" + code + ".txt")) };
 		}
 
+		static string[][] rows;
+		/// <summary>items.txt's rows (the header left out) split into columns, read once.</summary>
+		public static string[][] Rows () {
+			return rows ?? (rows = File.ReadAllLines(Scenes.DataFile("items.txt")).Skip(1).Where(l => l.Trim() != "").Select(l => l.Split('\t')).ToArray());
+		}
+
+		/// <summary>A number from an item's fields column, or the default where the item has no such field.</summary>
+		public static int Number (int id, string field, int otherwise) {
+			string[] c = Rows().First(r => int.Parse(r[0]) == id);
+			string pair = (c.Length > 7 ? c[7] : "").Split(';').FirstOrDefault(p => p.StartsWith(field + "="));
+			return pair == null ? otherwise : int.Parse(pair.Substring(field.Length + 1), CultureInfo.InvariantCulture);
+		}
+
 		/// <summary>sc_gamecontrol.itemlist, indexed by the id column.</summary>
 		public static sc_item[] Items () {
-			string[] lines = File.ReadAllLines(Scenes.DataFile("items.txt")).Skip(1).Where(l => l.Trim() != "").ToArray();
+			string[][] lines = Rows();
 			var items = new sc_item[lines.Length];
-			foreach (string line in lines) {
-				string[] c = line.Split('\t');
+			foreach (string[] c in lines) {
 				int id = int.Parse(c[0]);
 				items[id] = new sc_item { nome = c[1], tipo = int.Parse(c[2]), price = int.Parse(c[3]), sellprice = int.Parse(c[4]),
 					sprite = Scenes.Tex("sprite_" + c[1], 96, 33), prefab = Scenes.Prefab(c[1], g => Build(g, c[6], c.Length > 7 ? c[7] : "")).transform };

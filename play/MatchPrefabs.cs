@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 
@@ -23,10 +22,10 @@ namespace Play {
 				m.supllyprefab = WorldPrefab("supply").transform;
 				m.contructions = new[] { WorldPrefab("beartrap").transform, WorldPrefab("barbwire").transform, WorldPrefab("explosivething").transform };
 				// One ground item per line of items.txt; its loot column is how often a random ground item is that one.
-				string[] items = File.ReadAllLines(DataFile("items.txt")).Skip(1).Where(l => l.Trim() != "").ToArray();
+				string[][] items = GameData.Rows();
 				m.grounditens = Enumerable.Range(0, items.Length).Select(i => WorldPrefab("ground_" + i).transform).ToArray();
 				m.itemsrand = m.grounditens;
-				m.itensprob = items.Select(l => int.Parse(l.Split('\t')[5])).ToArray();
+				m.itensprob = items.Select(c => int.Parse(c[5])).ToArray();
 				m.probmax = 100;
 				m.probmin = 70;
 				m.backpackprobmax = 100;

@@ -19,8 +19,6 @@ using UnityEngine;
 namespace Play {
 	public static partial class Scenes {
 		static readonly Dictionary<string, GameObject> world = new Dictionary<string, GameObject>();
-		// Rounds of a gun's magazine and of a pickup (items.txt maxammo and receiverammo, guns 0-6).
-		static readonly int[] magazine = { 12, 6, 6, 30, 30, 5, 1 }, spare = { 24, 18, 12, 60, 60, 10, 3 };
 		// The loot bag's own pick: ammo of guns 0-6, bandage, canned food, medkit, flare, grenade (loot weights).
 		static readonly string[] bagitems = { "ammo_0", "ammo_1", "ammo_2", "ammo_3", "ammo_4", "ammo_5", "ammo_6", "ground_12", "ground_13", "ground_14", "ground_16", "ground_17" };
 		static readonly int[] bagprob = { 8, 4, 3, 3, 2, 1, 1, 10, 10, 4, 6, 4 };
@@ -127,8 +125,10 @@ namespace Play {
 			Loot(g, 15);
 			sc_canbetaken c = g.AddComponent<sc_canbetaken>();
 			c.itemid = id;
-			c.quant = id < magazine.Length ? (ammo ? 0 : magazine[id]) : 1;
-			c.ammo = id < spare.Length ? spare[id] : 1;
+			// A gun comes with a full magazine (an ammo pickup with none) and its spare rounds (items.txt
+			// maxammo and receiverammo); any other item is one.
+			c.quant = ammo ? 0 : GameData.Number(id, "maxammo", 1);
+			c.ammo = GameData.Number(id, "receiverammo", 1);
 			if (ammo) g.AddComponent<sc_ammo>().gunid = id;
 		}
 
