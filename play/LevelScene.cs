@@ -1,7 +1,8 @@
 // Scenes "SP" and "SP2": a single-player level. The player (PlayerDamageSolo, FPScontroller,
 // WeaponPickUp; its camera holds the weapon camera and WeaponManager with the weapons), "ngui"
 // (nguiskript, novyNguiSkript and the NGUI widgets: HUD labels, the weapon wheel with its locks, the
-// pause panels), sbirani with sixteen star places, the pickups, the triggers and "gameType".
+// pause panels; each button records what it is wired to, see NguiButton), sbirani with sixteen star
+// places, the pickups, the triggers and "gameType".
 // The player starts at 0,0,0 facing +z and walks 0.1 a frame on the Horizontal/Vertical axes:
 //   ahead (Vertical 1): the star places, x 0, z 3, 5 ... 33 (15 of them get a star);
 //   right (Horizontal 1): the "strela" trigger at x 4;
@@ -45,15 +46,19 @@ namespace Play {
 			GameObject crosshair = Panel("crosshair", "+", true);
 			GameObject blood = Panel("blood", "blood", false);
 			GameObject pauseMenu = Panel("pauseMenu", "PAUSED", false);
-			GameObject fire = Panel("fireButton", "FIRE", true), aim = Panel("aimButton", "AIM", true), wheelButton = Panel("wheelButton", "WEAPONS", true);
-			ngui.pauuza = new[] { pauseMenu, Panel("pauseExtra", null, false), fire, aim, wheelButton,
-				Panel("pauseButtons", "RESUME | GRAPHICS | MAIN MENU", true, pauseMenu.transform),
-				Panel("graphicsPanel", "NORMAL | HIGH | IMPRESSIVE | ULTRA", false, pauseMenu.transform), Panel("joystick", "MOVE", true) };
+			GameObject fire = Wire(Wire(Panel("fireButton", "FIRE", true), ui, "shootStart"), ui, "shootEnd");
+			GameObject aim = Wire(Panel("aimButton", "AIM", true), ui, "aim"), wheelButton = Wire(Panel("wheelButton", "WEAPONS", true), ui, "koleckoSeZbranema");
+			GameObject pauseButtons = Panel("pauseButtons", null, true, pauseMenu.transform), graphicsPanel = Panel("graphicsPanel", null, false, pauseMenu.transform);
+			Wire(Panel("resumeButton", "RESUME", true, pauseButtons.transform), ui, "pause");
+			Wire(Panel("graphicsButton", "GRAPHICS", true, pauseButtons.transform), ui, "graphics");
+			Wire(Panel("mainMenuButton", "MAIN MENU", true, pauseButtons.transform), ui, "toMainMenu");
+			foreach (string q in new[] { "normal", "high", "impressive", "ultra" }) Wire(Panel(q + "Button", q.ToUpper(), true, graphicsPanel.transform), ui, q);
+			ngui.pauuza = new[] { pauseMenu, Panel("pauseExtra", null, false), fire, aim, wheelButton, pauseButtons, graphicsPanel, Panel("joystick", "MOVE", true) };
 			ngui.kolo = Panel("wheel", "WEAPON WHEEL", false);
 			ngui.tlacitkaKolo = new GameObject[9];
 			ngui.zamky = new GameObject[9];
 			for (int i = 0; i < 9; i++) {
-				ngui.tlacitkaKolo[i] = Panel("slot" + (i + 1), "gun" + (i + 1) + " " + spWeapons[wheelIndex[i]], true, ngui.kolo.transform);
+				ngui.tlacitkaKolo[i] = Wire(Panel("slot" + (i + 1), "gun" + (i + 1) + " " + spWeapons[wheelIndex[i]], true, ngui.kolo.transform), ui, "gun" + (i + 1));
 				// Slot 1 is always open; nguiskript unlocks the others from PlayerPrefs.
 				ngui.tlacitkaKolo[i].AddComponent<BoxCollider>().enabled = i == 0;
 				ngui.zamky[i] = Panel("lock" + (i + 1), "locked", i != 0, ngui.tlacitkaKolo[i].transform);
@@ -102,7 +107,7 @@ namespace Play {
 			pds.labelProHvezdy = stars;
 			pds.zacatek = start;
 			pds.labelNazacatku = NguiLabel(start, "");
-			pds.ButtonBomba = Panel("bombButton", "ACTIVATE BOMB", false);
+			pds.ButtonBomba = Wire(Panel("bombButton", "ACTIVATE BOMB", false), player, "aktivovatBombu");
 			pds.UI_objekty = new[] { fire, aim, wheelButton, Panel("deadScreen", "YOU ARE DEAD", false) };
 			pds.koneccc = Panel("timeUp", "TIME IS UP", false);
 			pds.koneccc2 = Panel("levelEnd", "LEVEL END", false);

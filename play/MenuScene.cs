@@ -1,6 +1,7 @@
 // Scene 2 "menu": the single-player level select (buttons "1".."21", each with hvezdy, its three
 // stars and its label), the "gameType" object and the weapon shop ("shop" with shop, shop2, shop3
-// and the labels and check marks shop fills). NGUI draws them; here each is a UILabel. The zombie
+// and the labels and check marks shop fills). NGUI draws them; here each is a UILabel, and each
+// button records what it is wired to (NguiButton), which `send` checks. The zombie
 // game's match also comes back here with its "gamecontroler": nothing here is named as it looks up.
 using UnityEngine;
 
@@ -12,6 +13,7 @@ namespace Play {
 
 			for (int n = 1; n <= 21; n++) {
 				GameObject button = Obj(n.ToString());
+				Wire(button, button, "a" + n);
 				hvezdy h = button.AddComponent<hvezdy>();
 				h.label = NguiLabel(button, "LEVEL " + n);
 				h.hvezdyy = new GameObject[3];
@@ -46,10 +48,34 @@ namespace Play {
 			return l;
 		}
 
-		/// <summary>One label a slot, named by the slot's PlayerPrefs key (meele1, hand1Ammo ...).</summary>
+		/// <summary>What an NGUI button is wired to, as its inspector holds it: the object, method and argument a click sends.</summary>
+		internal class NguiButton : MonoBehaviour {
+			public GameObject target;
+			public string method;
+			public object argument;
+
+			/// <summary>Shown (active in the hierarchy) and its collider, if any, enabled.</summary>
+			public bool Clickable { get { Collider c = GetComponent<Collider>(); return gameObject.activeInHierarchy && (c == null || c.enabled); } }
+		}
+
+		/// <summary>Makes g an NGUI button wired to a method of target.</summary>
+		static GameObject Wire (GameObject g, GameObject target, string method, object argument = null) {
+			NguiButton b = g.AddComponent<NguiButton>();
+			b.target = target;
+			b.method = method;
+			b.argument = argument;
+			return g;
+		}
+
+		/// <summary>One label a slot, named by the slot's PlayerPrefs key (meele1, hand1Ammo ...), a button
+		/// wired to its shop2 method (meele1, rucni1Ammo ...); a weapon's slot also selects it (shop3).</summary>
 		static UILabel[] ShopLabels (GameObject shopObj, string group, int n, string suffix) {
+			string m = group == "hand" ? "rucni" : group == "sam" ? "samopal" : group;
 			var labels = new UILabel[n];
-			for (int i = 0; i < n; i++) labels[i] = NguiLabel(Obj(group + (i + 1) + suffix, shopObj.transform), "");
+			for (int i = 0; i < n; i++) {
+				labels[i] = NguiLabel(Wire(Obj(group + (i + 1) + suffix, shopObj.transform), shopObj, m + (i + 1) + suffix), "");
+				if (suffix == "") Wire(labels[i].gameObject, shopObj, m + "Checkbox" + (i + 1));
+			}
 			return labels;
 		}
 

@@ -71,9 +71,11 @@ namespace Play {
 			if (GUI.Pending) { Engine.output.WriteLine("nothing on screen takes that"); Frames(1); }
 		}
 
-		/// <summary>Stands for an NGUI button wired to a method: send OBJECT METHOD [ARG].</summary>
+		/// <summary>Stands for an NGUI button wired to a method: send OBJECT METHOD [ARG]. Refused when the
+		/// method has buttons and none can be clicked; a method with no button is called as it is.</summary>
 		static void Send (string[] w) {
-			GameObject g = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Transform>(true)).Select(t => t.gameObject).FirstOrDefault(x => x.name == w[1]);
+			var all = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Transform>(true)).Select(t => t.gameObject);
+			GameObject g = all.FirstOrDefault(x => x.name == w[1]);
 			if (g == null) { Engine.output.WriteLine("no object " + w[1]); return; }
 			object arg = null;
 			if (w.Length > 3) {
@@ -82,6 +84,8 @@ namespace Play {
 				else if (float.TryParse(w[3], NumberStyles.Float, inv, out f)) arg = f;
 				else arg = string.Join(" ", w.Skip(3));
 			}
+			var buttons = all.SelectMany(x => x.GetComponents<Scenes.NguiButton>()).Where(b => b.target == g && b.method == w[2] && (b.argument == null || b.argument.Equals(arg))).ToList();
+			if (buttons.Count > 0 && !buttons.Any(b => b.Clickable)) { Engine.output.WriteLine("the button for " + w[2] + " can't be clicked"); return; }
 			g.SendMessage(w[2], arg);
 		}
 

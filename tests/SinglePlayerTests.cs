@@ -171,6 +171,7 @@ public class SinglePlayerTests : Harness {
 	// Job 35.
 	[Fact]
 	public void TheWheelSwitchesWeaponsAndTheOldOneIsPutAway () {
+		PlayerPrefs.SetInt("zbran2", 1);
 		Level(1);
 		// No saved class: index 7, the Glock, is taken out first.
 		Assert.True(Any("GLOCKGUN").activeSelf);
@@ -193,7 +194,17 @@ public class SinglePlayerTests : Harness {
 	}
 
 	[Fact]
+	public void ALockedWheelSlotCantBeSent () {
+		Level(1);
+		Do("send ngui koleckoSeZbranema", "send ngui gun5", "frames 30");
+		Assert.Contains("the button for gun5 can't be clicked", log.ToString());
+		Assert.Equal(7, Manager.index);
+		Assert.True(Any("GLOCKGUN").activeSelf);
+	}
+
+	[Fact]
 	public void AimZoomsByTheGunAndTheSniperShowsItsScope () {
+		PlayerPrefs.SetInt("zbran3", 1);
 		Level(1);
 		Camera[] cams = Manager.kamery;
 		Do("send ngui aim", "frames 1");
