@@ -108,7 +108,16 @@ public class MatchTests : Harness {
 		Assert.Equal("menu", Application.loadedLevelName);
 		Assert.Equal(NetworkPeerType.Disconnected, Network.peerType);
 
-		Do("type 800 270 127.0.0.1", "click Join", "frames 1");
+		// Another play on this machine hosts on port 25500 with a password.
+		Network.InitializeServer(16, 25500, false);
+		Network.incomingPassword = "pw";
+		Network.peerType = NetworkPeerType.Disconnected;
+		Do("type 800 270 127.0.0.1", "type 800 320 25500", "type 800 370 no", "click Join", "frames 1");
+		Assert.True(Shown("Wrong password"));
+		Do("type 800 320 25501", "type 800 370 pw", "click Join", "frames 1");
+		Assert.Equal(27, Gc.gamestate);
+		Assert.True(Shown("Internal problem"));
+		Do("type 800 320 25500", "click Join", "frames 1");
 		Assert.Equal(6, Gc.gamestate);
 		Assert.Same(Observer, Gc.cam.parent);
 		sc_spawner s = Mine;
@@ -238,6 +247,8 @@ public class MatchTests : Harness {
 	[Fact]
 	public void ALostConnectionShowsScreen8WithoutTheEarnings () {
 		Boot();
+		Network.InitializeServer(16, Gc.porttoconec, false);
+		Network.peerType = NetworkPeerType.Disconnected;
 		Do("click Multiplayer", "click Join by IP", "type 800 270 localhost", "click Join", "frames 1");
 		Assert.Equal(6, Gc.gamestate);
 		Network.Disconnect();

@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine's legacy networking (UnityEngine.Network, NetworkView, [RPC],
-// MasterServer), one process and no other peers: InitializeServer makes this process the server,
-// Connect to an address of this machine succeeds on the next frame and any other address fails
-// after a 2 s timeout,
+// MasterServer), one process and no other peers: InitializeServer makes this process the server
+// and records its port and password in a file beside the master server's while it runs, Connect
+// to an address of this machine answers on the next frame (connected when such a server runs on
+// that port, InvalidPassword when the password differs, else ConnectionFailed) and any other
+// address fails after a 2 s timeout,
 // RPCs reach this peer's own copies by mode, and the master server is a file on this machine
 // that lists the hosts registered by running processes.
 using System;
@@ -117,7 +119,9 @@ namespace UnityEngine {
 
 	public static class Network {
 		public static NetworkPeerType peerType;
-		public static string incomingPassword = "";
+		static string incoming = "";
+		/// <summary>The password a connect must give; a running server's record follows it.</summary>
+		public static string incomingPassword { get { return incoming; } set { incoming = value; if (isServer) MasterServer.Serve(true); } }
 		public static int port;
 		public static int maxConnections;
 		public static bool useNat;
@@ -129,13 +133,14 @@ namespace UnityEngine {
 		public static NetworkPlayer[] connections { get { return new NetworkPlayer[0]; } }
 		public static readonly List<NetworkPlayer> closed = new List<NetworkPlayer>();
 
-		internal static void Reset () { peerType = NetworkPeerType.Disconnected; incomingPassword = ""; me = 0; nextView = 1; closed.Clear(); MasterServer.Unregister(); }
+		internal static void Reset () { peerType = NetworkPeerType.Disconnected; incomingPassword = ""; me = 0; nextView = 1; closed.Clear(); MasterServer.Unregister(); MasterServer.Serve(false); }
 		internal static NetworkViewID AllocateViewID () { return new NetworkViewID { id = nextView++, owner = new NetworkPlayer(0) }; }
 
 		public static void InitializeSecurity () { }
 		public static NetworkConnectionError InitializeServer (int connections, int listenPort, bool nat) {
 			if (peerType != NetworkPeerType.Disconnected) return NetworkConnectionError.AlreadyConnectedToServer;
 			peerType = NetworkPeerType.Server; port = listenPort; maxConnections = connections; useNat = nat; me = 0;
+			MasterServer.Serve(true);
 			Engine.nextFrame.Add(() => Engine.SendAll("OnServerInitialized"));
 			return NetworkConnectionError.NoError;
 		}
@@ -153,8 +158,9 @@ namespace UnityEngine {
 			result = () => {
 				if (peerType != NetworkPeerType.Connecting || attempt != attempts) return;
 				if (Time.time < due) { Engine.nextFrame.Add(result); return; }
-				if (local) { peerType = NetworkPeerType.Client; port = remotePort; me = 1; Engine.SendAll("OnConnectedToServer"); }
-				else { peerType = NetworkPeerType.Disconnected; Engine.SendAll("OnFailedToConnect", NetworkConnectionError.ConnectionFailed); }
+				NetworkConnectionError e = local ? MasterServer.Join(remotePort, password) : NetworkConnectionError.ConnectionFailed;
+				if (e == NetworkConnectionError.NoError) { peerType = NetworkPeerType.Client; port = remotePort; me = 1; Engine.SendAll("OnConnectedToServer"); }
+				else { peerType = NetworkPeerType.Disconnected; Engine.SendAll("OnFailedToConnect", e); }
 			};
 			Engine.nextFrame.Add(result);
 			return NetworkConnectionError.NoError;
@@ -173,6 +179,7 @@ namespace UnityEngine {
 			peerType = NetworkPeerType.Disconnected;
 			me = 0;
 			MasterServer.Unregister();
+			MasterServer.Serve(false);
 			if (was) Engine.SendAll("OnDisconnectedFromServer", NetworkDisconnection.Disconnected);
 		}
 		public static void CloseConnection (NetworkPlayer target, bool notify) { closed.Add(target); }
@@ -213,15 +220,18 @@ namespace UnityEngine {
 			get { return Environment.GetEnvironmentVariable("MASTERSERVER_FILE") ?? Path.Combine(Path.GetTempPath(), "masterserver-hosts.txt"); }
 		}
 		static int Pid { get { return Environment.ProcessId; } }
-		static List<string[]> Entries () {
-			if (!File.Exists(path)) return new List<string[]>();
-			return File.ReadAllLines(path).Select(l => l.Split('\t')).Where(p => p.Length >= 8 && Alive(int.Parse(p[0]))).ToList();
+		/// <summary>The servers running on this machine (pid, port, password a line), beside the host list.</summary>
+		static string servers { get { return Path.ChangeExtension(path, ".servers.txt"); } }
+		static List<string[]> Entries () { return Entries(path, 8); }
+		static List<string[]> Entries (string file, int fields) {
+			if (!File.Exists(file)) return new List<string[]>();
+			return File.ReadAllLines(file).Select(l => l.Split('\t')).Where(p => p.Length >= fields && Alive(int.Parse(p[0]))).ToList();
 		}
 		static bool Alive (int pid) {
 			if (pid == Pid) return true;
 			try { return !Process.GetProcessById(pid).HasExited; } catch (ArgumentException) { return false; }
 		}
-		static void Write (IEnumerable<string[]> entries) { File.WriteAllLines(path, entries.Select(e => string.Join("\t", e))); }
+		static void Write (IEnumerable<string[]> entries, string file = null) { File.WriteAllLines(file ?? path, entries.Select(e => string.Join("\t", e))); }
 		static string Clean (string s) { return (s ?? "").Replace("\t", " ").Replace("\n", " "); }
 
 		public static void RegisterHost (string gameType, string gameName) { RegisterHost(gameType, gameName, ""); }
@@ -234,6 +244,18 @@ namespace UnityEngine {
 		}
 		internal static void Unregister () { if (File.Exists(path)) Write(Entries().Where(p => p[0] != Pid.ToString())); }
 		public static void UnregisterHost () { Unregister(); }
+		/// <summary>Records this process's server (its port and password), or drops the record.</summary>
+		internal static void Serve (bool on) {
+			if (!on && !File.Exists(servers)) return;
+			List<string[]> e = Entries(servers, 3).Where(p => p[0] != Pid.ToString()).ToList();
+			if (on) e.Add(new[] { Pid.ToString(), Network.port.ToString(), Clean(Network.incomingPassword) });
+			Write(e, servers);
+		}
+		/// <summary>A connect to this machine: NoError when a server runs on that port with that password.</summary>
+		internal static NetworkConnectionError Join (int port, string password) {
+			string[] s = Entries(servers, 3).FirstOrDefault(p => p[1] == port.ToString());
+			return s == null ? NetworkConnectionError.ConnectionFailed : s[2] != Clean(password) ? NetworkConnectionError.InvalidPassword : NetworkConnectionError.NoError;
+		}
 		public static void RequestHostList (string gameType) {
 			list = Entries().Where(p => p[1] == gameType).Select(p => new HostData {
 				gameType = p[1], gameName = p[2], comment = p[3], port = int.Parse(p[4]), passwordProtected = p[5] == "1",
