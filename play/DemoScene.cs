@@ -1,4 +1,5 @@
 // The "demo" scene: the small scripts and UI demos (jobs 38-41) wired as their inspectors would be.
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -54,16 +55,24 @@ namespace Play {
 			terra.AddComponent<sc_terraanim>();
 			terra.AddComponent<sc_killmebuffered>();
 
+			// The spell list asset (a library; this is its example).
+			SpaceD_Spells spells = new SpaceD_Spells { name = "Spells", spells = new[] {
+				new SpellInfo { ID = 1, Name = "Fireball", Flags = SpellInfo_Flags.InstantCast | SpellInfo_Flags.RequiresTarget },
+				new SpellInfo { ID = 2, Name = "Regeneration", Flags = SpellInfo_Flags.Passive },
+				new SpellInfo { ID = 3, Name = "Blink", Flags = SpellInfo_Flags.InstantCast } } };
+
 			DemoShown shown = Obj("Shown").AddComponent<DemoShown>();
+			shown.spells = spells;
 			shown.light = flashlight.flashLight;
 			shown.sounds = new[] { mic.GetComponent<AudioSource>(), torch.GetComponent<AudioSource>() };
 		}
 	}
 
-	/// <summary>What the engine would render or sound in the demo (the flashlight, the audio, the cursor), drawn as labels for `gui`.</summary>
+	/// <summary>What the engine would render or sound in the demo (the flashlight, the audio, the cursor), and the spell list, drawn as labels for `gui`.</summary>
 	class DemoShown : MonoBehaviour {
 		public Light light;
 		public AudioSource[] sounds;
+		public SpaceD_Spells spells;
 
 		void OnGUI () {
 			float y = 100;
@@ -71,6 +80,11 @@ namespace Play {
 			foreach (AudioSource a in sounds)
 				GUI.Label(new Rect(5, y += 25, 400, 20), "AudioSource " + a.name + ": " + (a.isPlaying ? "playing " + a.clip.name : "silent") + ", played " + a.played.Count);
 			GUI.Label(new Rect(5, y += 25, 400, 20), "Cursor: " + Cursor.lockState + (Cursor.visible ? ", visible" : ", hidden"));
+			for (int i = 0; i < spells.spells.Length; i++) {
+				SpellInfo spell = spells.Get(i);
+				GUI.Label(new Rect(5, y += 25, 600, 20), "Spell " + spell.ID + " " + spell.Name + ": " + string.Join(", ",
+					new[] { SpellInfo_Flags.Passive, SpellInfo_Flags.InstantCast, SpellInfo_Flags.RequiresTarget }.Select(f => f + (spell.Flags.Has(f) ? " yes" : " no"))));
+			}
 		}
 	}
 }

@@ -24,7 +24,8 @@ namespace Play {
 			GameObject scene = Obj("scenecontrol");
 			sc_scenecontroller sc = scene.AddComponent<sc_scenecontroller>();
 			sc.observator = Obj("observator", scene.transform, new Vector3(0, 40, -60)).transform;
-			GameObject spawn = Obj("playerspawn", scene.transform, new Vector3(0, 1, 0));
+			// At the height a standing player's pivot has above the ground (1.16).
+			GameObject spawn = Obj("playerspawn", scene.transform, new Vector3(0, 1.16f, 0));
 			spawn.AddComponent<sc_playerspawn>();
 			spawn.transform.localScale = new Vector3(16, 1, 16);
 			sc.playerspawn = spawn.transform;

@@ -91,7 +91,7 @@ namespace Play {
 
 		static void Print (Transform t, int depth) {
 			GameObject g = t.gameObject;
-			Engine.output.WriteLine(new string(' ', depth * 2) + g.name + (g.tag != "Untagged" ? " [" + g.tag + "]" : "") + " " + t.position + (g.activeSelf ? "" : " (inactive)"));
+			Engine.output.WriteLine(new string(' ', depth * 2) + g.name + (g.tag != "Untagged" ? " [" + g.tag + "]" : "") + " " + t.position + " rot " + t.eulerAngles + (g.activeSelf ? "" : " (inactive)"));
 			foreach (Transform c in t) Print(c, depth + 1);
 		}
 	}

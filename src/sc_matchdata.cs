@@ -177,6 +177,17 @@ public class sc_matchdata : MonoBehaviour {
 	
 			GUI.color=Color.white;
 
+			// The match board while Tab is held: the wave, then each player's name, kills, money and ping.
+			if(Input.GetKey(KeyCode.Tab))
+			{
+				GUI.skin=guiskin2;
+				GUI.color=Color.yellow;
+				GUI.Label(new Rect(Screen.width / 2-300, 60,600,30),"Wave "+wave);
+				GUI.color=Color.white;
+				for(chatcont=0;chatcont<playersingame;chatcont++)
+					GUI.Label(new Rect(Screen.width / 2-300, 95+chatcont*25,600,25),playernames[chatcont]+"   Kills: "+playerkills[chatcont]+"   Money: "+playermoneys[chatcont]+"$   Ping: "+playerpings[chatcont]);
+			}
+
 		}
 	}
 	

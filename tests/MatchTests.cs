@@ -64,8 +64,8 @@ public class MatchTests : Harness {
 		Assert.Equal(26, Gc.gamestate);
 		Assert.False(Shown("Locked room"));
 		// Another play on this machine starts a server with a password: registered, then this process is no longer it.
-		Network.InitializeServer(16, 25500, false);
 		Network.incomingPassword = "pw";
+		Network.InitializeServer(16, 25500, false);
 		MasterServer.RegisterHost(GameType, "Locked room", "Standart game");
 		Network.peerType = NetworkPeerType.Disconnected;
 		Network.incomingPassword = "";
@@ -109,8 +109,8 @@ public class MatchTests : Harness {
 		Assert.Equal(NetworkPeerType.Disconnected, Network.peerType);
 
 		// Another play on this machine hosts on port 25500 with a password.
-		Network.InitializeServer(16, 25500, false);
 		Network.incomingPassword = "pw";
+		Network.InitializeServer(16, 25500, false);
 		Network.peerType = NetworkPeerType.Disconnected;
 		Do("type 800 270 127.0.0.1", "type 800 320 25500", "type 800 370 no", "click Join", "frames 1");
 		Assert.True(Shown("Wrong password"));
@@ -221,6 +221,10 @@ public class MatchTests : Harness {
 		Assert.Equal(2, Md.playerkills[0]);
 		Assert.Equal(30, Md.playermoneys[0]);
 		Assert.Equal(1, Md.zombieskilled);
+		Assert.False(Shown("Kills:"));
+		Do("hold Tab", "frames 1");
+		Assert.True(Shown("Wave 1"));
+		Assert.True(Shown(Mine.playername + "   Kills: 2   Money: " + Md.playermoneys[0] + "$"));
 	}
 
 	[Fact]

@@ -145,7 +145,8 @@ namespace UnityEngine {
 				return m.Invoke(c, args);
 			} catch (TargetInvocationException e) {
 				LogError(e.InnerException);
-			} catch (ArgumentException e) {
+			} catch (Exception e) when (e is ArgumentException || e is InvalidCastException || e is FormatException || e is OverflowException) {
+				// A bad argument, or one that can't be converted to the parameter's type.
 				LogError(e);
 			}
 			return null;

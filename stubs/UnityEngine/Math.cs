@@ -110,7 +110,7 @@ namespace UnityEngine {
 			}
 			set { this = Euler(value); }
 		}
-		static float Wrap (float a) { a %= 360; if (a < 0) a += 360; if (a >= 359.9995f) a = 0; return a; }
+		static float Wrap (float a) { a %= 360; if (a < 0) a += 360; if (a >= 359.9995f || a == 0) a = 0; return a; }
 		public static Quaternion Inverse (Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
 		public static float Dot (Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
 		public static float Angle (Quaternion a, Quaternion b) { float d = Math.Min(Math.Abs(Dot(a, b)), 1); return (float)(2 * Math.Acos(d)) * Mathf.Rad2Deg; }

@@ -119,9 +119,7 @@ namespace UnityEngine {
 
 	public static class Network {
 		public static NetworkPeerType peerType;
-		static string incoming = "";
-		/// <summary>The password a connect must give; a running server's record follows it.</summary>
-		public static string incomingPassword { get { return incoming; } set { incoming = value; if (isServer) MasterServer.Serve(true); } }
+		public static string incomingPassword = "";
 		public static int port;
 		public static int maxConnections;
 		public static bool useNat;
