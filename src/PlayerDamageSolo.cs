@@ -342,7 +342,7 @@ public class PlayerDamageSolo : MonoBehaviour {
 		doDamageSingleplayer(a);
 	}
 	/// <summary>
-	/// weKilled makes any damage after an online death do nothing.
+	/// weKilled makes any damage after a death do nothing.
 	/// </summary>
 	private void doDamageSingleplayer(float damage)
 	{
@@ -375,6 +375,7 @@ public class PlayerDamageSolo : MonoBehaviour {
 				UI_objekty[3].SetActive(true);
 				PlayerPrefs.SetInt("shoot",0);
 				Invoke("restartLevelu",3);
+				weKilled = true;
 			}else{
 				StartCoroutine(DestroyPlayer(0.2f));
 				currentHp = 0f;

@@ -9,7 +9,7 @@ public class Projectile : MonoBehaviour {
 	[HideInInspector]
 	public bool isRemote;
 	ContactPoint contact;
-	Quaternion rotation;
+	Quaternion rotation = Quaternion.identity;
 	public float timeOut=3;
 
 	/// <summary>

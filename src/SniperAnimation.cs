@@ -48,21 +48,21 @@ private GameObject player;
 		// Queued clips start only after the current clip ends.
 		AnimationState reload1Start = GetComponent<Animation>().CrossFadeQueued(ReloadBegin);
 		// Example: clips of 1 s, 0.5 s repeated 4 times and 1 s give 4 s. With reloadTime 2 the
-		// ratio is 2, so begin and end play at speed 1 and each middle pass at about 1.43.
-		reload1Start.speed = (clipLength/reloadTime)/2; // we need speed to match reload time 
+		// ratio is 2, so every clip plays at speed 2 and the whole reload lasts 2 s.
+		reload1Start.speed = clipLength/reloadTime; // we need speed to match reload time 
     	
   		int counter=0;
     
    		while( counter < ReloadMiddleRepeat )
    		{
   	 	   AnimationState reload2 = GetComponent<Animation>().CrossFadeQueued(ReloadMiddle);
-	 	   reload2.speed = (clipLength/reloadTime)/1.4f;
+	 	   reload2.speed = clipLength/reloadTime;
 
 	       counter =counter + 1;
 	     }
 
     	AnimationState reload3    = GetComponent<Animation>().CrossFadeQueued(ReloadEnd);
-    	reload3.speed = (clipLength/reloadTime)/2;
+    	reload3.speed = clipLength/reloadTime;
 	}
 
 

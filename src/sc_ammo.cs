@@ -15,7 +15,7 @@ public int gunid;
 		ems = GameObject.FindGameObjectsWithTag("Player");
 		for(i=0;i<ems.Length;i++)
 		{
-			if(ems[i].GetComponent<sc_player>().myid == playerid)
+			if(ems[i].GetComponent<sc_player>() != null && ems[i].GetComponent<sc_player>().myid == playerid)
 			{
 			
 			finalid = i;

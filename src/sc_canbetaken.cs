@@ -27,7 +27,7 @@ public class sc_canbetaken : MonoBehaviour {
 		{
 		Debug.Log(ems[i].name);
 		}
-			if(ems[i].GetComponent<sc_player>().myid == playerid)
+			else if(ems[i].GetComponent<sc_player>().myid == playerid)
 			{
 			
 			finalid = i;
@@ -75,6 +75,11 @@ public class sc_canbetaken : MonoBehaviour {
 	public void OnGUI()
 	{
 	
+	// In the level SP Start leaves gamecontrol unset, and there is nothing to label the item with.
+	if(gamecontrol == null)
+	{
+		return;
+	}
 	GUI.skin = guiskin;
 	
 	Vector3 vec = Vector3.zero;

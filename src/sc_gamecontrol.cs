@@ -274,11 +274,10 @@ public class sc_gamecontrol : MonoBehaviour {
 		}
 		int lasttipo=0;
 		int lasttroca=0;
-		// A run of equal tipo ends where the tipo goes up. The range from the start of that run up
-		// to c-1 is then gnome-sorted by price. The last run is never closed here, because no
-		// later tipo change is reached.
-		for(int c=0; c<shoparray.Length-1; c++){
-			if(itemlist[itemtosell[shoparray[c]]].tipo>lasttipo){
+		// A run of equal tipo ends where the tipo goes up, or at the end of the list. The range from
+		// the start of that run up to c-1 is then gnome-sorted by price.
+		for(int c=0; c<=shoparray.Length; c++){
+			if(c==shoparray.Length || itemlist[itemtosell[shoparray[c]]].tipo>lasttipo){
 				int rollhead=lasttroca;
 				while(rollhead<c-1){
 					if(itemlist[itemtosell[shoparray[rollhead+1]]].price<itemlist[itemtosell[shoparray[rollhead]]].price){
@@ -291,6 +290,9 @@ public class sc_gamecontrol : MonoBehaviour {
 					}else{
 						rollhead++;
 					}
+				}
+				if(c==shoparray.Length){
+					break;
 				}
 				lasttipo=itemlist[itemtosell[shoparray[c]]].tipo;
 				lasttroca=c;
@@ -687,15 +689,17 @@ public class sc_gamecontrol : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Reloads scene 2 and frees the camera first. A failed host start returns to the main menu. A
-	/// join moves on to the next address of the server, and only after the last one shows the
-	/// mapped error on the join screen (27).
+	/// Reloads scene 2 and frees the camera first, unless a join has another address left to try. A
+	/// failed host start returns to the main menu. A join moves on to the next address of the
+	/// server, and only after the last one shows the mapped error on the join screen (27).
 	/// </summary>
 	void OnFailedToConnect(NetworkConnectionError error) {
 		cam.parent=null;
 		cam.localPosition=Vector3.zero;
 		cam.localEulerAngles=Vector3.zero;
-		Application.LoadLevel(2);
+		if(gamestate!=5 || trynow==ipstotry-1){
+			Application.LoadLevel(2);
+		}
 		if(gamestate==3){
 			Screen.lockCursor=false;
 			Cursor.visible=true;
@@ -2034,7 +2038,7 @@ public class sc_gamecontrol : MonoBehaviour {
 						Color invikd4 = GUI.color;
 						invikd4.a=.5f;
 						GUI.color=invikd4;
-						if(itemlist[shopselected].prefab.GetComponent<sc_gunscript>().maxammo-c*10>0.5f){
+						if(itemlist[shopselected].prefab.GetComponent<sc_gunscript>().maxammo-c*10>10){
 							GUI.DrawTexture(new Rect(50+c*6,340,5,10), SL_line, ScaleMode.StretchToFill,true);
 						}else{
 							kdm= itemlist[shopselected].prefab.GetComponent<sc_gunscript>().maxammo-c*10;

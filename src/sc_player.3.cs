@@ -1527,9 +1527,9 @@ public partial class sc_player : MonoBehaviour
 				{
 					// While zoomed with a gun, yaw sensitivity is scaled by 15 / add_fov. For
 					// example, add_fov 30 gives half speed. Any factor above 1, meaning add_fov
-					// under 15, is replaced with 0, which stops horizontal turning.
+					// under 15, is capped at 1, the normal turning speed.
 					float f; f = 1f / handitem.GetComponent<sc_gunscript>().add_fov * 15;
-					if(f > 1){f = 0;}
+					if(f > 1){f = 1;}
 					transform.Rotate(new Vector3(0,Input.GetAxis("Mouse X") * mouse_sense * f,0));//rot pra esquerda e direita
 					in1 = 1;
 				}

@@ -556,7 +556,7 @@ public partial class sc_player : MonoBehaviour
 	[RPC]
 	public void playitemsound ()
 	{
-		if(handitem.GetComponent<AudioSource>() != null)
+		if(handitem != null && handitem.GetComponent<AudioSource>() != null)
 		{
 			handitem.GetComponent<AudioSource>().Play();
 		}

@@ -52,6 +52,8 @@ public class sc_ragdoll : MonoBehaviour {
 			}
 			
 			Destroy(bodes[ad]);
+			// Untagged now, so bodies counted later in this frame no longer count it.
+			bodes[ad].tag = "Untagged";
 		}
 		
 		
@@ -99,6 +101,7 @@ public class sc_ragdoll : MonoBehaviour {
 					}
 					
 					Destroy(bodes[ad]);
+					bodes[ad].tag = "Untagged";
 				}
 			}
 		}

@@ -234,6 +234,7 @@ public class sc_zumbi : MonoBehaviour
 		if (!base.GetComponent<NetworkView>().isMine)
 		{
 			base.enabled = false;
+			return;
 		}
 		this.animadorcomp = this.animador.GetComponent<Animation>();
 		this.animador.GetComponent<Animation>()["idle"].speed = 0.2f;
@@ -252,6 +253,7 @@ public class sc_zumbi : MonoBehaviour
 		this.state = -1;
 		base.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 		this.animador.GetComponent<Animation>().Play("born");
+		this.cur_anim = "born";
 		base.GetComponent<NetworkView>().RPC("playanim", RPCMode.Others, new object[]
 		{
 			"born",
@@ -314,6 +316,7 @@ public class sc_zumbi : MonoBehaviour
 				if (this.PlayersGameObjects[num].GetComponent<sc_player>().myid == pid)
 				{
 					this.target = this.PlayersGameObjects[num].transform;
+					base.StopAllCoroutines();
 					base.StartCoroutine(this.RepeatTrySearchPath());
 					break;
 				}
@@ -410,11 +413,13 @@ public class sc_zumbi : MonoBehaviour
 								if (raycastHit.collider.gameObject == this.PlayersGameObjects[this.targetnum] && Vector3.Distance(this.target.position, base.transform.position) > Vector3.Distance(this.PlayersGameObjects[this.targetnum].transform.position, base.transform.position) * 1.5f)
 								{
 									this.target = this.PlayersGameObjects[this.targetnum].transform;
+									base.StopAllCoroutines();
 									base.StartCoroutine(this.RepeatTrySearchPath());
 								}
 								if (raycastHit.collider.gameObject.transform.parent != null && raycastHit.collider.gameObject.transform.parent.gameObject == this.PlayersGameObjects[this.targetnum])
 								{
 									this.target = this.PlayersGameObjects[this.targetnum].transform;
+									base.StopAllCoroutines();
 									base.StartCoroutine(this.RepeatTrySearchPath());
 								}
 							}
@@ -454,11 +459,13 @@ public class sc_zumbi : MonoBehaviour
 							if (raycastHit.collider.gameObject == this.PlayersGameObjects[this.targetnum])
 							{
 								this.target = this.PlayersGameObjects[this.targetnum].transform;
+								base.StopAllCoroutines();
 								base.StartCoroutine(this.RepeatTrySearchPath());
 							}
 							if (raycastHit.collider.gameObject.transform.parent != null && raycastHit.collider.gameObject.transform.parent.gameObject == this.PlayersGameObjects[this.targetnum])
 							{
 								this.target = this.PlayersGameObjects[this.targetnum].transform;
+								base.StopAllCoroutines();
 								base.StartCoroutine(this.RepeatTrySearchPath());
 							}
 						}
@@ -793,7 +800,7 @@ public class sc_zumbi : MonoBehaviour
 				}
 				transform.GetComponent<sc_ragdoll>().skin = this.skinnum;
 				transform.GetComponent<sc_ragdoll>().camisanum = this.camisanum;
-				if (this.carryitem)
+				if (this.carryitem && this.gamecontrol != null)
 				{
 					num2 = UnityEngine.Random.Range(0, this.gamecontrol.GetComponent<sc_gamecontrol>().itemtosell.Length);
 					num2 = this.gamecontrol.GetComponent<sc_gamecontrol>().itemtosell[num2];

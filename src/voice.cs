@@ -10,6 +10,12 @@ public class voice : MonoBehaviour {
 	// Use this for initialization
 	public void Start ()
 	{
+		// With no microphone there is nothing to record, list or play.
+		if(Microphone.devices.Length == 0)
+		{
+			enabled = false;
+			return;
+		}
 		Microphone.GetDeviceCaps(Microphone.devices[0],out x,out y);
 	}
 	

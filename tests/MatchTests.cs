@@ -78,10 +78,14 @@ public class MatchTests : Harness {
 		Do("type 600 505 LOCK", "frames 1");
 		Assert.True(Shown("Locked room"));
 
+		// Listed with two addresses: the first fails, and the join stays in the map to try the second.
+		Gc.hostData[0].ip = new[] { "10.1.2.3", "127.0.0.1" };
 		Do("click Locked room", "click Join", "frames 1");
 		Assert.Equal(28, Gc.gamestate);
 		Assert.True(Shown("This server needs a password"));
-		Do("type 800 325 pw", "click Join", "frames 1");
+		Do("type 800 325 pw", "click Join", "frames 110");
+		Assert.Empty(Engine.errors);
+		Assert.Equal("map", Application.loadedLevelName);
 		Assert.Equal(6, Gc.gamestate);
 		Assert.True(Network.isClient);
 		Assert.Equal(25500, Gc.porttoconec);

@@ -135,6 +135,9 @@ public class SinglePlayerTests : Harness {
 		Assert.Equal(270f, Find("Player").transform.eulerAngles.x, 1);
 		Assert.True(Any("deadScreen").activeSelf);
 		Assert.False(Any("fireButton").activeSelf);
+		// A hit on the dead player handles no second death.
+		Player.zasahStrely();
+		Assert.Single(log.ToString().Split('\n'), l => l.Trim() == "[log] DEAD");
 		Vector3 lying = Find("Player").transform.position;
 		Walk("Horizontal", 1, 20);
 		Assert.Equal(lying, Find("Player").transform.position);
@@ -222,6 +225,10 @@ public class SinglePlayerTests : Harness {
 		Assert.Equal(60f, cams[0].fieldOfView);
 		Assert.False(Any("scope").activeSelf);
 		Assert.True(Any("crosshair").activeSelf);
+		// Emptied, the sniper reloads: its blank clips (1 s, 1 s four times, 1 s) all play at 3 to last its 2 s.
+		Do("send ngui shootStart", "frames 220", "send ngui shootEnd");
+		Animation anim = Any("barret-50").GetComponent<Animation>();
+		Assert.All(new[] { "Reload_1_3", "Reload_2_3", "Reload_3_3" }, c => Assert.Equal(3f, anim[c].speed, 3));
 	}
 
 	[Fact]

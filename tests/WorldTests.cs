@@ -1,6 +1,7 @@
 // The world in a match (jobs 24-30): waves, zombie AI, loot, traps and explosions, day and night,
 // remote copies and vehicles, through the map as a hosted quick game joins them.
 using System.Linq;
+using System.Reflection;
 using Play;
 using UnityEngine;
 using Xunit;
@@ -24,6 +25,11 @@ public class WorldTests : Harness {
 	static GameObject Player () { return GameObject.FindGameObjectWithTag("Player"); }
 	static sc_spawner Spawner () { return Find("spawner(Clone)").GetComponent<sc_spawner>(); }
 	static GameObject[] Named (string name) { return Engine.Roots().Where(g => g.name == name).ToArray(); }
+	/// <summary>How many coroutines run on a script (the stand-in keeps them in one list).</summary>
+	static int Coroutines (MonoBehaviour mb) {
+		var all = (System.Collections.IEnumerable)typeof(Engine).GetField("coroutines", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		return all.Cast<Coroutine>().Count(c => typeof(Coroutine).GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c) == mb);
+	}
 
 	/// <summary>Puts a zombie on the ground at a point (its pivot 1.28 up, where the match puts it), facing a direction,
 	/// with no target yet (from their spawn points zombies see a standing player across the map).</summary>
@@ -105,6 +111,8 @@ public class WorldTests : Harness {
 		Random.rng = new LowRolls();
 		for (int i = 0; i < 100 && player.GetComponent<sc_player>().bleeding == 0; i++) Frames(5);
 		Assert.Equal(3, ai.state);
+		// Seeing its target again each second, it still runs one path search.
+		Assert.Equal(1, Coroutines(ai));
 		Assert.True(player.GetComponent<sc_life>().quantia < 100);
 		Assert.Equal(1, player.GetComponent<sc_player>().bleeding);
 		Frames(20);
@@ -158,6 +166,14 @@ public class WorldTests : Harness {
 		third.forcar(Vector3.forward * 100);
 		Frames(12);
 		Assert.True(third.lastforce.magnitude < 1);
+
+		// One with a backpack but no game control to pick its item from still dies.
+		sc_zumbi lost = zs[3].GetComponent<sc_zumbi>();
+		lost.carryitem = true;
+		lost.gamecontrol = null;
+		zs[3].GetComponent<sc_life>().quantia = 0;
+		Frames(2);
+		Assert.True(lost == null);
 	}
 
 	[Fact]
@@ -313,6 +329,15 @@ public class WorldTests : Harness {
 		Frames(50);
 		Assert.True(Vector3.Distance(new Vector3(10, 1.28f, 10), z.transform.position) < 0.05f);
 		Assert.Equal(180, z.transform.eulerAngles.y, 0);
+		// A copy whose owner's buffered skin (no backpack) came before its Start keeps that skin.
+		var copyz = (Transform)Network.Instantiate(Find("matchcontroller(Clone)").GetComponent<sc_matchcontroller>().zumbifab, new Vector3(20, 1.28f, 20), Quaternion.identity, 5);
+		copyz.GetComponent<NetworkView>().owner = new NetworkPlayer(1);
+		copyz.GetComponent<sc_zumbi>().enabled = true;
+		copyz.GetComponent<NetworkView>().RPC("setskin", RPCMode.All, 1, 1, false);
+		Frames(1);
+		Assert.Empty(Engine.errors);
+		Assert.False(copyz.GetComponent<sc_zumbi>().enabled);
+		Assert.Equal(1, copyz.GetComponent<sc_zumbi>().skinnum);
 
 		// Another peer's dead body, named by its owner.
 		var dead = (GameObject)Network.Instantiate(copy.deadbody.gameObject, me.position - ahead * 100, Quaternion.identity, 0);
@@ -371,7 +396,8 @@ public class WorldTests : Harness {
 		GameObject fab = Scenes.WorldPrefab("ragdoll");
 		int cap = fab.GetComponent<sc_ragdoll>().bodycount;
 		GameObject last = null;
-		for (int i = 0; i <= cap; i++) { last = (GameObject)Object.Instantiate(fab, new Vector3(i, 1, 30), Quaternion.identity); Frames(1); }
+		// The last one comes when the others are over five seconds old and keep the cap every frame.
+		for (int i = 0; i <= cap; i++) { if (i == cap) Frames(260); last = (GameObject)Object.Instantiate(fab, new Vector3(i, 1, 30), Quaternion.identity); Frames(1); }
 		Assert.Equal(cap, GameObject.FindGameObjectsWithTag("bode").Length);
 		Assert.True(last != null);
 		Frames(50 * 10);
