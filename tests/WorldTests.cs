@@ -28,7 +28,7 @@ public class WorldTests : Harness {
 	/// <summary>How many coroutines run on a script (the stand-in keeps them in one list).</summary>
 	static int Coroutines (MonoBehaviour mb) {
 		var all = (System.Collections.IEnumerable)typeof(Engine).GetField("coroutines", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-		return all.Cast<Coroutine>().Count(c => typeof(Coroutine).GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c) == mb);
+		return all.Cast<Coroutine>().Count(c => (MonoBehaviour)typeof(Coroutine).GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c) == mb);
 	}
 
 	/// <summary>Puts a zombie on the ground at a point (its pivot 1.28 up, where the match puts it), facing a direction,
