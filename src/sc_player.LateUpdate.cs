@@ -23,7 +23,7 @@ public partial class sc_player : MonoBehaviour
 		RaycastHit hit = new RaycastHit();
 		LayerMask mask = new LayerMask();
 		bool doit = false;
-		bool doit2 = false;
+		bool hasfreeslot = false;
 		int in1 = 0;
 		int in2 = 0;
 		movimento = Vector3.zero;
@@ -270,29 +270,29 @@ public partial class sc_player : MonoBehaviour
 			// the current height.
 			if(isgrounded && vy < 0)//chao
 			{
-				float ffd = 0;
-				ffd = startjump - transform.position.y;
+				float falldist = 0;
+				falldist = startjump - transform.position.y;
 				// Falls of 4.6 units or less do no damage. Above that, damage is 10 per unit and
 				// sec_life drops 5 per unit; rolling with LeftControl halves both. For example, a
 				// 6.6 fall costs 20 life, or 10 when rolled.
-				if(ffd > 4.6)
+				if(falldist > 4.6)
 				{
 					spillblood();
 					if(skill[0] && Input.GetKey(KeyCode.LeftControl))
 					{
-						GetComponent<sc_life>().quantia -= (float)(ffd - 4.6f) * 5;
-						sec_life -= (float)(ffd - 4.6f) * 2.5f;
+						GetComponent<sc_life>().quantia -= (float)(falldist - 4.6f) * 5;
+						sec_life -= (float)(falldist - 4.6f) * 2.5f;
 					}
 					else
 					{
-						GetComponent<sc_life>().quantia -= (float)(ffd - 4.6f) * 10;
-						sec_life -= (float)(ffd - 4.6f) * 5;
+						GetComponent<sc_life>().quantia -= (float)(falldist - 4.6f) * 10;
+						sec_life -= (float)(falldist - 4.6f) * 5;
 					}
 				}
-				ffd = startjump - transform.position.y;
+				falldist = startjump - transform.position.y;
 				// The roll needs a drop of more than 0.5 and an idle arm state. The arms are
 				// locked in state 17 until the roll ends.
-				if(skill[0] && Input.GetKey(KeyCode.LeftControl) && ffd > 0.5f && armstate == 0)
+				if(skill[0] && Input.GetKey(KeyCode.LeftControl) && falldist > 0.5f && armstate == 0)
 				{
 					legstate = 11;
 					animationcont = 0;//roll
@@ -490,15 +490,15 @@ public partial class sc_player : MonoBehaviour
 			}
 			if(isgrounded && vy < 0)//chao
 			{
-				float ffdr = 0;
-				ffdr = startjump - transform.position.y;
+				float rollfalldist = 0;
+				rollfalldist = startjump - transform.position.y;
 				// Rolling does not halve damage from a further fall that happens during the roll.
 				// That uses the full rate of 10 per unit.
-				if(ffdr > 4.6)
+				if(rollfalldist > 4.6)
 				{
 					spillblood();
-					GetComponent<sc_life>().quantia -= (float)(ffdr - 4.6f) * 10;
-					sec_life -= (float)(ffdr - 4.6f) * 5;
+					GetComponent<sc_life>().quantia -= (float)(rollfalldist - 4.6f) * 10;
+					sec_life -= (float)(rollfalldist - 4.6f) * 5;
 				}
 				vy = 0;
 			}
@@ -3004,16 +3004,16 @@ public partial class sc_player : MonoBehaviour
 							}
 							else//nao pegou ammo
 							{
-								doit2 = false;
+								hasfreeslot = false;
 								for(a = 0;a < item.Length;a++)//pega item
 								{
 									if(item[a] < 0)
 									{
-										doit2 = true;
+										hasfreeslot = true;
 										a = item.Length;
 									}
 								}
-								if(doit2)
+								if(hasfreeslot)
 								{
 									if(Network.isClient)
 									{
