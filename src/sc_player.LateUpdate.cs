@@ -280,13 +280,13 @@ public partial class sc_player : MonoBehaviour
 					spillblood();
 					if(skill[0] && Input.GetKey(KeyCode.LeftControl))
 					{
-						GetComponent<sc_life>().quantia -= (float)(falldist - 4.6f) * 5;
-						sec_life -= (float)(falldist - 4.6f) * 2.5f;
+						GetComponent<sc_life>().quantia -= (falldist - 4.6f) * 5;
+						sec_life -= (falldist - 4.6f) * 2.5f;
 					}
 					else
 					{
-						GetComponent<sc_life>().quantia -= (float)(falldist - 4.6f) * 10;
-						sec_life -= (float)(falldist - 4.6f) * 5;
+						GetComponent<sc_life>().quantia -= (falldist - 4.6f) * 10;
+						sec_life -= (falldist - 4.6f) * 5;
 					}
 				}
 				falldist = startjump - transform.position.y;
@@ -497,8 +497,8 @@ public partial class sc_player : MonoBehaviour
 				if(rollfalldist > 4.6)
 				{
 					spillblood();
-					GetComponent<sc_life>().quantia -= (float)(rollfalldist - 4.6f) * 10;
-					sec_life -= (float)(rollfalldist - 4.6f) * 5;
+					GetComponent<sc_life>().quantia -= (rollfalldist - 4.6f) * 10;
+					sec_life -= (rollfalldist - 4.6f) * 5;
 				}
 				vy = 0;
 			}
@@ -632,7 +632,7 @@ public partial class sc_player : MonoBehaviour
 				barulho = 0;
 			}
 			//decide fim do sprint
-			sprintbar += (float)(sprintregen * 0.33f) * Time.deltaTime;
+			sprintbar += (sprintregen * 0.33f) * Time.deltaTime;
 			if(sprintbar > 100)
 			{
 				sprintbar = 100;
@@ -736,7 +736,7 @@ public partial class sc_player : MonoBehaviour
 				barulho = 0;
 			}
 			//decide fim do sprint
-			sprintbar += (float)(sprintregen * 0.33f) * Time.deltaTime;
+			sprintbar += (sprintregen * 0.33f) * Time.deltaTime;
 			if(sprintbar > 100)
 			{
 				sprintbar = 100;
@@ -838,7 +838,7 @@ public partial class sc_player : MonoBehaviour
 				barulho = 0;
 			}
 			//decide fim do sprint
-			sprintbar += (float)(sprintregen * 0.33f) * Time.deltaTime;
+			sprintbar += (sprintregen * 0.33f) * Time.deltaTime;
 			if(sprintbar > 100)
 			{
 				sprintbar = 100;
@@ -961,7 +961,7 @@ public partial class sc_player : MonoBehaviour
 				barulho = 0;
 			}
 			//decide fim do sprint
-			sprintbar += (float)(sprintregen * 0.33f) * Time.deltaTime;
+			sprintbar += (sprintregen * 0.33f) * Time.deltaTime;
 			if(sprintbar > 100)
 			{
 				sprintbar = 100;
@@ -2166,7 +2166,7 @@ public partial class sc_player : MonoBehaviour
 					// Wall check. If anything on the wall, wall2 or bloodjet layers lies between
 					// the back of the gun and 110% of the way to the muzzle, the weapon is pulled
 					// back (state 12) and cannot fire.
-					doit = Physics.Raycast(backpos.position,outpos.position-backpos.position,out hit,(float)(Vector3.Distance(outpos.position,backpos.position) * 1.1f),mask);
+					doit = Physics.Raycast(backpos.position,outpos.position-backpos.position,out hit,Vector3.Distance(outpos.position,backpos.position) * 1.1f,mask);
 					if(doit)//hitou parede
 					{
 						armstate = 12;
@@ -2193,14 +2193,14 @@ public partial class sc_player : MonoBehaviour
 						if(zooming)
 						{
 							chest.GetComponent<Animation>().Rewind(handitem.GetComponent<sc_gunscript>().zoomshotanim);
-							chest.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().zoomshotanim].speed = (float)handitem.GetComponent<sc_gunscript>().zoomshotanimspeed;
+							chest.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().zoomshotanim].speed = handitem.GetComponent<sc_gunscript>().zoomshotanimspeed;
 							chest.GetComponent<Animation>().Play(handitem.GetComponent<sc_gunscript>().zoomshotanim);
 							GetComponent<NetworkView>().RPC("playarmanim",RPCMode.Others,handitem.GetComponent<sc_gunscript>().zoomshotanim,chest.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().zoomshotanim].speed);
 						}
 						else
 						{
 							chest.GetComponent<Animation>().Rewind(handitem.GetComponent<sc_gunscript>().shotanim);
-							chest.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().shotanim].speed = (float)handitem.GetComponent<sc_gunscript>().shotanimspeed;
+							chest.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().shotanim].speed = handitem.GetComponent<sc_gunscript>().shotanimspeed;
 							chest.GetComponent<Animation>().Play(handitem.GetComponent<sc_gunscript>().shotanim);
 							GetComponent<NetworkView>().RPC("playarmanim",RPCMode.Others,handitem.GetComponent<sc_gunscript>().shotanim,chest.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().shotanim].speed);
 						}
@@ -2282,7 +2282,7 @@ public partial class sc_player : MonoBehaviour
 						if(handitem.GetComponent<sc_gunscript>().animatedmesh != null && handitem.GetComponent<sc_gunscript>().gunshotanim != "null")//animated weapon
 						{
 							handitem.GetComponent<sc_gunscript>().animatedmesh.GetComponent<Animation>().Rewind(handitem.GetComponent<sc_gunscript>().gunshotanim);
-							handitem.GetComponent<sc_gunscript>().animatedmesh.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().gunshotanim].speed = (float)handitem.GetComponent<sc_gunscript>().gunshotanimspeed;
+							handitem.GetComponent<sc_gunscript>().animatedmesh.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().gunshotanim].speed = handitem.GetComponent<sc_gunscript>().gunshotanimspeed;
 							handitem.GetComponent<sc_gunscript>().animatedmesh.GetComponent<Animation>().Play(handitem.GetComponent<sc_gunscript>().gunshotanim);
 						}
 						if(handitem.GetComponent<AudioSource>() != null)
@@ -2306,7 +2306,7 @@ public partial class sc_player : MonoBehaviour
 						GetComponent<NetworkView>().RPC("fadearmanim",RPCMode.Others,handitem.GetComponent<sc_gunscript>().reloadgrabanim,0.2f,chest.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().reloadgrabanim].speed);
 						if(handitem.GetComponent<sc_gunscript>().animatedmesh != null && handitem.GetComponent<sc_gunscript>().reloadanimST != "null")//animated weapon
 						{
-							handitem.GetComponent<sc_gunscript>().animatedmesh.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().reloadanimST].speed = (float)handitem.GetComponent<sc_gunscript>().reloadanimSTspeed;
+							handitem.GetComponent<sc_gunscript>().animatedmesh.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().reloadanimST].speed = handitem.GetComponent<sc_gunscript>().reloadanimSTspeed;
 							handitem.GetComponent<sc_gunscript>().animatedmesh.GetComponent<Animation>().CrossFade(handitem.GetComponent<sc_gunscript>().reloadanimST,0.05f);
 						}
 					}
@@ -2323,7 +2323,7 @@ public partial class sc_player : MonoBehaviour
 						GetComponent<NetworkView>().RPC("fadearmanim",RPCMode.Others,handitem.GetComponent<sc_gunscript>().reloadgrabanim,0.2f,chest.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().reloadgrabanim].speed);
 						if(handitem.GetComponent<sc_gunscript>().animatedmesh != null && handitem.GetComponent<sc_gunscript>().reloadanimST != "null")//animated weapon
 						{
-							handitem.GetComponent<sc_gunscript>().animatedmesh.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().reloadanimST].speed = (float)handitem.GetComponent<sc_gunscript>().reloadanimSTspeed;
+							handitem.GetComponent<sc_gunscript>().animatedmesh.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().reloadanimST].speed = handitem.GetComponent<sc_gunscript>().reloadanimSTspeed;
 							handitem.GetComponent<sc_gunscript>().animatedmesh.GetComponent<Animation>().CrossFade(handitem.GetComponent<sc_gunscript>().reloadanimST,0.05f);
 						}
 					}
@@ -2554,7 +2554,7 @@ public partial class sc_player : MonoBehaviour
 			// soon as the muzzle is clear. A push or bash is offered only when the blocking
 			// collider carries a zombie component.
 			mask = 2099456;//wall + wall2 + bloodjet
-			doit = Physics.Raycast(backpos.position,outpos.position-backpos.position,out hit,(float)(Vector3.Distance(outpos.position,backpos.position) * 1.1f),mask);
+			doit = Physics.Raycast(backpos.position,outpos.position-backpos.position,out hit,Vector3.Distance(outpos.position,backpos.position) * 1.1f,mask);
 			if(Input.GetButtonDown("Interact"))//mao
 			{
 				reloadact1 = false;
@@ -3142,7 +3142,7 @@ public partial class sc_player : MonoBehaviour
 			{
 				if(handitem.GetComponent<sc_gunscript>().animatedmesh != null && handitem.GetComponent<sc_gunscript>().reloadanimEND != "null")//animated weapon
 				{
-					handitem.GetComponent<sc_gunscript>().animatedmesh.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().reloadanimEND].speed = (float)handitem.GetComponent<sc_gunscript>().reloadanimENDspeed;
+					handitem.GetComponent<sc_gunscript>().animatedmesh.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().reloadanimEND].speed = handitem.GetComponent<sc_gunscript>().reloadanimENDspeed;
 					handitem.GetComponent<sc_gunscript>().animatedmesh.GetComponent<Animation>().CrossFade(handitem.GetComponent<sc_gunscript>().reloadanimEND,0.05f);
 				}
 				reloadact3 = true;
