@@ -151,14 +151,14 @@ public class sc_gamecontrol : MonoBehaviour {
 	void list_dis(int limit){
 		int iddis=0;
 		for(int i=0; i<8; i++){
-			bool also=true;
+			bool available=true;
 			for(int c=0; c<limit; c++){
 				if(E_emb[c]==i){
-					also=false;
+					available=false;
 					break;
 				}
 			}
-			if(also){
+			if(available){
 				E_dis[iddis]=i;
 				iddis++;
 			}
@@ -185,7 +185,7 @@ public class sc_gamecontrol : MonoBehaviour {
 	/// Num must be below 8! (40320), or E_dis[res] reads past the free values.
 	/// </summary>
 	public void work_emb(int Num){
-		int num3=Num;
+		int rest=Num;
 		for(int c=0; c<8; c++){
 			E_emb[c]=-1;
 		}
@@ -193,11 +193,11 @@ public class sc_gamecontrol : MonoBehaviour {
 		// Num is only read while it is positive, so trailing zero digits are never walked here.
 		// The loop below fills the rest with the unused values in ascending order, which gives the
 		// same result as those zero digits.
-		while(num3 > 0){
+		while(rest > 0){
 			list_dis(term);
-			int res = num3/fatorial(7-term);
+			int res = rest/fatorial(7-term);
 			E_emb[term]=E_dis[res];
-			num3 %= fatorial(7-term);
+			rest %= fatorial(7-term);
 			term++;
 		}
 		list_dis(term);
@@ -367,8 +367,8 @@ public class sc_gamecontrol : MonoBehaviour {
 		
 		pretend_terrain_quality=PlayerPrefs.GetInt("ZB_"+saveversion+"_terrain_qual",25);
 		pretend_terrain_text=PlayerPrefs.GetInt("ZB_"+saveversion+"_terrain_text",50);
-		int pshader = PlayerPrefs.GetInt("ZB_"+saveversion+"_shadow_proj",0);
-		if (pshader==0) {
+		int shadowproj = PlayerPrefs.GetInt("ZB_"+saveversion+"_shadow_proj",0);
+		if (shadowproj==0) {
 			pretend_shadow_proj=ShadowProjection.CloseFit;
 		}else{
 			
@@ -496,10 +496,10 @@ public class sc_gamecontrol : MonoBehaviour {
 			Destroy(itempivo.gameObject);
 		}
 		itempivo=(Transform)Instantiate(itempivofab, transform.position, transform.rotation);
-		Ray ino =  cam.GetComponent<Camera>().ScreenPointToRay(new Vector3(120,Screen.height-230,1));
+		Ray ray =  cam.GetComponent<Camera>().ScreenPointToRay(new Vector3(120,Screen.height-230,1));
 		float distanceCalc = Vector2.Distance(new Vector2(0,0),new Vector2(Screen.height,Screen.width));
 		distanceCalc/=1000;
-		itempivo.position+=(ino.direction*(distanceCalc*6));
+		itempivo.position+=(ray.direction*(distanceCalc*6));
 		if(item_show != null){
 			Destroy(item_show.gameObject);
 		}
@@ -530,10 +530,10 @@ public class sc_gamecontrol : MonoBehaviour {
 			Destroy(elmanequim.gameObject);
 		}
 		elmanequim=(Transform)Instantiate(manequimfab, transform.position, transform.rotation);
-		Ray ino =  cam.GetComponent<Camera>().ScreenPointToRay(new Vector3(120,Screen.height-230,1));
+		Ray ray =  cam.GetComponent<Camera>().ScreenPointToRay(new Vector3(120,Screen.height-230,1));
 		float distanceCalc = Vector2.Distance(new Vector2(0,0),new Vector2(Screen.height,Screen.width));
 		distanceCalc/=1000;
-		elmanequim.position+=(ino.direction*(distanceCalc*6));
+		elmanequim.position+=(ray.direction*(distanceCalc*6));
 		elmanequim.GetComponent<sc_deadplayer>().playerfab=playerprefab;
 		elmanequim.GetComponent<sc_deadplayer>().dead_sync_aparence(my_beard,my_skincolor,my_beardcolor,my_shirtcolor);
 	}
@@ -783,7 +783,7 @@ public class sc_gamecontrol : MonoBehaviour {
 		GUI.skin=guiskin;
 		int c=0;
 		int rollhead=0;
-		int what_minor=0;
+		int hostindex=0;
 		float kdm=0;
 		Vector3 mouse=Vector3.zero;
 		UnityEngine.AudioListener.volume=audiovol;
@@ -1720,15 +1720,15 @@ public class sc_gamecontrol : MonoBehaviour {
 				if(listmaxroll>0){
 					listinicio=(int)GUI.VerticalSlider(new Rect(Screen.width-22, 37, 20, (Screen.height-249)-40),listinicio, 0, listmaxroll);
 				}
-				what_minor=listinicio;
+				hostindex=listinicio;
 				rollhead=0;
-				for(; what_minor<hostData.Length; what_minor++ ){
+				for(; hostindex<hostData.Length; hostindex++ ){
 					
-					// Entries that fail the name filter take no row, but what_minor still counts
+					// Entries that fail the name filter take no row, but hostindex still counts
 					// them. The number shown and server_select stay indexes into hostData.
-					if(35+20*rollhead+30<Screen.height-250 && strstr(hostData[what_minor].gameName,searching_server)){
+					if(35+20*rollhead+30<Screen.height-250 && strstr(hostData[hostindex].gameName,searching_server)){
 						GUI.skin=newgui_square2;
-						if(server_select==what_minor){
+						if(server_select==hostindex){
 							GUI.color=Color.yellow;
 							Color invilol = GUI.color;
 							invilol.a=.2f;
@@ -1746,21 +1746,21 @@ public class sc_gamecontrol : MonoBehaviour {
 					Color invilo1 = GUI.color;
 					invilo1.a=1f;
 					GUI.color=invilo1;
-					if(hostData[what_minor].passwordProtected){
+					if(hostData[hostindex].passwordProtected){
 					GUI.DrawTexture(new Rect(Screen.width-43,37+20*rollhead,13,16), lockicon, ScaleMode.StretchToFill,true);
 					}
 					GUI.color=Color.white;
 						mouse = Input.mousePosition;
 					mouse.y=Screen.height-Input.mousePosition.y;
 					GUI.skin=newgui_square3;
-					GUI.Label(new Rect(230,35+20*rollhead, 40,19), (what_minor).ToString());
+					GUI.Label(new Rect(230,35+20*rollhead, 40,19), (hostindex).ToString());
 					// The player cap shown is fixed at 16, which matches the 16 connections used
 					// when hosting from the create screen.
-					GUI.Label(new Rect(Screen.width-123,35+20*rollhead, 90,19), hostData[what_minor].connectedPlayers.ToString()+"/16");
+					GUI.Label(new Rect(Screen.width-123,35+20*rollhead, 90,19), hostData[hostindex].connectedPlayers.ToString()+"/16");
 					
 					GUI.skin=newgui_square2;
-					if(GUI.Button(new Rect(275,35+20*rollhead,400,19), hostData[what_minor].gameName)) {
-						server_select=what_minor;
+					if(GUI.Button(new Rect(275,35+20*rollhead,400,19), hostData[hostindex].gameName)) {
+						server_select=hostindex;
 					}
 					
 					
