@@ -210,11 +210,11 @@ public class sc_matchcontroller : MonoBehaviour {
 		}
 	}
 	
-	public void removespawner(int Fspawner){
+	public void removespawner(int slot){
 		int i=0;
-		everybodyspawners[Fspawner]=everybodyspawners[spawners-1];
-		if(everybodyspawners[Fspawner]!=null){
-			everybodyspawners[Fspawner].GetComponent<NetworkView>().RPC("setpermission",RPCMode.All,true,Fspawner);
+		everybodyspawners[slot]=everybodyspawners[spawners-1];
+		if(everybodyspawners[slot]!=null){
+			everybodyspawners[slot].GetComponent<NetworkView>().RPC("setpermission",RPCMode.All,true,slot);
 		}
 		spawners--;
 		// The moved spawner's old slot is cleared, or sort_spawners counted it a second time.
@@ -294,7 +294,7 @@ public class sc_matchcontroller : MonoBehaviour {
 		int l=0;
 		float x=0;		
 		float z=0;		
-		Transform obj=null;
+		Transform spawned=null;
 		sorttimer+=Time.deltaTime;
 		if(sorttimer>0.5f){
 			sort_spawners();	
@@ -361,16 +361,16 @@ public class sc_matchcontroller : MonoBehaviour {
 						}
 						
 						
-						obj=(Transform)Network.Instantiate(itemsrand[l],new Vector3(x,itemspawnpoints[j].transform.position.y+1.28f,z),itemsrand[l].rotation,5);
-						if(obj.GetComponent<sc_updateposition>()==null){
-							Debug.Log(obj.name);
+						spawned=(Transform)Network.Instantiate(itemsrand[l],new Vector3(x,itemspawnpoints[j].transform.position.y+1.28f,z),itemsrand[l].rotation,5);
+						if(spawned.GetComponent<sc_updateposition>()==null){
+							Debug.Log(spawned.name);
 						}
-						obj.GetComponent<sc_updateposition>().enabled=false;
-						obj.GetComponent<sc_sendpositionupdate>().enabled=true;
+						spawned.GetComponent<sc_updateposition>().enabled=false;
+						spawned.GetComponent<sc_sendpositionupdate>().enabled=true;
 					}else{
-						obj=(Transform)Network.Instantiate(ammoboxprefab,new Vector3(x,itemspawnpoints[j].transform.position.y+1.28f,z),ammoboxprefab.rotation,5);
-						obj.GetComponent<sc_updateposition>().enabled=false;
-						obj.GetComponent<sc_sendpositionupdate>().enabled=true;
+						spawned=(Transform)Network.Instantiate(ammoboxprefab,new Vector3(x,itemspawnpoints[j].transform.position.y+1.28f,z),ammoboxprefab.rotation,5);
+						spawned.GetComponent<sc_updateposition>().enabled=false;
+						spawned.GetComponent<sc_sendpositionupdate>().enabled=true;
 					}
 					
 					isinscene=GameObject.FindGameObjectsWithTag("grounditem");
@@ -399,30 +399,30 @@ public class sc_matchcontroller : MonoBehaviour {
 						
 						x=zspawnpoints[j].transform.position.x+Random.Range(-zspawnpoints[j].transform.localScale.x/2,zspawnpoints[j].transform.localScale.x/2);
 						z=zspawnpoints[j].transform.position.z+Random.Range(-zspawnpoints[j].transform.localScale.z/2,zspawnpoints[j].transform.localScale.z/2);
-						obj=(Transform)Network.Instantiate(zumbifab,new Vector3(x,+zspawnpoints[j].transform.position.y+1.28f,z),zumbifab.rotation,5);
-						obj.GetComponent<Rigidbody>().isKinematic=false;
+						spawned=(Transform)Network.Instantiate(zumbifab,new Vector3(x,+zspawnpoints[j].transform.position.y+1.28f,z),zumbifab.rotation,5);
+						spawned.GetComponent<Rigidbody>().isKinematic=false;
 						
-						obj.GetComponent<sc_zumbionlinecontroller>().enabled=false;
-						obj.GetComponent<sc_zumbi>().enabled=true;
-						obj.GetComponent<sc_zumbi>().gamecontrol=gamecontrol;
-						obj.GetComponent<sc_zumbi>().matchcontrol=this.transform;
+						spawned.GetComponent<sc_zumbionlinecontroller>().enabled=false;
+						spawned.GetComponent<sc_zumbi>().enabled=true;
+						spawned.GetComponent<sc_zumbi>().gamecontrol=gamecontrol;
+						spawned.GetComponent<sc_zumbi>().matchcontrol=this.transform;
 						
-						obj.GetComponent<sc_zumbi>().headlife+=4*(wave-1);
-						obj.GetComponent<sc_life>().quantia+=10*(wave-1);
-						obj.GetComponent<sc_zumbi>().dmgmin+=0.6f*(wave-1);
-						obj.GetComponent<sc_zumbi>().dmgmax+=0.6f*(wave-1);
-						obj.GetComponent<sc_zumbi>().speed+=0.06f*(wave-1);
-						if(obj.GetComponent<sc_zumbi>().speed>6){
-							obj.GetComponent<sc_zumbi>().speed=6;
+						spawned.GetComponent<sc_zumbi>().headlife+=4*(wave-1);
+						spawned.GetComponent<sc_life>().quantia+=10*(wave-1);
+						spawned.GetComponent<sc_zumbi>().dmgmin+=0.6f*(wave-1);
+						spawned.GetComponent<sc_zumbi>().dmgmax+=0.6f*(wave-1);
+						spawned.GetComponent<sc_zumbi>().speed+=0.06f*(wave-1);
+						if(spawned.GetComponent<sc_zumbi>().speed>6){
+							spawned.GetComponent<sc_zumbi>().speed=6;
 						}
 						
 						k=Random.Range(0,backpackprobmax);	
 						if(k<backpackprobmin){
-							obj.GetComponent<sc_zumbi>().carryitem=true;
+							spawned.GetComponent<sc_zumbi>().carryitem=true;
 						}
 						
 						// RPCMode.All also runs it here, so it is not called directly as well (the host got two).
-						obj.GetComponent<NetworkView>().RPC("nasceterra",RPCMode.All);
+						spawned.GetComponent<NetworkView>().RPC("nasceterra",RPCMode.All);
 						
 						zspawncont=0;
 						zsinscene=GameObject.FindGameObjectsWithTag("zumbi");
@@ -500,9 +500,9 @@ public class sc_matchcontroller : MonoBehaviour {
 		float perc=0;
 		int fpsint=0;
 		if(Input.GetKey (KeyCode.F1)){
-			Color my=GUI.color;
-			my.a=0.9f;
-			GUI.color=my;
+			Color overlay=GUI.color;
+			overlay.a=0.9f;
+			GUI.color=overlay;
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),cubinho_b,ScaleMode.StretchToFill, true, 10f);
 			GUI.color=Color.white;
 			
