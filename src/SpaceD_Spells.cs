@@ -88,7 +88,7 @@ public static class SpellInfo_FlagsExtensions
         try
         {
             // Clears the bits of value. Bits of value not already set in type have no effect.
-            return (SpellInfo_Flags)(type & ~value);
+            return type & ~value;
         }
         catch (Exception ex)
         {
