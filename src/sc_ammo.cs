@@ -9,22 +9,22 @@ public int gunid;
 	{
 		if(GetComponent<NetworkView>().isMine)
 		{
-		GameObject[] ems;
+		GameObject[] players;
 		int i=0;
 		int finalid = -1;
-		ems = GameObject.FindGameObjectsWithTag("Player");
-		for(i=0;i<ems.Length;i++)
+		players = GameObject.FindGameObjectsWithTag("Player");
+		for(i=0;i<players.Length;i++)
 		{
-			if(ems[i].GetComponent<sc_player>() != null && ems[i].GetComponent<sc_player>().myid == playerid)
+			if(players[i].GetComponent<sc_player>() != null && players[i].GetComponent<sc_player>().myid == playerid)
 			{
 			
 			finalid = i;
-			i=ems.Length;
+			i=players.Length;
 			}
 		}
 		if(finalid>=0)
 		{
-		ems[finalid].GetComponent<NetworkView>().RPC("receiveammo",RPCMode.All,gunid,GetComponent<sc_canbetaken>().ammo);
+		players[finalid].GetComponent<NetworkView>().RPC("receiveammo",RPCMode.All,gunid,GetComponent<sc_canbetaken>().ammo);
 		}
 		GetComponent<NetworkView>().RPC("destroymeitem",RPCMode.OthersBuffered);
 		Destroy(gameObject);

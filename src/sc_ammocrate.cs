@@ -9,22 +9,22 @@ public class sc_ammocrate : MonoBehaviour {
 	{
 		if(GetComponent<NetworkView>().isMine)
 		{
-		GameObject[] ems;
+		GameObject[] players;
 		int i=0;
 		int finalid = -1;
-		ems = GameObject.FindGameObjectsWithTag("Player");
-		for(i=0;i<ems.Length;i++)
+		players = GameObject.FindGameObjectsWithTag("Player");
+		for(i=0;i<players.Length;i++)
 		{
-			if(ems[i].GetComponent<sc_player>() != null && ems[i].GetComponent<sc_player>().myid == playerid)
+			if(players[i].GetComponent<sc_player>() != null && players[i].GetComponent<sc_player>().myid == playerid)
 			{
 			
 			finalid = i;
-			i=ems.Length;
+			i=players.Length;
 			}
 		}
 		if(finalid>=0)
 		{
-		ems[finalid].GetComponent<NetworkView>().RPC("receiveammocrate",RPCMode.All);
+		players[finalid].GetComponent<NetworkView>().RPC("receiveammocrate",RPCMode.All);
 		}
 		GetComponent<NetworkView>().RPC("killmebuffered",RPCMode.OthersBuffered);
 		Destroy(gameObject);

@@ -17,32 +17,32 @@ public class sc_canbetaken : MonoBehaviour {
 	{
 		if(GetComponent<NetworkView>().isMine)
 		{
-		GameObject[] ems;
+		GameObject[] players;
 		int i=0;
 		int finalid = -1;
-		ems = GameObject.FindGameObjectsWithTag("Player");
-		for(i=0;i<ems.Length;i++)
+		players = GameObject.FindGameObjectsWithTag("Player");
+		for(i=0;i<players.Length;i++)
 		{
-		if(ems[i].GetComponent<sc_player>()==null)
+		if(players[i].GetComponent<sc_player>()==null)
 		{
-		Debug.Log(ems[i].name);
+		Debug.Log(players[i].name);
 		}
-			else if(ems[i].GetComponent<sc_player>().myid == playerid)
+			else if(players[i].GetComponent<sc_player>().myid == playerid)
 			{
 			
 			finalid = i;
-			i=ems.Length;
+			i=players.Length;
 			}
 		}
 		if(finalid>=0)
 		{
-			if(ems[finalid].GetComponent<NetworkView>().isMine)
+			if(players[finalid].GetComponent<NetworkView>().isMine)
 			{
-				ems[finalid].GetComponent<sc_player>().receiveitem(itemid,quant,ammo);
+				players[finalid].GetComponent<sc_player>().receiveitem(itemid,quant,ammo);
 			}
 			else
 			{
-				ems[finalid].GetComponent<NetworkView>().RPC("receiveitem", ems[finalid].GetComponent<NetworkView>().owner, itemid,quant,ammo);
+				players[finalid].GetComponent<NetworkView>().RPC("receiveitem", players[finalid].GetComponent<NetworkView>().owner, itemid,quant,ammo);
 			}
 		}
 		GetComponent<NetworkView>().RPC("destroymeitem",RPCMode.OthersBuffered);
