@@ -21,14 +21,14 @@ public class sc_suplly : MonoBehaviour {
 	// Update is called once per frame
 	public void Update ()
 	{
-		Transform ht = null;
+		Transform bag = null;
 		transform.Translate(Vector3.down*fallspeed*Time.deltaTime);
 		conter+=100*Time.deltaTime;
 		if(conter>timetofall)
 		{
-			ht = (Transform)Network.Instantiate(bagprefab,transform.position,transform.rotation,1);
-				ht.GetComponent<sc_sendpositionupdate>().enabled=true;
-				ht.GetComponent<sc_updateposition>().enabled=false;
+			bag = (Transform)Network.Instantiate(bagprefab,transform.position,transform.rotation,1);
+				bag.GetComponent<sc_sendpositionupdate>().enabled=true;
+				bag.GetComponent<sc_updateposition>().enabled=false;
 				Network.Destroy(GetComponent<NetworkView>().viewID);
 		}
 	}
