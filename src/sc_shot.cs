@@ -23,7 +23,7 @@ public class sc_shot : MonoBehaviour {
 	}
 
 	public void Update () {
-		var side = Vector3.zero;
+		var direction = Vector3.zero;
 		var forward = Vector3.zero;
 		LayerMask filter;
 		filter = new LayerMask();
@@ -40,10 +40,10 @@ public class sc_shot : MonoBehaviour {
 		// Only the owner tests for hits and sends the results by RPC, so each hit is applied once.
 		if (GetComponent<NetworkView>().isMine) {
 			filter = 0x200500;
-			side = transform.TransformDirection(forward);
+			direction = transform.TransformDirection(forward);
 			// The ray reaches 1.5 times this frame's move so a fast bullet cannot pass a thin
 			// collider between two frames.
-			hitt = Physics.Raycast(transform.position, side, out hit, deltaMove.magnitude*1.5F, (int) filter);
+			hitt = Physics.Raycast(transform.position, direction, out hit, deltaMove.magnitude*1.5F, (int) filter);
 			if (hitt) {
 				if (hit.collider.gameObject.GetComponent<sc_dmgtaker>() != null && hit.collider.transform != lasthit) {
 					if (hit.collider.gameObject.GetComponent<sc_dmgtaker>().owner.GetComponent<sc_zumbi>() != null) {
