@@ -21,7 +21,7 @@ public class sc_explosao : MonoBehaviour {
 		
 		int i = 0;
 		
-		bool perigo;
+		bool bloqueado;
 		
 		////////DANO
 		if (ISCMP == true) {
@@ -38,17 +38,17 @@ public class sc_explosao : MonoBehaviour {
 			
 				// Walls on layer 8 (mask 256) block the blast; the extra 0.05 lets the ray reach
 				// the target's own collider.
-				perigo = Physics.Raycast(pos, objsHit[i].transform.position - pos, out hitest, dist+0.05f, lmasktest);
+				bloqueado = Physics.Raycast(pos, objsHit[i].transform.position - pos, out hitest, dist+0.05f, lmasktest);
 				
-				if (perigo == true) {
+				if (bloqueado == true) {
 					// A ray that stops on the target itself, or on a collider marked as standing
 					// in for it, does not count as blocked.
 					if (hitest.collider.gameObject == objsHit [i].gameObject) {
-						perigo = false;
+						bloqueado = false;
 					}
 					if (hitest.collider.gameObject.GetComponent<sc_ignore_explosion_collider>() != null) {
 						if (hitest.collider.gameObject.GetComponent<sc_ignore_explosion_collider>().target == objsHit [i].gameObject) {
-							perigo = false;
+							bloqueado = false;
 						}
 					}
 				}
@@ -64,7 +64,7 @@ public class sc_explosao : MonoBehaviour {
 				}
 
 
-				if (pwr > 0 && perigo == false) {
+				if (pwr > 0 && bloqueado == false) {
 					objsHit[i].target.quantia -= dano * pwr * objsHit[i].multi;
 				}
 			}
@@ -81,11 +81,11 @@ public class sc_explosao : MonoBehaviour {
 			
 				lmasktest = 256; //cenario
 			
-				perigo = Physics.Raycast(pos, objsHit[i].transform.position - pos, out hitest, dist+0.05f, lmasktest);
+				bloqueado = Physics.Raycast(pos, objsHit[i].transform.position - pos, out hitest, dist+0.05f, lmasktest);
 				
-				if (perigo == true) {
+				if (bloqueado == true) {
 					if (hitest.collider.gameObject == objsHit [i]) {
-						perigo = false;
+						bloqueado = false;
 					}
 				}
 				
@@ -116,7 +116,7 @@ public class sc_explosao : MonoBehaviour {
 				}
 			
 			
-				if (pwr > 0 && perigo == false) {
+				if (pwr > 0 && bloqueado == false) {
 					res = true;
 					if (objsHit [i].GetComponent<sc_zumbi>() != null) {
 						// Zumbis with state -1 are skipped.
