@@ -18,13 +18,13 @@ public class sc_findmyarea : MonoBehaviour {
 		
 		
 		RaycastHit hitest;
-		LayerMask lmasktest;
+		LayerMask areamask;
 		
 		// This local mask takes the place of the public field, so changes to the field in the
 		// inspector have no effect.
-		lmasktest = 33554432;
+		areamask = 33554432;
 		
-		if (Physics.Raycast(transform.position, Vector3.down, out hitest, 1.4f, lmasktest)) {
+		if (Physics.Raycast(transform.position, Vector3.down, out hitest, 1.4f, areamask)) {
 			
 			if (hitest.collider.GetComponent<IA_area>() != null) {
 				myarea = hitest.collider.gameObject;
