@@ -1,4 +1,4 @@
-// The "demo" scene: the small scripts and UI demos (jobs 38-41) wired as their inspectors would be.
+// The "demo" scene: the small scripts and UI demos wired as their inspectors would be.
 using System.Linq;
 using System.Reflection;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// What the map holds for trying the player's jobs, north of the player spawn: a wall to grab and
+// What the map holds for trying out the player, north of the player spawn: a wall to grab and
 // climb, a low wall to vault, a ladder (layer 27) up to a platform, ground items (layer 15), an ammo
 // crate (layer 22) and a loot bag (layer 23), made from the world's prefabs.
 using UnityEngine;

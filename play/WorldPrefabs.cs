@@ -245,7 +245,7 @@ namespace Play {
 			return t;
 		}
 
-		/// <summary>What the map holds for the world jobs beside the match's own objects (vehicle, plane, ...); called by BuildMap.</summary>
+		/// <summary>What the map holds for the world beside the match's own objects (vehicle, plane, ...); called by BuildMap.</summary>
 		public static void BuildWorldExtras () {
 			GameObject car = Obj("vehicle", null, new Vector3(20, 0.6f, -20));
 			Rigidbody r = car.AddComponent<Rigidbody>();

@@ -1,11 +1,10 @@
-// Jobs 38-41: the small scripts and UI demos, as play's "demo" scene joins them.
+// The small scripts and UI demos, as play's "demo" scene joins them.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
 public class DemoTests : Harness {
-	// Job 38.
 	[Fact]
 	public void SpellListGetsByPositionAndFlagsCombine () {
 		var list = new SpaceD_Spells { spells = new[] { new SpellInfo { ID = 7, Name = "Fire" }, new SpellInfo { ID = 3, Name = "Ice" } } };
@@ -23,7 +22,6 @@ public class DemoTests : Harness {
 		Assert.Equal(both, both.Remove(SpellInfo_Flags.InstantCast));
 	}
 
-	// Job 39.
 	[Fact]
 	public void StepBarCountsDownAndUpAndArrowsMoveTheWeaponFocus () {
 		Start("demo");
@@ -75,7 +73,6 @@ public class DemoTests : Harness {
 		Assert.True(Shown("WeaponSwitch: Rifle (1/2)"));
 	}
 
-	// Job 40.
 	[Fact]
 	public void MicrophoneTestListsItsDeviceRecordsTenSecondsAndPlaysItBack () {
 		Start("demo");
@@ -93,7 +90,6 @@ public class DemoTests : Harness {
 		Assert.Single(source.played);
 	}
 
-	// Job 41.
 	[Fact]
 	public void NatureComesBackTimedObjectsGoAndTheButtonReloads () {
 		Start("demo");

@@ -1,4 +1,4 @@
-// Jobs 10-16: the multiplayer game, from the menus of the "start" scene into the "map", through
+// The multiplayer game, from the menus of the "start" scene into the "map", through
 // sc_gamecontrol, sc_spawner, sc_matchcontroller and sc_matchdata on the stand-in's one-process
 // network. A client of this host is stood for by a spawner that another peer owns.
 // Screen points: the menu column is centred on x 725 (a 500-wide logo on 1280x720).

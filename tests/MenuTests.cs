@@ -1,4 +1,4 @@
-// Jobs 1-9: the boot scene "start" with sc_gamecontrol, driven as a player types into play.
+// The boot scene "start" with sc_gamecontrol, driven as a player types into play.
 // Screen points: the menu column is centred on x 725 (a 500-wide logo on 1280x720).
 using System.Linq;
 using UnityEngine;

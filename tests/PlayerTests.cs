@@ -1,4 +1,4 @@
-// Jobs 17-23: the player in a match, spawned by the host's sc_spawner in play's map (a quick game
+// The player in a match, spawned by the host's sc_spawner in play's map (a quick game
 // from the menu), driven by play's keys, axes and buttons. The map's tryouts stand north of the
 // spawn (play/PlayerTryouts.cs): the climb wall's face at z 12.5, the low wall at x 6, z 12.8, the
 // ladder at x -6, z 13, and on the ground at z 9 a grenade (x -4), a medkit (-2), pistol ammo (0),
@@ -57,7 +57,7 @@ public class PlayerTests : Harness {
 	}
 
 	[Fact]
-	public void Job17_WalkStrafeBackCrouchSprintJumpLeanAndLook () {
+	public void WalkStrafeBackCrouchSprintJumpLeanAndLook () {
 		sc_player p = Host();
 		Place(p, 0, 0);
 		Do("axis Vertical 1", "frames 25", "axis Vertical 0", "frames 1");
@@ -120,7 +120,7 @@ public class PlayerTests : Harness {
 	}
 
 	[Fact]
-	public void Job18_GrabAndClimbAWallVaultALowOneAndTakeTheLadder () {
+	public void GrabAndClimbAWallVaultALowOneAndTakeTheLadder () {
 		sc_player p = Host();
 		Place(p, 0, 11.9f);
 		Do("press Jump", "hold Interact", "frames 10", "release Interact");
@@ -150,7 +150,7 @@ public class PlayerTests : Harness {
 	}
 
 	[Fact]
-	public void Job19_AimShootAZombieAndItsHeadRecoilReloadAndRockets () {
+	public void AimShootAZombieAndItsHeadRecoilReloadAndRockets () {
 		sc_player p = Host(true);
 		Place(p, 0, 0);
 		sc_zumbi z = Zombie(p, 6);
@@ -224,7 +224,7 @@ public class PlayerTests : Harness {
 	}
 
 	[Fact]
-	public void Job20_MeleePunchBlockAndPush () {
+	public void MeleePunchBlockAndPush () {
 		sc_player p = Host(true);
 		Place(p, 0, 0);
 		sc_zumbi z = Zombie(p, 1);
@@ -257,7 +257,7 @@ public class PlayerTests : Harness {
 	}
 
 	[Fact]
-	public void Job21_ChargeAndThrowAGrenadeThatBlowsUpAndTheBeltLight () {
+	public void ChargeAndThrowAGrenadeThatBlowsUpAndTheBeltLight () {
 		sc_player p = Host(true);
 		p.receiveitem(17, 0, 2);
 		p.receiveitem(16, 0, 1);
@@ -284,7 +284,7 @@ public class PlayerTests : Harness {
 	}
 
 	[Fact]
-	public void Job22_SwitchSlotsPickUpItemsAmmoAndACrateOpenABagDrop () {
+	public void SwitchSlotsPickUpItemsAmmoAndACrateOpenABagDrop () {
 		sc_player p = Host();
 		Place(p, -4, 8.3f);
 		Do("axis MouseWheel -1", "frames 1", "axis MouseWheel 0", "frames 30");
@@ -326,7 +326,7 @@ public class PlayerTests : Harness {
 	}
 
 	[Fact]
-	public void Job22_ConsumeToHealStopBleedingAndCallASupplyDropAndBuildATrap () {
+	public void ConsumeToHealStopBleedingAndCallASupplyDropAndBuildATrap () {
 		sc_player p = Host();
 		Place(p, 0, 0);
 		p.GetComponent<sc_life>().quantia = p.sec_life = 30;
@@ -392,7 +392,7 @@ public class PlayerTests : Harness {
 	}
 
 	[Fact]
-	public void Job23_ZombieHitsBleedingRegenerationDeathAndCpr () {
+	public void ZombieHitsBleedingRegenerationDeathAndCpr () {
 		sc_player p = Host(true);
 		Place(p, 0, 0);
 		NetworkView v = p.GetComponent<NetworkView>();

@@ -1,4 +1,4 @@
-// Jobs 31-37: the single-player game (level select, level rules, damage, bomb, weapons, pause
+// The single-player game (level select, level rules, damage, bomb, weapons, pause
 // menu, shop) as play's "menu", "SP" and "SP2" scenes join it. Where the player walks: see
 // play/LevelScene.cs (0.1 a frame; stars ahead, "strela" right, bomb zone and "DeadTrigger" left,
 // pickups behind).
@@ -36,7 +36,6 @@ public class SinglePlayerTests : Harness {
 		Frames(60);
 	}
 
-	// Job 31.
 	[Fact]
 	public void LevelButtonsShowTheirSavedStarsAndLoadTheirScene () {
 		PlayerPrefs.SetInt("singleGame4", 2);
@@ -52,7 +51,6 @@ public class SinglePlayerTests : Harness {
 		Assert.Equal("KILLS 0/20", Text("stars"));
 	}
 
-	// Job 32.
 	[Fact]
 	public void TenStarsEndTheStarLevelWithThreeStarsAndTheMenuShowsThem () {
 		Level(1);
@@ -117,7 +115,6 @@ public class SinglePlayerTests : Harness {
 		Assert.False(Any("timeUp").activeSelf);
 	}
 
-	// Job 33.
 	[Fact]
 	public void HitsLowerLifeStarsHealAndDeathLaysThePlayerDownAndRestarts () {
 		Level(1);
@@ -147,7 +144,6 @@ public class SinglePlayerTests : Harness {
 		Assert.Equal(Vector3.zero, Find("Player").transform.position);
 	}
 
-	// Job 34.
 	[Fact]
 	public void TheBombPaysTwelveSecondsAfterArmingUnlessDeathCancelsIt () {
 		Level(1);
@@ -171,7 +167,6 @@ public class SinglePlayerTests : Harness {
 		Assert.False(ngui.IsInvoking("penizee"));
 	}
 
-	// Job 35.
 	[Fact]
 	public void TheWheelSwitchesWeaponsAndTheOldOneIsPutAway () {
 		PlayerPrefs.SetInt("zbran2", 1);
@@ -256,7 +251,6 @@ public class SinglePlayerTests : Harness {
 		Assert.Equal("100", Text("life"));
 	}
 
-	// Job 36.
 	[Fact]
 	public void EscapeStopsTimeAfterHalfASecondAndAQuickResumeKeepsItRunning () {
 		PlayerPrefs.SetInt("zbran1", 1);
@@ -303,7 +297,6 @@ public class SinglePlayerTests : Harness {
 		Assert.Equal(1f, Time.timeScale);
 	}
 
-	// Job 37.
 	[Fact]
 	public void TheShopRefusesShortMoneyBuysWeaponsAndAmmoAndMarksTheSelection () {
 		Start("menu");

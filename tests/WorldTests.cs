@@ -1,4 +1,4 @@
-// The world in a match (jobs 24-30): waves, zombie AI, loot, traps and explosions, day and night,
+// The world in a match: waves, zombie AI, loot, traps and explosions, day and night,
 // remote copies and vehicles, through the map as a hosted quick game joins them.
 using System.Linq;
 using System.Reflection;
