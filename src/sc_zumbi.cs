@@ -105,11 +105,11 @@ public class sc_zumbi : MonoBehaviour
 		UnityEngine.Object.Instantiate(this.terrafab, base.transform.position - Vector3.up * 1.8f, this.terrafab.rotation);
 	}
 
-	public bool can_go_there(Vector3 p1, Vector3 tr)
+	public bool can_go_there(Vector3 p1, Vector3 p2)
 	{
 		LayerMask layerMask = 1073742080;
 		Vector3 b = Vector3.up * -0.85f;
-		if (Physics.Raycast(p1 + b, tr - p1, Vector3.Distance(p1, tr), layerMask))
+		if (Physics.Raycast(p1 + b, p2 - p1, Vector3.Distance(p1, p2), layerMask))
 		{
 			return false;
 		}
@@ -124,9 +124,9 @@ public class sc_zumbi : MonoBehaviour
 
 	protected float XZSqrMagnitude(Vector3 a, Vector3 b)
 	{
-		float num = b.x - a.x;
-		float num2 = b.z - a.z;
-		return num * num + num2 * num2;
+		float dx = b.x - a.x;
+		float dz = b.z - a.z;
+		return dx * dx + dz * dz;
 	}
 
 	protected virtual void OnEnable()
@@ -156,8 +156,8 @@ public class sc_zumbi : MonoBehaviour
 			this.SearchPath();
 			return this.repathRate;
 		}
-		float num = this.repathRate - (Time.time - this.lastRepath);
-		return (num >= 0f) ? num : 0f;
+		float timeLeft = this.repathRate - (Time.time - this.lastRepath);
+		return (timeLeft >= 0f) ? timeLeft : 0f;
 	}
 
 	public virtual void SearchPath()
@@ -216,13 +216,13 @@ public class sc_zumbi : MonoBehaviour
 		{
 			return a;
 		}
-		float num = 0f;
-		Vector3 p2 = (b - a) * num + a;
-		float magnitude2 = (p2 - p).magnitude;
-		float num2 = Mathf.Clamp(this.forwardLook - magnitude2, 0f, this.forwardLook);
-		float num3 = num2 / magnitude;
-		num3 = Mathf.Clamp(num3 + num, 0f, 1f);
-		return (b - a) * num3 + a;
+		float closest = 0f;
+		Vector3 point = (b - a) * closest + a;
+		float distance = (point - p).magnitude;
+		float lookAhead = Mathf.Clamp(this.forwardLook - distance, 0f, this.forwardLook);
+		float offset = lookAhead / magnitude;
+		offset = Mathf.Clamp(offset + closest, 0f, 1f);
+		return (b - a) * offset + a;
 	}
 
 	public void Start()
@@ -247,7 +247,7 @@ public class sc_zumbi : MonoBehaviour
 		this.animador.GetComponent<Animation>()["born"].speed = 0.35f;
 		this.animador.GetComponent<Animation>()["stepback"].speed = 0.5f;
 		Vector3 eulerAngles = base.transform.eulerAngles;
-		eulerAngles.y = (float)UnityEngine.Random.Range(0, 360);
+		eulerAngles.y = UnityEngine.Random.Range(0, 360);
 		base.transform.eulerAngles = eulerAngles;
 		this.animationcont = 0f;
 		this.state = -1;
@@ -306,21 +306,21 @@ public class sc_zumbi : MonoBehaviour
 	[RPC]
 	public void hearnoise(int pid)
 	{
-		int num = 0;
+		int i = 0;
 		if (this.state != -1 && this.target == null)
 		{
 			this.PlayersGameObjects = GameObject.FindGameObjectsWithTag("Player");
-			num = 0;
-			while (num < this.PlayersGameObjects.Length)
+			i = 0;
+			while (i < this.PlayersGameObjects.Length)
 			{
-				if (this.PlayersGameObjects[num].GetComponent<sc_player>().myid == pid)
+				if (this.PlayersGameObjects[i].GetComponent<sc_player>().myid == pid)
 				{
-					this.target = this.PlayersGameObjects[num].transform;
+					this.target = this.PlayersGameObjects[i].transform;
 					base.StopAllCoroutines();
 					base.StartCoroutine(this.RepeatTrySearchPath());
 					break;
 				}
-				num++;
+				i++;
 			}
 		}
 	}
@@ -336,17 +336,17 @@ public class sc_zumbi : MonoBehaviour
 			UnityEngine.Object.Destroy(this.backpackobject.gameObject);
 			this.backpackobject = null;
 		}
-		int num = 0;
-		while (num < this.peles.Length)
+		int i = 0;
+		while (i < this.peles.Length)
 		{
-			this.peles[num].GetComponent<Renderer>().material = this.skincolor[skin];
-			num++;
+			this.peles[i].GetComponent<Renderer>().material = this.skincolor[skin];
+			i++;
 		}
-		num = 0;
-		while (num < this.camisas.Length)
+		i = 0;
+		while (i < this.camisas.Length)
 		{
-			this.camisas[num].GetComponent<Renderer>().material = this.camisacolor[camisa];
-			num++;
+			this.camisas[i].GetComponent<Renderer>().material = this.camisacolor[camisa];
+			i++;
 		}
 	}
 
@@ -378,12 +378,10 @@ public class sc_zumbi : MonoBehaviour
 
 	public void LateUpdate()
 	{
-		int num = 0;
+		int i = 0;
 		RaycastHit raycastHit = default(RaycastHit);
 		LayerMask layerMask = default(LayerMask);
-		int num2 = 0;
-		Transform transform = null;
-		float num3 = 0f;
+		float sightRange = 0f;
 		this.movimento = Vector3.zero;
 		if (this.isalive)
 		{
@@ -400,15 +398,15 @@ public class sc_zumbi : MonoBehaviour
 							this.TargetRelativePosition = base.transform.InverseTransformPoint(this.PlayersGameObjects[this.targetnum].transform.position);
 							if (this.TargetRelativePosition.z > 0f)
 							{
-								num3 = (float)this.frontsight * this.PlayersGameObjects[this.targetnum].GetComponent<sc_player>().exposi;
+								sightRange = this.frontsight * this.PlayersGameObjects[this.targetnum].GetComponent<sc_player>().exposi;
 							}
 							else
 							{
-								num3 = (float)this.backsight * this.PlayersGameObjects[this.targetnum].GetComponent<sc_player>().exposiback;
+								sightRange = this.backsight * this.PlayersGameObjects[this.targetnum].GetComponent<sc_player>().exposiback;
 							}
-							num3 += 0.005f;
+							sightRange += 0.005f;
 							layerMask = 768;
-							if (Physics.Raycast(this.eyepos.position, this.PlayersGameObjects[this.targetnum].transform.position - base.transform.position, out raycastHit, num3, layerMask))
+							if (Physics.Raycast(this.eyepos.position, this.PlayersGameObjects[this.targetnum].transform.position - base.transform.position, out raycastHit, sightRange, layerMask))
 							{
 								if (raycastHit.collider.gameObject == this.PlayersGameObjects[this.targetnum] && Vector3.Distance(this.target.position, base.transform.position) > Vector3.Distance(this.PlayersGameObjects[this.targetnum].transform.position, base.transform.position) * 1.5f)
 								{
@@ -446,15 +444,15 @@ public class sc_zumbi : MonoBehaviour
 						this.TargetRelativePosition = base.transform.InverseTransformPoint(this.PlayersGameObjects[this.targetnum].transform.position);
 						if (this.TargetRelativePosition.z > 0f)
 						{
-							num3 = (float)this.frontsight * this.PlayersGameObjects[this.targetnum].GetComponent<sc_player>().exposi;
+							sightRange = this.frontsight * this.PlayersGameObjects[this.targetnum].GetComponent<sc_player>().exposi;
 						}
 						else
 						{
-							num3 = (float)this.backsight * this.PlayersGameObjects[this.targetnum].GetComponent<sc_player>().exposiback;
+							sightRange = this.backsight * this.PlayersGameObjects[this.targetnum].GetComponent<sc_player>().exposiback;
 						}
-						num3 += 0.005f;
+						sightRange += 0.005f;
 						layerMask = 768;
-						if (Physics.Raycast(this.eyepos.position, this.PlayersGameObjects[this.targetnum].transform.position - base.transform.position, out raycastHit, num3, layerMask))
+						if (Physics.Raycast(this.eyepos.position, this.PlayersGameObjects[this.targetnum].transform.position - base.transform.position, out raycastHit, sightRange, layerMask))
 						{
 							if (raycastHit.collider.gameObject == this.PlayersGameObjects[this.targetnum])
 							{
@@ -566,7 +564,7 @@ public class sc_zumbi : MonoBehaviour
 				if (this.isacting)
 				{
 					this.actconter += 100f * Time.deltaTime;
-					if (this.actconter > (float)this.acttime)
+					if (this.actconter > this.acttime)
 					{
 						this.animador.GetComponent<Animation>().CrossFade("idle", 0.5f);
 						base.GetComponent<NetworkView>().RPC("fadeanim", RPCMode.Others, new object[]
@@ -647,7 +645,7 @@ public class sc_zumbi : MonoBehaviour
 					{
 						if (raycastHit.collider.gameObject.GetComponent<sc_dmgtaker>() != null)
 						{
-							num3 = UnityEngine.Random.Range(this.dmgmin, this.dmgmax);
+							float damage = UnityEngine.Random.Range(this.dmgmin, this.dmgmax);
 							if (raycastHit.collider.gameObject.GetComponent<sc_dmgtaker>().owner.GetComponent<sc_punchme>() != null)
 							{
 								this.soundsources[0].clip = this.sounds[1];
@@ -665,28 +663,28 @@ public class sc_zumbi : MonoBehaviour
 								this.soundsources[0].clip = this.sounds[0];
 								this.soundsources[0].pitch = UnityEngine.Random.Range(0.9f, 1.1f);
 								this.soundsources[0].Play();
-								raycastHit.collider.gameObject.GetComponent<sc_dmgtaker>().owner.GetComponent<sc_player>().hurtbyzombie(num3);
+								raycastHit.collider.gameObject.GetComponent<sc_dmgtaker>().owner.GetComponent<sc_player>().hurtbyzombie(damage);
 								raycastHit.collider.gameObject.GetComponent<sc_dmgtaker>().owner.GetComponent<NetworkView>().RPC("hurtbyzombie", RPCMode.Others, new object[]
 								{
-									num3
+									damage
 								});
 								base.GetComponent<NetworkView>().RPC("playzombiesound", RPCMode.Others, new object[]
 								{
 									0,
 									0
 								});
-								num2 = UnityEngine.Random.Range(0, 100);
-								if (num2 < 5)
+								int bleedRoll = UnityEngine.Random.Range(0, 100);
+								if (bleedRoll < 5)
 								{
 									raycastHit.collider.gameObject.GetComponent<sc_dmgtaker>().owner.GetComponent<NetworkView>().RPC("addbleed", RPCMode.All, new object[0]);
 								}
 							}
 							else
 							{
-								raycastHit.collider.gameObject.GetComponent<sc_dmgtaker>().owner.GetComponent<sc_life>().quantia -= num3;
+								raycastHit.collider.gameObject.GetComponent<sc_dmgtaker>().owner.GetComponent<sc_life>().quantia -= damage;
 								raycastHit.collider.gameObject.GetComponent<sc_dmgtaker>().owner.GetComponent<NetworkView>().RPC("hurtme", RPCMode.Others, new object[]
 								{
-									num3
+									damage
 								});
 							}
 						}
@@ -763,31 +761,31 @@ public class sc_zumbi : MonoBehaviour
 				if (this.killerid >= 0)
 				{
 					this.matchcontrol.GetComponent<sc_matchcontroller>().everybodyspawners[this.killerid].GetComponent<NetworkView>().RPC("addkill", RPCMode.All, new object[0]);
-					num2 = (int)(15f * Mathf.Pow(1.11f, (float)this.matchcontrol.GetComponent<sc_matchcontroller>().wave));
+					int reward = (int)(15f * Mathf.Pow(1.11f, this.matchcontrol.GetComponent<sc_matchcontroller>().wave));
 					this.matchcontrol.GetComponent<sc_matchcontroller>().everybodyspawners[this.killerid].GetComponent<NetworkView>().RPC("addmoney", RPCMode.All, new object[]
 					{
-						num2
+						reward
 					});
 				}
 				this.animador.GetComponent<Animation>().Stop();
 				this.animador.GetComponent<Animation>().enabled = false;
-				transform = (Transform)UnityEngine.Object.Instantiate(this.ragdoll, base.transform.position, base.transform.rotation);
-				num = 0;
-				while (num < this.parts.Length)
+				Transform corpse = (Transform)UnityEngine.Object.Instantiate(this.ragdoll, base.transform.position, base.transform.rotation);
+				i = 0;
+				while (i < this.parts.Length)
 				{
-					transform.GetComponent<sc_ragdoll>().parts[num].position = this.parts[num].position;
-					transform.GetComponent<sc_ragdoll>().parts[num].eulerAngles = this.parts[num].eulerAngles;
-					num++;
+					corpse.GetComponent<sc_ragdoll>().parts[i].position = this.parts[i].position;
+					corpse.GetComponent<sc_ragdoll>().parts[i].eulerAngles = this.parts[i].eulerAngles;
+					i++;
 				}
 				if (this.headlife <= 0f)
 				{
-					transform.GetComponent<sc_ragdoll>().bloodfont.emissionRate = 500f;
-					UnityEngine.Object.Instantiate(this.headblowpart, transform.GetComponent<sc_ragdoll>().headpos.position, transform.GetComponent<sc_ragdoll>().headpos.rotation);
-					num = 0;
-					while (num < transform.GetComponent<sc_ragdoll>().headmesh.Length)
+					corpse.GetComponent<sc_ragdoll>().bloodfont.emissionRate = 500f;
+					UnityEngine.Object.Instantiate(this.headblowpart, corpse.GetComponent<sc_ragdoll>().headpos.position, corpse.GetComponent<sc_ragdoll>().headpos.rotation);
+					i = 0;
+					while (i < corpse.GetComponent<sc_ragdoll>().headmesh.Length)
 					{
-						transform.GetComponent<sc_ragdoll>().headmesh[num].GetComponent<Renderer>().enabled = false;
-						num++;
+						corpse.GetComponent<sc_ragdoll>().headmesh[i].GetComponent<Renderer>().enabled = false;
+						i++;
 					}
 				}
 				if (this.gamecontrol != null && this.gamecontrol.GetComponent<sc_gamecontrol>().iamserver)
@@ -796,23 +794,23 @@ public class sc_zumbi : MonoBehaviour
 				}
 				if (this.headlife > 0f)
 				{
-					transform.GetComponent<Rigidbody>().AddForce(this.lastforce);
+					corpse.GetComponent<Rigidbody>().AddForce(this.lastforce);
 				}
-				transform.GetComponent<sc_ragdoll>().skin = this.skinnum;
-				transform.GetComponent<sc_ragdoll>().camisanum = this.camisanum;
+				corpse.GetComponent<sc_ragdoll>().skin = this.skinnum;
+				corpse.GetComponent<sc_ragdoll>().camisanum = this.camisanum;
 				if (this.carryitem && this.gamecontrol != null)
 				{
-					num2 = UnityEngine.Random.Range(0, this.gamecontrol.GetComponent<sc_gamecontrol>().itemtosell.Length);
-					num2 = this.gamecontrol.GetComponent<sc_gamecontrol>().itemtosell[num2];
-					transform = (Transform)Network.Instantiate(this.matchcontrol.GetComponent<sc_matchcontroller>().grounditens[num2], base.transform.position, base.transform.rotation, 5);
-					transform.GetComponent<sc_updateposition>().enabled = false;
-					transform.GetComponent<sc_sendpositionupdate>().enabled = true;
-					if (transform.GetComponent<sc_gunscript>() != null)
+					int sellIndex = UnityEngine.Random.Range(0, this.gamecontrol.GetComponent<sc_gamecontrol>().itemtosell.Length);
+					int item = this.gamecontrol.GetComponent<sc_gamecontrol>().itemtosell[sellIndex];
+					Transform droppedItem = (Transform)Network.Instantiate(this.matchcontrol.GetComponent<sc_matchcontroller>().grounditens[item], base.transform.position, base.transform.rotation, 5);
+					droppedItem.GetComponent<sc_updateposition>().enabled = false;
+					droppedItem.GetComponent<sc_sendpositionupdate>().enabled = true;
+					if (droppedItem.GetComponent<sc_gunscript>() != null)
 					{
-						transform.GetComponent<sc_canbetaken>().quant = transform.GetComponent<sc_gunscript>().maxammo;
+						droppedItem.GetComponent<sc_canbetaken>().quant = droppedItem.GetComponent<sc_gunscript>().maxammo;
 					}
-					transform.GetComponent<sc_canbetaken>().decay = true;
-					transform.GetComponent<sc_canbetaken>().decaytime = 30000f;
+					droppedItem.GetComponent<sc_canbetaken>().decay = true;
+					droppedItem.GetComponent<sc_canbetaken>().decaytime = 30000f;
 				}
 				if (this.headlife <= 0f)
 				{
@@ -860,12 +858,12 @@ public class sc_zumbi : MonoBehaviour
 			this.dataconter += 1000f * this.sendrate * Time.deltaTime;
 			if (this.dataconter > 1000f)
 			{
-				num2 = (int)base.transform.eulerAngles.y;
+				int yaw = (int)base.transform.eulerAngles.y;
 				if (Network.peerType != global::NetworkPeerType.Disconnected && Network.peerType != global::NetworkPeerType.Connecting)
 				{
 					base.GetComponent<NetworkView>().RPC("setzumbistuff", RPCMode.Others, new object[]
 					{
-						num2,
+						yaw,
 						base.transform.position
 					});
 					this.dataconter = 0f;
@@ -936,33 +934,32 @@ public class sc_zumbi : MonoBehaviour
 	[RPC]
 	public void killme(Vector3 deathdir, bool blowhead)
 	{
-		Transform transform = null;
-		transform = (Transform)UnityEngine.Object.Instantiate(this.ragdoll, base.transform.position, base.transform.rotation);
+		Transform corpse = (Transform)UnityEngine.Object.Instantiate(this.ragdoll, base.transform.position, base.transform.rotation);
 		if (this.gamecontrol != null && this.gamecontrol.GetComponent<sc_gamecontrol>().iamserver)
 		{
 			this.gamecontrol.GetComponent<sc_gamecontrol>().matchdata.GetComponent<sc_matchdata>().addzombiedeath();
 		}
-		transform.GetComponent<sc_ragdoll>().skin = this.skinnum;
-		transform.GetComponent<sc_ragdoll>().camisanum = this.camisanum;
-		int num = 0;
-		while (num < this.parts.Length)
+		corpse.GetComponent<sc_ragdoll>().skin = this.skinnum;
+		corpse.GetComponent<sc_ragdoll>().camisanum = this.camisanum;
+		int i = 0;
+		while (i < this.parts.Length)
 		{
-			transform.GetComponent<sc_ragdoll>().parts[num].position = this.parts[num].position;
-			transform.GetComponent<sc_ragdoll>().parts[num].eulerAngles = this.parts[num].eulerAngles;
-			num++;
+			corpse.GetComponent<sc_ragdoll>().parts[i].position = this.parts[i].position;
+			corpse.GetComponent<sc_ragdoll>().parts[i].eulerAngles = this.parts[i].eulerAngles;
+			i++;
 		}
 		if (blowhead)
 		{
-			UnityEngine.Object.Instantiate(this.headblowpart, transform.GetComponent<sc_ragdoll>().headpos.position, transform.GetComponent<sc_ragdoll>().headpos.rotation);
-			num = 0;
-			while (num < transform.GetComponent<sc_ragdoll>().headmesh.Length)
+			UnityEngine.Object.Instantiate(this.headblowpart, corpse.GetComponent<sc_ragdoll>().headpos.position, corpse.GetComponent<sc_ragdoll>().headpos.rotation);
+			i = 0;
+			while (i < corpse.GetComponent<sc_ragdoll>().headmesh.Length)
 			{
-				transform.GetComponent<sc_ragdoll>().headmesh[num].GetComponent<Renderer>().enabled = false;
-				num++;
+				corpse.GetComponent<sc_ragdoll>().headmesh[i].GetComponent<Renderer>().enabled = false;
+				i++;
 			}
-			transform.GetComponent<sc_ragdoll>().bloodfont.emissionRate = 500f;
+			corpse.GetComponent<sc_ragdoll>().bloodfont.emissionRate = 500f;
 		}
-		transform.GetComponent<Rigidbody>().AddForce(deathdir);
+		corpse.GetComponent<Rigidbody>().AddForce(deathdir);
 		UnityEngine.Object.Destroy(base.gameObject);
 	}
 }
