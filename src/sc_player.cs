@@ -208,8 +208,7 @@ public partial class sc_player : MonoBehaviour {
 	{
 		if(GetComponent<NetworkView>().isMine) //quem vai responder a pergunta (se for meu)
 		{
-			RPCMode a = RPCMode.Others;
-			GetComponent<NetworkView>().RPC("sync_aparence", a, beardnum, myskin, beardcolor, shirtcolor);
+			GetComponent<NetworkView>().RPC("sync_aparence", RPCMode.Others, beardnum, myskin, beardcolor, shirtcolor);
 		}
 	}
 
@@ -340,7 +339,7 @@ public partial class sc_player : MonoBehaviour {
 		else
 		{
 			GetComponent<sc_life>().quantia -= dmg;
-			GetComponent<sc_player>().sec_life -=(float)( dmg/2f);
+			GetComponent<sc_player>().sec_life -= dmg/2f;
 		}
 	}
 
