@@ -616,22 +616,22 @@ public partial class sc_player : MonoBehaviour
 				ammo[itemselected] += RPCammo;
 			}else
 			{
-				int ref_ = -1;
+				int slot = -1;
 				
 				int i;
 				for(i=0; i<item.Length; i++)
 				{
 					if(item[i] == RPCid)
 					{
-						ref_ = i;
+						slot = i;
 						// Setting i to the length ends the loop at the first match.
 						i = item.Length;
 					}
 				}
 				
-				if(ref_ >= 0)
+				if(slot >= 0)
 				{
-					ammo[ref_] += RPCammo;
+					ammo[slot] += RPCammo;
 				}
 			}
 		}
