@@ -15,7 +15,7 @@ public partial class sc_player : MonoBehaviour {
 					canspin = true;
 					legstate = 0;
 					legs.GetComponent<Animation>().CrossFade("jump", 0.3f);
-					GetComponent<NetworkView>().RPC("fadeleganim", RPCMode.Others, "jump", 0.3f, legs.GetComponent<Animation>().GetComponent<Animation>()["jump"].speed);
+					GetComponent<NetworkView>().RPC("fadeleganim", RPCMode.Others, "jump", 0.3f, legs.GetComponent<Animation>()["jump"].speed);
 					armstate = 11;
 					animationcont = 0; //a 0 igualmente siempre
 					futurearmstate = 0;
@@ -26,7 +26,7 @@ public partial class sc_player : MonoBehaviour {
 						animateinoptions();
 					} else {
 						chest.GetComponent<Animation>().CrossFade("nogunidle", 0.2f);
-						GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, "nogunidle", 0.2f, chest.GetComponent<Animation>().GetComponent<Animation>()["nogunidle"].speed);
+						GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, "nogunidle", 0.2f, chest.GetComponent<Animation>()["nogunidle"].speed);
 					}
 				}
 			}

@@ -565,16 +565,16 @@ public partial class sc_player : MonoBehaviour
 	[RPC]
 	public void playarmanim (string anim_name, float animspeed)
 	{
-		chest.GetComponent<Animation>().GetComponent<Animation>().Rewind(anim_name);
-		chest.GetComponent<Animation>().GetComponent<Animation>()[anim_name].speed = animspeed;
-		chest.GetComponent<Animation>().GetComponent<Animation>().Play(anim_name);
+		chest.GetComponent<Animation>().Rewind(anim_name);
+		chest.GetComponent<Animation>()[anim_name].speed = animspeed;
+		chest.GetComponent<Animation>().Play(anim_name);
 	}
 	
 	[RPC]
 	public void fadearmanim (string anim_name, float time, float animspeed)
 	{
-		chest.GetComponent<Animation>().GetComponent<Animation>()[anim_name].speed = animspeed;
-		chest.GetComponent<Animation>().GetComponent<Animation>().CrossFade(anim_name, time);
+		chest.GetComponent<Animation>()[anim_name].speed = animspeed;
+		chest.GetComponent<Animation>().CrossFade(anim_name, time);
 	}
 	
 	
@@ -582,16 +582,16 @@ public partial class sc_player : MonoBehaviour
 	[RPC]
 	public void playleganim (string anim_name, float animspeed)
 	{
-		legs.GetComponent<Animation>().GetComponent<Animation>().Rewind(anim_name);
-		legs.GetComponent<Animation>().GetComponent<Animation>()[anim_name].speed = animspeed;
-		legs.GetComponent<Animation>().GetComponent<Animation>().Play(anim_name);
+		legs.GetComponent<Animation>().Rewind(anim_name);
+		legs.GetComponent<Animation>()[anim_name].speed = animspeed;
+		legs.GetComponent<Animation>().Play(anim_name);
 	}
 	
 	[RPC]
 	public void fadeleganim (string anim_name, float time, float animspeed)
 	{
-		legs.GetComponent<Animation>().GetComponent<Animation>()[anim_name].speed = animspeed;
-		legs.GetComponent<Animation>().GetComponent<Animation>().CrossFade(anim_name, time);
+		legs.GetComponent<Animation>()[anim_name].speed = animspeed;
+		legs.GetComponent<Animation>().CrossFade(anim_name, time);
 	}
 	
 	[RPC]

@@ -379,61 +379,61 @@ public partial class sc_player : MonoBehaviour {
 				invisiblehead.enabled = true;
 			}
 			
-			chest.GetComponent<Animation>().GetComponent<Animation>()["mp5grabmag"].speed = 0.5f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["m202grabmag"].speed = 0.5f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["shotpistol"].speed = 2;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["sprint"].speed = (float)(0.22*sprintspeed);
-			chest.GetComponent<Animation>().GetComponent<Animation>()["nogunidle"].speed = 0.25f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["interact"].speed = 0.25f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["holdingmeele1h"].speed = 0.25f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["cprhand"].speed = 1.6f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["handsback"].speed = 0.2f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["seringhold"].speed = 0.2f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["radiohold"].speed = 0.2f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["push"].speed = pushspeed;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["move_ladder"].speed = 2.8f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["climb_from_ladder"].speed = 1.1f;
+			chest.GetComponent<Animation>()["mp5grabmag"].speed = 0.5f;
+			chest.GetComponent<Animation>()["m202grabmag"].speed = 0.5f;
+			chest.GetComponent<Animation>()["shotpistol"].speed = 2;
+			chest.GetComponent<Animation>()["sprint"].speed = (float)(0.22*sprintspeed);
+			chest.GetComponent<Animation>()["nogunidle"].speed = 0.25f;
+			chest.GetComponent<Animation>()["interact"].speed = 0.25f;
+			chest.GetComponent<Animation>()["holdingmeele1h"].speed = 0.25f;
+			chest.GetComponent<Animation>()["cprhand"].speed = 1.6f;
+			chest.GetComponent<Animation>()["handsback"].speed = 0.2f;
+			chest.GetComponent<Animation>()["seringhold"].speed = 0.2f;
+			chest.GetComponent<Animation>()["radiohold"].speed = 0.2f;
+			chest.GetComponent<Animation>()["push"].speed = pushspeed;
+			chest.GetComponent<Animation>()["move_ladder"].speed = 2.8f;
+			chest.GetComponent<Animation>()["climb_from_ladder"].speed = 1.1f;
 			
-			chest.GetComponent<Animation>().GetComponent<Animation>()["flashlighthold"].speed = 0.25f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["gunbash"].speed = 2.5f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["axehold"].speed = 0.2f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["bathold"].speed = 0.2f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["barricade_hold"].speed = 0.2f;
+			chest.GetComponent<Animation>()["flashlighthold"].speed = 0.25f;
+			chest.GetComponent<Animation>()["gunbash"].speed = 2.5f;
+			chest.GetComponent<Animation>()["axehold"].speed = 0.2f;
+			chest.GetComponent<Animation>()["bathold"].speed = 0.2f;
+			chest.GetComponent<Animation>()["barricade_hold"].speed = 0.2f;
 			
-			chest.GetComponent<Animation>().GetComponent<Animation>()["m202remag"].speed = 0.7f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["bullpup_putmag"].speed = 0.85f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["colt_put"].speed = 0.85f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["jab_left"].speed = 2f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["jab_right"].speed = 1.8f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["cruzado_right"].speed = 3f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["cruzado_left"].speed = 3f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["boxe_block"].speed = 0.3f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["armroll"].speed = 1.5f;
-			chest.GetComponent<Animation>().GetComponent<Animation>()["arm_thiefvault"].speed = 1.6f;
+			chest.GetComponent<Animation>()["m202remag"].speed = 0.7f;
+			chest.GetComponent<Animation>()["bullpup_putmag"].speed = 0.85f;
+			chest.GetComponent<Animation>()["colt_put"].speed = 0.85f;
+			chest.GetComponent<Animation>()["jab_left"].speed = 2f;
+			chest.GetComponent<Animation>()["jab_right"].speed = 1.8f;
+			chest.GetComponent<Animation>()["cruzado_right"].speed = 3f;
+			chest.GetComponent<Animation>()["cruzado_left"].speed = 3f;
+			chest.GetComponent<Animation>()["boxe_block"].speed = 0.3f;
+			chest.GetComponent<Animation>()["armroll"].speed = 1.5f;
+			chest.GetComponent<Animation>()["arm_thiefvault"].speed = 1.6f;
 			
-			legs.GetComponent<Animation>().GetComponent<Animation>()["walljumpleft"].speed = 2;
-			legs.GetComponent<Animation>().GetComponent<Animation>()["walljumpright"].speed = 2;
-			legs.GetComponent<Animation>().GetComponent<Animation>()["cprleg"].speed = 1.6f;
-			legs.GetComponent<Animation>().GetComponent<Animation>()["standing"].speed = 0.2f;
-			legs.GetComponent<Animation>().GetComponent<Animation>()["sprint"].speed = (float)(0.22*sprintspeed);
-			legs.GetComponent<Animation>().GetComponent<Animation>()["walk"].speed  = (float)(0.45*walkspeed);
-			legs.GetComponent<Animation>().GetComponent<Animation>()["walkleft"].speed = (float)(0.45*walkspeed);
-			legs.GetComponent<Animation>().GetComponent<Animation>()["roll"].speed = 1.5f;
-			legs.GetComponent<Animation>().GetComponent<Animation>()["crouch_forward"].speed = (float)(0.30*walkspeed);
-			legs.GetComponent<Animation>().GetComponent<Animation>()["crouch_back"].speed =  (float)(0.17*walkspeed);
-			legs.GetComponent<Animation>().GetComponent<Animation>()["crouch_left"].speed =  (float)(0.17*walkspeed);
-			legs.GetComponent<Animation>().GetComponent<Animation>()["crouch_right"].speed =  (float)(0.17*walkspeed);
-			legs.GetComponent<Animation>().GetComponent<Animation>()["move_ladder"].speed = 2.8f;
-			legs.GetComponent<Animation>().GetComponent<Animation>()["climb_from_ladder"].speed = 1.1f;
-			legs.GetComponent<Animation>().GetComponent<Animation>()["walkback"].speed = (float)(0.7*walkspeed*walkbackmulti);
-			legs.GetComponent<Animation>().GetComponent<Animation>()["jump"].speed = 2;
-			legs.GetComponent<Animation>().GetComponent<Animation>()["leg_thiefvault"].speed = 1.6f;
+			legs.GetComponent<Animation>()["walljumpleft"].speed = 2;
+			legs.GetComponent<Animation>()["walljumpright"].speed = 2;
+			legs.GetComponent<Animation>()["cprleg"].speed = 1.6f;
+			legs.GetComponent<Animation>()["standing"].speed = 0.2f;
+			legs.GetComponent<Animation>()["sprint"].speed = (float)(0.22*sprintspeed);
+			legs.GetComponent<Animation>()["walk"].speed  = (float)(0.45*walkspeed);
+			legs.GetComponent<Animation>()["walkleft"].speed = (float)(0.45*walkspeed);
+			legs.GetComponent<Animation>()["roll"].speed = 1.5f;
+			legs.GetComponent<Animation>()["crouch_forward"].speed = (float)(0.30*walkspeed);
+			legs.GetComponent<Animation>()["crouch_back"].speed =  (float)(0.17*walkspeed);
+			legs.GetComponent<Animation>()["crouch_left"].speed =  (float)(0.17*walkspeed);
+			legs.GetComponent<Animation>()["crouch_right"].speed =  (float)(0.17*walkspeed);
+			legs.GetComponent<Animation>()["move_ladder"].speed = 2.8f;
+			legs.GetComponent<Animation>()["climb_from_ladder"].speed = 1.1f;
+			legs.GetComponent<Animation>()["walkback"].speed = (float)(0.7*walkspeed*walkbackmulti);
+			legs.GetComponent<Animation>()["jump"].speed = 2;
+			legs.GetComponent<Animation>()["leg_thiefvault"].speed = 1.6f;
 			
 			generatehanditem();
 			
 			legs.GetComponent<Animation>().Play("fall"); //essa animação era pra ter sido criada, mas não foi... então poem no fall pra ficar parado
 			
-			GetComponent<NetworkView>().RPC("playleganim", RPCMode.Others, "standing", legs.GetComponent<Animation>().GetComponent<Animation>()["standing"].speed); 
+			GetComponent<NetworkView>().RPC("playleganim", RPCMode.Others, "standing", legs.GetComponent<Animation>()["standing"].speed); 
 		
 			//aqui define o y da rotaçao do outro player pra não parecer que eles o estão olhando pro mesmo lado
 			Vector3 rot = transform.eulerAngles;
@@ -449,7 +449,7 @@ public partial class sc_player : MonoBehaviour {
 		if(GetComponent<NetworkView>().isMine) //responde apenas meu player, pois so eu tenho a informação de todas as animaçoes que toquei durante o jogo
 		{
 			GetComponent<NetworkView>().RPC("changeitem", RPCMode.Others, item[itemselected]); //avisa qual item esta segurando pra criar a mesma handitem do outro player
-			GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, "nogunidle", 0.2f, chest.GetComponent<Animation>().GetComponent<Animation>()["nogunidle"].speed); //mando a animaçao de hold daquele item
+			GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, "nogunidle", 0.2f, chest.GetComponent<Animation>()["nogunidle"].speed); //mando a animaçao de hold daquele item
 		}
 	}
 
@@ -458,32 +458,32 @@ public partial class sc_player : MonoBehaviour {
 		if(gamecontrol.GetComponent<sc_gamecontrol>().itemlist[item[itemselected]].tipo == 0)
 		{
 			chest.GetComponent<Animation>().CrossFade(handitem.GetComponent<sc_gunscript>().idleanim, 0.2f);
-			GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, handitem.GetComponent<sc_gunscript>().idleanim, 0.2f, chest.GetComponent<Animation>().GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().idleanim].speed);
+			GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, handitem.GetComponent<sc_gunscript>().idleanim, 0.2f, chest.GetComponent<Animation>()[handitem.GetComponent<sc_gunscript>().idleanim].speed);
 		}
 		if(gamecontrol.GetComponent<sc_gamecontrol>().itemlist[item[itemselected]].tipo == 1)
 		{
 			chest.GetComponent<Animation>().CrossFade("nogunidle", 0.2f);
-			GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, "nogunidle", 0.2f, chest.GetComponent<Animation>().GetComponent<Animation>()["nogunidle"].speed);
+			GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, "nogunidle", 0.2f, chest.GetComponent<Animation>()["nogunidle"].speed);
 		}
 		if(gamecontrol.GetComponent<sc_gamecontrol>().itemlist[item[itemselected]].tipo == 2)
 		{
 			chest.GetComponent<Animation>().CrossFade(handitem.GetComponent<sc_meelegun>().holdanim, 0.2f);
-			GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, handitem.GetComponent<sc_meelegun>().holdanim, 0.2f, chest.GetComponent<Animation>().GetComponent<Animation>()[handitem.GetComponent<sc_meelegun>().holdanim].speed);
+			GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, handitem.GetComponent<sc_meelegun>().holdanim, 0.2f, chest.GetComponent<Animation>()[handitem.GetComponent<sc_meelegun>().holdanim].speed);
 		}
 		if(gamecontrol.GetComponent<sc_gamecontrol>().itemlist[item[itemselected]].tipo == 3)
 		{
 			chest.GetComponent<Animation>().CrossFade(handitem.GetComponent<sc_consumable>().holdanim, 0.2f);
-			GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, handitem.GetComponent<sc_consumable>().holdanim, 0.2f, chest.GetComponent<Animation>().GetComponent<Animation>()[handitem.GetComponent<sc_consumable>().holdanim].speed);
+			GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, handitem.GetComponent<sc_consumable>().holdanim, 0.2f, chest.GetComponent<Animation>()[handitem.GetComponent<sc_consumable>().holdanim].speed);
 		}
 		if(gamecontrol.GetComponent<sc_gamecontrol>().itemlist[item[itemselected]].tipo == 4)
 		{
 			chest.GetComponent<Animation>().CrossFade("seringhold", 0.2f);
-			GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, "seringhold", 0.2f, chest.GetComponent<Animation>().GetComponent<Animation>()["seringhold"].speed);
+			GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, "seringhold", 0.2f, chest.GetComponent<Animation>()["seringhold"].speed);
 		}
 		if(gamecontrol.GetComponent<sc_gamecontrol>().itemlist[item[itemselected]].tipo == 5)
 		{
 			chest.GetComponent<Animation>().CrossFade(handitem.GetComponent<sc_fortification>().hold_anim, 0.2f);
-			GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, handitem.GetComponent<sc_fortification>().hold_anim, 0.2f, chest.GetComponent<Animation>().GetComponent<Animation>()[handitem.GetComponent<sc_fortification>().hold_anim].speed);
+			GetComponent<NetworkView>().RPC("fadearmanim", RPCMode.Others, handitem.GetComponent<sc_fortification>().hold_anim, 0.2f, chest.GetComponent<Animation>()[handitem.GetComponent<sc_fortification>().hold_anim].speed);
 		}
 	}
 
@@ -514,7 +514,7 @@ public partial class sc_player : MonoBehaviour {
 		else
 		{
 			chest.GetComponent<Animation>().Play("nogunidle");
-			GetComponent<NetworkView>().RPC("playarmanim", RPCMode.Others, "nogunidle", chest.GetComponent<Animation>().GetComponent<Animation>()["nogunidle"].speed);
+			GetComponent<NetworkView>().RPC("playarmanim", RPCMode.Others, "nogunidle", chest.GetComponent<Animation>()["nogunidle"].speed);
 		}
 		GetComponent<NetworkView>().RPC("changeitem", RPCMode.Others, item[itemselected]); //pra setar a handitem no outro player tem que mandar a função changeitem no sc_NET_controller
 	}
@@ -530,9 +530,9 @@ public partial class sc_player : MonoBehaviour {
 		armstate = 20; //animaçao de grabed
 		legstate = 7; //parado
 		legs.GetComponent<Animation>().CrossFade("standing", 0.2f);
-		GetComponent<NetworkView>().RPC("fadeleganim", RPCMode.Others, "standing", 0.2f, legs.GetComponent<Animation>().GetComponent<Animation>()["standing"].speed);
+		GetComponent<NetworkView>().RPC("fadeleganim", RPCMode.Others, "standing", 0.2f, legs.GetComponent<Animation>()["standing"].speed);
 		chest.GetComponent<Animation>().Play("grabed");
-		GetComponent<NetworkView>().RPC("playarmanim", RPCMode.Others, "grabed", chest.GetComponent<Animation>().GetComponent<Animation>()["grabed"].speed);
+		GetComponent<NetworkView>().RPC("playarmanim", RPCMode.Others, "grabed", chest.GetComponent<Animation>()["grabed"].speed);
 		Mtarg = targ;
 		Mtargpos = pos;
 	}

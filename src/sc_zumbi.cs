@@ -919,16 +919,16 @@ public class sc_zumbi : MonoBehaviour
 	[RPC]
 	public void fadeanim(string anim_name, float time, float animspeed)
 	{
-		this.animador.GetComponent<Animation>().GetComponent<Animation>()[anim_name].speed = animspeed;
-		this.animador.GetComponent<Animation>().GetComponent<Animation>().CrossFade(anim_name, time);
+		this.animador.GetComponent<Animation>()[anim_name].speed = animspeed;
+		this.animador.GetComponent<Animation>().CrossFade(anim_name, time);
 	}
 
 	[RPC]
 	public void playanim(string anim_name, float animspeed)
 	{
-		this.animador.GetComponent<Animation>().GetComponent<Animation>().Rewind(anim_name);
-		this.animador.GetComponent<Animation>().GetComponent<Animation>()[anim_name].speed = animspeed;
-		this.animador.GetComponent<Animation>().GetComponent<Animation>().Play(anim_name);
+		this.animador.GetComponent<Animation>().Rewind(anim_name);
+		this.animador.GetComponent<Animation>()[anim_name].speed = animspeed;
+		this.animador.GetComponent<Animation>().Play(anim_name);
 	}
 
 	[RPC]
