@@ -10,7 +10,7 @@ using ExitGames.Client.Photon;
 public class PlayerDamageSolo : MonoBehaviour {
 
 	public GUISkin guiSKin;
-	private GameObject obj;
+	private GameObject bombaVDosahu;
 	public  GameObject ButtonBomba; 
 	public	GameObject bombaa; 
 	public Texture2D bloodyScreen;
@@ -105,21 +105,21 @@ public class PlayerDamageSolo : MonoBehaviour {
 	/// </summary>
 	private void konec2(){
 		Invoke("endd",4.0F);
-		int eshopI = PlayerPrefs.GetInt("jakejLevel");
+		int level = PlayerPrefs.GetInt("jakejLevel");
 		if(kills>0 && kills<=8){
-			if (PlayerPrefs.GetInt("singleGame"+eshopI)<=1){
-				PlayerPrefs.SetInt("singleGame"+eshopI,1);
+			if (PlayerPrefs.GetInt("singleGame"+level)<=1){
+				PlayerPrefs.SetInt("singleGame"+level,1);
 			}
 		}else if (kills>8 && kills<=16) {
-			if (PlayerPrefs.GetInt("singleGame"+eshopI)<=2){
-				PlayerPrefs.SetInt("singleGame"+eshopI,2);
+			if (PlayerPrefs.GetInt("singleGame"+level)<=2){
+				PlayerPrefs.SetInt("singleGame"+level,2);
 			}
 		}else if (kills>16 && kills<25) {
-			if (PlayerPrefs.GetInt("singleGame"+eshopI)<=3){
-				PlayerPrefs.SetInt("singleGame"+eshopI,3);
+			if (PlayerPrefs.GetInt("singleGame"+level)<=3){
+				PlayerPrefs.SetInt("singleGame"+level,3);
 			}
 		}
-		print(PlayerPrefs.GetInt("singleGame"+eshopI));
+		print(PlayerPrefs.GetInt("singleGame"+level));
 		koneccc2.SetActive(true);
 	}
 	bool zabijeni;
@@ -196,21 +196,21 @@ public class PlayerDamageSolo : MonoBehaviour {
 	/// </summary>
 	void konec(){
 		Invoke("endd",4.0F);
-		int eshopI = PlayerPrefs.GetInt("jakejLevel");
+		int level = PlayerPrefs.GetInt("jakejLevel");
 		if(hvezdyy>0 && hvezdyy <=3){
-			if (PlayerPrefs.GetInt("singleGame"+eshopI)<=1){
-				PlayerPrefs.SetInt("singleGame"+eshopI,1);
+			if (PlayerPrefs.GetInt("singleGame"+level)<=1){
+				PlayerPrefs.SetInt("singleGame"+level,1);
 			}
 		}else if (hvezdyy>3 && hvezdyy <=6) {
-			if (PlayerPrefs.GetInt("singleGame"+eshopI)<=2){
-				PlayerPrefs.SetInt("singleGame"+eshopI,2);
+			if (PlayerPrefs.GetInt("singleGame"+level)<=2){
+				PlayerPrefs.SetInt("singleGame"+level,2);
 			}
 		}else if (hvezdyy>6 && hvezdyy <25) {
-			if (PlayerPrefs.GetInt("singleGame"+eshopI)<=3){
-				PlayerPrefs.SetInt("singleGame"+eshopI,3);
+			if (PlayerPrefs.GetInt("singleGame"+level)<=3){
+				PlayerPrefs.SetInt("singleGame"+level,3);
 			}
 		}
-		print(PlayerPrefs.GetInt("singleGame"+eshopI));
+		print(PlayerPrefs.GetInt("singleGame"+level));
 		koneccc2.SetActive(true);
 	}
 	void endd(){
@@ -234,14 +234,14 @@ public class PlayerDamageSolo : MonoBehaviour {
 	public void zasahStrely(){
 		doDamageSingleplayer(14f);
 		spritee.enabled = true;
-		skti();
+		ukazZasah();
 	}
 	public void zasahBomba(){
 		doDamageSingleplayer(100f);
 		spritee.enabled = true;
-		skti();
+		ukazZasah();
 	}
-	private void skti(){
+	private void ukazZasah(){
 		spritee.gameObject.SetActive(true);
 		spritee.ResetToBeginning();
 	}
@@ -285,7 +285,7 @@ public class PlayerDamageSolo : MonoBehaviour {
 		// the button again.
 		if (other.tag=="bomb"){
 			ButtonBomba.SetActive(true);
-			obj = other.gameObject;
+			bombaVDosahu = other.gameObject;
 		}
 	}
 	public GameObject zacatek;
@@ -324,13 +324,13 @@ public class PlayerDamageSolo : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// obj is the last bomb entered. This must only be called while the button is shown.
+	/// bombaVDosahu is the last bomb entered. This must only be called while the button is shown.
 	/// </summary>
 	public void aktivovatBombu(){
 		ButtonBomba.SetActive(false);
 		//nyni vypneme collider aby jsme nesly odpalit 2 x zaroven
-		obj.GetComponent<BoxCollider>().enabled=false;
-		obj.GetComponent<bomba>().aktivovat();
+		bombaVDosahu.GetComponent<BoxCollider>().enabled=false;
+		bombaVDosahu.GetComponent<bomba>().aktivovat();
 		ngui.pridejPrachyZabombu();
 		ButtonBomba.SetActive(false);
 	}
@@ -338,8 +338,8 @@ public class PlayerDamageSolo : MonoBehaviour {
 		ButtonBomba.SetActive(false);
 		ngui.zruseniOdmeny();
 	}
-	public void Damage(int a){
-		doDamageSingleplayer(a);
+	public void Damage(int damage){
+		doDamageSingleplayer(damage);
 	}
 	/// <summary>
 	/// weKilled makes any damage after a death do nothing.
@@ -422,32 +422,31 @@ public class PlayerDamageSolo : MonoBehaviour {
 			{
 				transform.GetChild(i).gameObject.SetActive(false);
 			}
-			GameObject g = Instantiate(ragdoll, transform.position, transform.rotation) as GameObject;
-			g.SendMessage("clearCamera");
+			(Instantiate(ragdoll, transform.position, transform.rotation) as GameObject).SendMessage("clearCamera");
 			// Kill and team score credit are only written when the given player is the local one.
 			// Each value is read, incremented and written back. This assumes "Kills", "TeamName"
 			// and the team score keys are already set.
 			if (PhotonNetwork.player == player)
 			{
 				networkObject.SendMessage("AddKillNotification", gameObject.name, SendMessageOptions.DontRequireReceiver);
-				int kills = (int)PhotonNetwork.player.customProperties["Kills"];
-				kills++;
-				ExitGames.Client.Photon.Hashtable hash = new ExitGames.Client.Photon.Hashtable() { { "Kills",kills} };
+				int playerKills = (int)PhotonNetwork.player.customProperties["Kills"];
+				playerKills++;
+				ExitGames.Client.Photon.Hashtable hash = new ExitGames.Client.Photon.Hashtable() { { "Kills",playerKills} };
 				PhotonNetwork.player.SetCustomProperties(hash);
 				//TDM
-				int team1Score = 0;
+				int teamScore = 0;
 				if ((string)PhotonNetwork.player.customProperties["TeamName"] == rmm.team_1.teamName)
 				{
-					team1Score = (int)PhotonNetwork.room.customProperties["Team1Score"];
-					team1Score++;
-					hash = new ExitGames.Client.Photon.Hashtable() { { "Team1Score", team1Score } };
+					teamScore = (int)PhotonNetwork.room.customProperties["Team1Score"];
+					teamScore++;
+					hash = new ExitGames.Client.Photon.Hashtable() { { "Team1Score", teamScore } };
 					PhotonNetwork.room.SetCustomProperties(hash);
 				}
 				if ((string)PhotonNetwork.player.customProperties["TeamName"] == rmm.team_2.teamName)
 				{
-					team1Score = (int)PhotonNetwork.room.customProperties["Team2Score"];
-					team1Score++;
-					hash = new ExitGames.Client.Photon.Hashtable() { { "Team2Score", team1Score } };
+					teamScore = (int)PhotonNetwork.room.customProperties["Team2Score"];
+					teamScore++;
+					hash = new ExitGames.Client.Photon.Hashtable() { { "Team2Score", teamScore } };
 					PhotonNetwork.room.SetCustomProperties(hash);
 				}
 			}
@@ -478,166 +477,166 @@ public class PlayerDamageSolo : MonoBehaviour {
 	/// Matches the exact GameObject name. A pickup whose name matches no entry is kept and gives
 	/// nothing. Each match picks the weapon, plays klipy[0] and destroys the pickup.
 	/// </summary>
-	private void zmenZbran(GameObject name){
-		if(name.name=="baseball_bat"){
+	private void zmenZbran(GameObject zbran){
+		if(zbran.name=="baseball_bat"){
 			novyngui.a1();
 			zdrojZvuku.PlayOneShot(klipy[0]);
-			Destroy(name);
+			Destroy(zbran);
 		}else{
-			if(name.name=="aluminium_bat"){
+			if(zbran.name=="aluminium_bat"){
 				novyngui.a2();
 				zdrojZvuku.PlayOneShot(klipy[0]);
-				Destroy(name);
+				Destroy(zbran);
 			}else{
-				if(name.name=="cleaver"){
+				if(zbran.name=="cleaver"){
 					novyngui.a3();
 					zdrojZvuku.PlayOneShot(klipy[0]);
-					Destroy(name);
+					Destroy(zbran);
 				}else{
-					if(name.name=="machete"){
+					if(zbran.name=="machete"){
 						novyngui.a4();
 						zdrojZvuku.PlayOneShot(klipy[0]);
-						Destroy(name);
+						Destroy(zbran);
 					}else{
-						if(name.name=="crowbar"){
+						if(zbran.name=="crowbar"){
 							novyngui.a5();
 							zdrojZvuku.PlayOneShot(klipy[0]);
-							Destroy(name);
+							Destroy(zbran);
 						}else{
-							if(name.name=="fireaxe"){
+							if(zbran.name=="fireaxe"){
 								novyngui.a6();
 								zdrojZvuku.PlayOneShot(klipy[0]);
-								Destroy(name);
+								Destroy(zbran);
 							}else{
-								if(name.name=="kitchenknife"){
+								if(zbran.name=="kitchenknife"){
 									novyngui.a7();
 									zdrojZvuku.PlayOneShot(klipy[0]);
-									Destroy(name);
+									Destroy(zbran);
 								}else{
-									if(name.name=="pipewrench"){
+									if(zbran.name=="pipewrench"){
 										novyngui.a8();
 										zdrojZvuku.PlayOneShot(klipy[0]);
-										Destroy(name);
+										Destroy(zbran);
 									}else{
-										if(name.name=="LongColt"){
+										if(zbran.name=="LongColt"){
 											novyngui.a9();
 											zdrojZvuku.PlayOneShot(klipy[0]);
-											Destroy(name);
+											Destroy(zbran);
 										}else{
-											if(name.name=="GLOCKGUN"){
+											if(zbran.name=="GLOCKGUN"){
 												novyngui.a10();
 												zdrojZvuku.PlayOneShot(klipy[0]);
-												Destroy(name);
+												Destroy(zbran);
 											}else{
-												if(name.name=="DesertEagleGUN"){
+												if(zbran.name=="DesertEagleGUN"){
 													novyngui.a11();
 													zdrojZvuku.PlayOneShot(klipy[0]);
-													Destroy(name);
+													Destroy(zbran);
 												}else{
-													if(name.name=="ShortColt"){
+													if(zbran.name=="ShortColt"){
 														novyngui.a12();
 														zdrojZvuku.PlayOneShot(klipy[0]);
-														Destroy(name);
+														Destroy(zbran);
 													}else{
-														if(name.name=="Usp45"){
+														if(zbran.name=="Usp45"){
 															novyngui.a13();
 															zdrojZvuku.PlayOneShot(klipy[0]);
-															Destroy(name);
+															Destroy(zbran);
 														}else{
-															if(name.name=="aa-12"){
+															if(zbran.name=="aa-12"){
 																novyngui.a14();
 																zdrojZvuku.PlayOneShot(klipy[0]);
-																Destroy(name);
+																Destroy(zbran);
 															}else{
-																if(name.name=="ak47"){
+																if(zbran.name=="ak47"){
 																	novyngui.a15();
 																	zdrojZvuku.PlayOneShot(klipy[0]);
-																	Destroy(name);
+																	Destroy(zbran);
 																}else{
-																	if(name.name=="FNscar"){
+																	if(zbran.name=="FNscar"){
 																		novyngui.a16();
 																		zdrojZvuku.PlayOneShot(klipy[0]);
-																		Destroy(name);
+																		Destroy(zbran);
 																	}else{
-																		if(name.name=="G36"){
+																		if(zbran.name=="G36"){
 																			novyngui.a17();
 																			zdrojZvuku.PlayOneShot(klipy[0]);
-																			Destroy(name);
+																			Destroy(zbran);
 																		}else{
-																			if(name.name=="m4"){
+																			if(zbran.name=="m4"){
 																				novyngui.a18();
 																				zdrojZvuku.PlayOneShot(klipy[0]);
-																				Destroy(name);
+																				Destroy(zbran);
 																			}else{
-																				if(name.name=="m4-Mod"){
+																				if(zbran.name=="m4-Mod"){
 																					novyngui.a19();
 																					zdrojZvuku.PlayOneShot(klipy[0]);
-																					Destroy(name);
+																					Destroy(zbran);
 																				}else{
-																					if(name.name=="m16"){
+																					if(zbran.name=="m16"){
 																						novyngui.a20();
 																						zdrojZvuku.PlayOneShot(klipy[0]);
-																						Destroy(name);
+																						Destroy(zbran);
 																					}else{
-																						if(name.name=="mp5sub"){
+																						if(zbran.name=="mp5sub"){
 																							novyngui.a21();
 																							zdrojZvuku.PlayOneShot(klipy[0]);
-																							Destroy(name);
+																							Destroy(zbran);
 																						}else{
-																							if(name.name=="SG"){
+																							if(zbran.name=="SG"){
 																								novyngui.a22();
 																								zdrojZvuku.PlayOneShot(klipy[0]);
-																								Destroy(name);
+																								Destroy(zbran);
 																							}else{
-																								if(name.name=="Steyr-Aug"){
+																								if(zbran.name=="Steyr-Aug"){
 																									novyngui.a23();
 																									zdrojZvuku.PlayOneShot(klipy[0]);
-																									Destroy(name);
+																									Destroy(zbran);
 																								}else{
-																									if(name.name=="tommygun"){
+																									if(zbran.name=="tommygun"){
 																										novyngui.a24();
 																										zdrojZvuku.PlayOneShot(klipy[0]);
-																										Destroy(name);
+																										Destroy(zbran);
 																									}else{
-																										if(name.name=="xm8"){
+																										if(zbran.name=="xm8"){
 																											novyngui.a25();
 																											zdrojZvuku.PlayOneShot(klipy[0]);
-																											Destroy(name);
+																											Destroy(zbran);
 																										}else{
-																											if(name.name=="ump45"){
+																											if(zbran.name=="ump45"){
 																												novyngui.a26();
 																												zdrojZvuku.PlayOneShot(klipy[0]);
-																												Destroy(name);
+																												Destroy(zbran);
 																											}else{
-																												if(name.name=="m202a1"){
+																												if(zbran.name=="m202a1"){
 																													novyngui.a27();
 																													zdrojZvuku.PlayOneShot(klipy[0]);
-																													Destroy(name);
+																													Destroy(zbran);
 																												}else{
-																													if(name.name=="rpg7"){
+																													if(zbran.name=="rpg7"){
 																														novyngui.a28();
 																														zdrojZvuku.PlayOneShot(klipy[0]);
-																														Destroy(name);
+																														Destroy(zbran);
 																													}else{
-																														if(name.name=="sniperenfield"){
+																														if(zbran.name=="sniperenfield"){
 																															novyngui.a29();
 																															zdrojZvuku.PlayOneShot(klipy[0]);
-																															Destroy(name);
+																															Destroy(zbran);
 																														}else{
-																															if(name.name=="barret-50"){
+																															if(zbran.name=="barret-50"){
 																																novyngui.a30();
 																																zdrojZvuku.PlayOneShot(klipy[0]);
-																																Destroy(name);
+																																Destroy(zbran);
 																															}else{
-																																if(name.name=="RugerScout"){
+																																if(zbran.name=="RugerScout"){
 																																	novyngui.a31();
 																																	zdrojZvuku.PlayOneShot(klipy[0]);
-																																	Destroy(name);
+																																	Destroy(zbran);
 																																}else{
-																																	if(name.name=="win2barrel"){
+																																	if(zbran.name=="win2barrel"){
 																																		novyngui.a32();
 																																		zdrojZvuku.PlayOneShot(klipy[0]);
-																																		Destroy(name);
+																																		Destroy(zbran);
 																																	}
 																																}
 																															}
