@@ -82,41 +82,41 @@ public class WeaponManager : MonoBehaviour {
 		/// <summary>
 		/// kamery needs at least two cameras.
 		/// </summary>
-		public void zmenKameruAim(int a) {
+		public void zmenKameruAim(int kod) {
 				// Defaults first, so codes not listed below, and 99, leave 60 and 50.
 				kamery [0].fieldOfView = 60;
 				kamery [1].fieldOfView = 50;
-				if (a == 7) {
+				if (kod == 7) {
 						kamery [0].fieldOfView = 25;
 						kamery [1].fieldOfView = 15;
-				} else if (a == 1) {
+				} else if (kod == 1) {
 					kamery [0].fieldOfView = 13;
-				} else if (a == 0) {
+				} else if (kod == 0) {
 					kamery [0].gameObject.GetComponent<Camera> ().fieldOfView = 35;
 					kamery [0].fieldOfView = 35;
-				} else if (a == 2) {
+				} else if (kod == 2) {
 					kamery [0].fieldOfView = 40;
 					kamery [1].fieldOfView = 35;
-				} else if (a == 5) {
+				} else if (kod == 5) {
 					kamery [0].fieldOfView = 45;
-				} else if (a == 99) {
+				} else if (kod == 99) {
 					kamery [0].fieldOfView = 60;
 					kamery [1].fieldOfView = 50;
-				} else if (a == 4) {
+				} else if (kod == 4) {
 					kamery [0].fieldOfView = 40;
-				} else if (a == 6) {
+				} else if (kod == 6) {
 					kamery [0].fieldOfView = 40;
-				}else if(a == 8){
+				}else if(kod == 8){
 					kamery[0].fieldOfView=40;
 					kamery[1].fieldOfView=20;
-				}else if(a == 9){
+				}else if(kod == 9){
 					kamery[0].fieldOfView=40;
 					kamery[1].fieldOfView=30;
 				}
 
 		}
-	public void zmenaNaTrue(int abcd){
-		novyIndex=abcd;
+	public void zmenaNaTrue(int novy){
+		novyIndex=novy;
 		zmena=true;
 	}
 	
