@@ -49,7 +49,7 @@ public class WeaponScript : MonoBehaviour {
 	// The code WeaponManager.zmenKameruAim zooms by for this gun (99 keeps the normal view).
 	public int aimKod = 99;
 	// Layers bullets hit: all but Ignore Raycast (2), where the player's own colliders belong.
-	public LayerMask mask = ~(1 << 2);
+	public LayerMask mask = Physics.DefaultRaycastLayers;
 	[HideInInspector]
 	public bool aimed;
 
